@@ -10,7 +10,7 @@ namespace Notes_Keeper
     /// Static helper that only checks whether the note database can be reached; it holds no
     /// connection open.
     /// </summary>
-    internal class Database
+    internal partial class Database
     {
         public static bool try_To_Connect(string connectionString)//performes a test connection
         {
@@ -23,12 +23,11 @@ namespace Notes_Keeper
                     connection.Open();
                     using (SQLiteCommand command = new SQLiteCommand(connection))
                     {
-                        // The query result is never read, so a missing note table still counts as
-                        // connected; only a failure to open or run the query returns false.
+                        // Only a file that opens and holds the note table counts as connected.
                         command.CommandText = "SELECT name FROM sqlite_master WHERE type = 'table' AND name = 'note'";
                         using (var reader = command.ExecuteReader())
                         {
-                            connected = true;
+                            connected = reader.Read();
                         }
                     }
                 }

@@ -9,7 +9,7 @@ namespace Notes_Keeper {
     class DatabaseCheck {
         /// <summary>
         /// This flag is set after the first backup, so BackupBeforeUpgrade copies the database file
-        /// at most once per run, even when several checks find something to upgrade.
+        /// at most once per upgrade, even when several checks find something to upgrade.
         /// </summary>
         static bool stopUpgrading;
 
@@ -20,6 +20,7 @@ namespace Notes_Keeper {
         /// finish.
         /// </summary>
         public static void Upgrade() {
+            stopUpgrading = false;
             CheckFavTable();
             CheckOpenedTableAsync();
             CheckColumnsAsync();
@@ -186,7 +187,8 @@ namespace Notes_Keeper {
                 }
             }
             catch(Exception ex) {
-                Error.Log(ex);
+                // The oldest layout has no fav column yet; RebuildNoteAsync takes its favourites.
+                Error.WriteXML(ex, "No favourites to import");
             }
         }
 
@@ -205,7 +207,7 @@ namespace Notes_Keeper {
 
             int maxBackup = Properties.Settings.Default.MaxBackup;
             // maxBackup comes from settings and is passed on to BackupDB.
-            BackupDB backupDB = new BackupDB(backupFile, backupFolder, maxBackup);
+            BackupDB backupDB = new BackupDB(backupFile, backupFolder, maxBackup, false);
             backupDB.BackupBeforeUpgrade();
         }
 
@@ -255,32 +257,34 @@ namespace Notes_Keeper {
                 using(var m_dbConnection = new SQLiteConnection(Form1.connectionString, true)) {
                     m_dbConnection.Open();
 
-                    using(var tran = m_dbConnection.BeginTransaction()) {
-                        using(var command = new SQLiteCommand("PRAGMA table_info(note)", m_dbConnection)) {
-                            using(var sda = new SQLiteDataAdapter(command)) {
-                                sda.Fill(dt);
+                    using(var command = new SQLiteCommand("PRAGMA table_info(note)", m_dbConnection)) {
+                        using(var sda = new SQLiteDataAdapter(command)) {
+                            sda.Fill(dt);
 
-                                columns = dt.AsEnumerable().Select(r => r["name"].ToString()).ToList();
-                                columnExists = columns.Contains("icon");
-                                bool fidExists = columns.Contains("fid");
-                                favExists = columns.Contains("fav");
-                                dtkUrlsExists = columns.Contains("dtkUrls");
+                            columns = dt.AsEnumerable().Select(r => r["name"].ToString()).ToList();
+                            columnExists = columns.Contains("icon");
+                            bool fidExists = columns.Contains("fid");
+                            favExists = columns.Contains("fav");
+                            dtkUrlsExists = columns.Contains("dtkUrls");
 
-                                // A missing fid column marks the oldest schema, which is the one
-                                // that needs the full rebuild.
-                                if(fidExists == false) {
-                                    BackupBeforeUpgrade();
-                                    stopUpgrading = true;
-                                    RebuildNoteAsync();
-                                }
+                            // A missing fid column marks the oldest schema, which is the one
+                            // that needs the full rebuild.
+                            if(fidExists == false) {
+                                BackupBeforeUpgrade();
+                                stopUpgrading = true;
+                                RebuildNoteAsync();
                             }
                         }
+                    }
 
-                        // RemovingFavColumnAsync checks the schema again itself and returns if fav
-                        // is already gone.
-                        if(favExists) {
-                            RemovingFavColumnAsync();
-                        }
+                    // RemovingFavColumnAsync checks the schema again itself and returns if fav
+                    // is already gone. Both rebuilds write on their own connections, so no
+                    // transaction is open here until they are done.
+                    if(favExists) {
+                        RemovingFavColumnAsync();
+                    }
+
+                    using(var tran = m_dbConnection.BeginTransaction()) {
 
                         if(columnExists == false) {
                             try {
@@ -331,7 +335,7 @@ namespace Notes_Keeper {
                             "ALTER TABLE note ADD COLUMN rtf TEXT",
                             "ALTER TABLE note ADD COLUMN txt TEXT",
                             "ALTER TABLE note ADD COLUMN encrypted INTEGER DEFAULT 0",
-                            "ALTER TABLE note ADD COLUMN filetype TEXT NOT NULL",
+                            "ALTER TABLE note ADD COLUMN filetype TEXT",
                             "ALTER TABLE note ADD COLUMN passwordProtected INTEGER DEFAULT 0",
                             "ALTER TABLE note ADD COLUMN fav INTEGER DEFAULT 0",
                             "ALTER TABLE note ADD COLUMN fid TEXT DEFAULT '0'",
@@ -363,7 +367,7 @@ namespace Notes_Keeper {
                                             }
                                             break;
 
-                                        case "ALTER TABLE note ADD COLUMN filetype TEXT NOT NULL":
+                                        case "ALTER TABLE note ADD COLUMN filetype TEXT":
                                             string updateFolderFileType = "update note set filetype = 'folder' where notegroup = '<Folders>'";
 
                                             using(SQLiteCommand command4 = new SQLiteCommand(updateFolderFileType, m_dbConnection)) {
@@ -394,6 +398,12 @@ namespace Notes_Keeper {
                                             using(SQLiteCommand command7 = new SQLiteCommand(updateFavCol, m_dbConnection)) {
                                                 command7.Parameters.Add(new SQLiteParameter("?", 1));
                                                 await command7.ExecuteNonQueryAsync();
+                                            }
+
+                                            // RemoveColumnAsync drops the fav column, so the fav
+                                            // table takes these favourites now.
+                                            using(SQLiteCommand command8 = new SQLiteCommand("insert or ignore into fav (id) select id from note where fav = 1", m_dbConnection)) {
+                                                await command8.ExecuteNonQueryAsync();
                                             }
                                             break;
                                     }

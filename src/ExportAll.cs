@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data.SQLite;
 using System.IO;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace Notes_Keeper
 {
@@ -104,10 +104,6 @@ namespace Notes_Keeper
             {
                 Error.Log(ex);
             }
-            finally
-            {
-                System.Windows.MessageBox.Show("Exporting done", "Exporting all to folder");
-            }
             return;
         }
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
@@ -128,6 +124,7 @@ namespace Notes_Keeper
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            MessageBox.Show("Exporting done", "Exporting all to folder");
         }
     }
 }

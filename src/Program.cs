@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Notes_Keeper
 {
-    static class Program
+    static partial class Program
     {
         [STAThread]
         static void Main(string[] args)

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Notes_Keeper
 {
-    class database
+    partial class Database
     {
         private static volatile SQLiteConnection m_dbConnection;
         private static List<string> folders = new List<string>();
@@ -17,7 +17,7 @@ namespace Notes_Keeper
             tablenames.Clear();
             try
             {
-                using (m_dbConnection = new SQLiteConnection(Form1.sql_path))
+                using (m_dbConnection = new SQLiteConnection(Form1.connectionString))
                 {
                     m_dbConnection.Open();
                     // ORDER BY 1 sorts by the first selected column, which is the table name.
@@ -52,7 +52,7 @@ namespace Notes_Keeper
             foldername = foldername.Replace(" ", "");
             try
             {
-                using (m_dbConnection = new SQLiteConnection(Form1.sql_path))
+                using (m_dbConnection = new SQLiteConnection(Form1.connectionString))
                 {
                     m_dbConnection.Open();
                     using (SQLiteCommand mycmd = new SQLiteCommand("SELECT id FROM note where note = @foldername AND folder = @parentFolder", m_dbConnection))
@@ -87,7 +87,7 @@ namespace Notes_Keeper
             folders.Clear();
             try
             {
-                using (m_dbConnection = new SQLiteConnection(Form1.sql_path))
+                using (m_dbConnection = new SQLiteConnection(Form1.connectionString))
                 {
                     m_dbConnection.Open();
                     // Duplicate folder names are collapsed, and the result is sorted by title
@@ -111,42 +111,12 @@ namespace Notes_Keeper
             }
             return folders;
         }
-        /// <summary>
-        /// Returns true only if the file opens and the note table can be queried. Any exception
-        /// gives false without a message, so a missing file and a file without that table look the
-        /// same.
-        /// </summary>
-        public bool try_To_Connect(string sql_path)
-        {
-            bool isDBconnect = false;
-            try
-            {
-                using (m_dbConnection = new SQLiteConnection(sql_path))
-                {
-                    m_dbConnection.Open();
-                    using (SQLiteCommand myCommand = new SQLiteCommand("select id from note", m_dbConnection))
-                    {
-                        using (SQLiteDataReader myReader = myCommand.ExecuteReader())
-                        {
-                            // The reader opening is enough to pass. No row is read, so an empty
-                            // note table still counts as connected.
-                            isDBconnect = true;
-                        }
-                    }
-                }
-            }
-            catch (Exception)
-            {
-                isDBconnect = false;
-            }
-            return isDBconnect;
-        }
         public bool is_Indexed()
         {
             bool isIndexed = false;
             try
             {
-                using (m_dbConnection = new SQLiteConnection(Form1.sql_path))
+                using (m_dbConnection = new SQLiteConnection(Form1.connectionString))
                 {
                     m_dbConnection.Open();
                     // Only the first row outside the trash is checked, not every note.

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Notes_Keeper
 {
-    public partial class db_man : Form
+    public partial class Db_man : Form
     {
         private bool create;
         private createdb_uc create_uc;
@@ -15,7 +15,7 @@ namespace Notes_Keeper
         /// Both child panels are added to panel1; create picks which one is brought to the front
         /// first.
         /// </summary>
-        public db_man(bool create)
+        public Db_man(bool create)
         {
             InitializeComponent();
             create_uc = new createdb_uc();
