@@ -11,7 +11,7 @@ namespace Notes_Keeper
     /// <summary>
     /// <see cref="Form"/> that makes allows user to input date and time format.
     /// </summary>
-    public class DateTime : Form
+    public partial class dateTime : Form
     {
         private IContainer components;
         private ListBox listBox1;
@@ -22,7 +22,7 @@ namespace Notes_Keeper
         private Label label1;
 
         /// <summary>
-        /// Delegate used in <see cref="DateTime"/>.
+        /// Delegate used in <see cref="dateTime"/>.
         /// </summary>
         /// <param name="format">Date format from UI.</param>
         public delegate void callback(string format);
@@ -33,12 +33,12 @@ namespace Notes_Keeper
         public event callback fillFormat;
 
         /// <summary>
-        /// Initializes the design elements in <see cref="DateTime"/>.
+        /// Initializes the design elements in <see cref="dateTime"/>.
         /// </summary>
-        public DateTime() => this.InitializeComponent();
+        public dateTime() => this.InitializeComponent();
 
         /// <summary>
-        /// Code to trigger <see cref="fillFormat"/> and close <see cref="DateTime"/>.
+        /// Code to trigger <see cref="fillFormat"/> and close <see cref="dateTime"/>.
         /// </summary>
         private void ListBox1_DoubleClick(object sender, EventArgs e)
         {
@@ -81,7 +81,7 @@ namespace Notes_Keeper
         }
 
         /// <summary>
-        /// Cancels operation and closes <see cref="DateTime"/>.
+        /// Cancels operation and closes <see cref="dateTime"/>.
         /// </summary>
         private void CancelB_Click(object sender, EventArgs e) => this.DialogResult = DialogResult.Cancel;
 
@@ -99,7 +99,7 @@ namespace Notes_Keeper
         }
 
         /// <summary>
-        /// Add custom format to XML file then triggers <see cref="fillFormat"/> and closes <see cref="DateTime"/>.
+        /// Add custom format to XML file then triggers <see cref="fillFormat"/> and closes <see cref="dateTime"/>.
         /// </summary>
         private void OkB_Click(object sender, EventArgs e)
         {
@@ -165,11 +165,11 @@ namespace Notes_Keeper
         }
 
         /// <summary>
-        /// Creates and lays out the controls of <see cref="DateTime"/>.
+        /// Creates and lays out the controls of <see cref="dateTime"/>.
         /// </summary>
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(DateTime));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(dateTime));
             this.listBox1 = new ListBox();
             this.cancelB = new Button();
             this.okB = new Button();

@@ -10,7 +10,7 @@ namespace Notes_Keeper
     /// Settings page for the status-bar clock; its choices persist in Settings.Default under
     /// timeformat and timeMain.
     /// </summary>
-    public class Date_uc : UserControl
+    public partial class Date_uc : UserControl
     {
         private IContainer components;
         private CheckBox maintime_cb;
