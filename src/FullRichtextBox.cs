@@ -25,14 +25,21 @@ namespace Notes_Keeper
         [DllImport("user32.dll")]
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wp, IntPtr lp);
 
+        // Mono's Control constructor already reads CreateParams, before RichTextBox has set itself
+        // up; until this constructor has run, the base parameters are given.
+        private bool constructed;
+
         public FullRichtextBox()
         {
+            constructed = true;
         }
 
         protected override CreateParams CreateParams
         {
             get
             {
+                if (!constructed)
+                    return base.CreateParams;
                 // The library is loaded once per process and kept loaded. It has to be loaded
                 // before the handle is created so that the class name exists. A handle below 32 is
                 // treated as a load failure.
