@@ -171,6 +171,7 @@ namespace Notes_Keeper
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AcceptButton = this.applyB;
             this.CancelButton = this.cancelB;
             this.ClientSize = new System.Drawing.Size(399, 184);
             this.Controls.Add(this.warningL);

@@ -119,7 +119,7 @@ namespace Notes_Keeper
             try
             {
                 panel1.Controls.Clear();
-                NewNoteLook look = new NewNoteLook();
+                DefaultNoteOptions_uc look = new DefaultNoteOptions_uc();
                 panel1.Controls.Add(look);
             }
             catch (Exception ex)
