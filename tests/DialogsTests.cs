@@ -53,6 +53,27 @@ namespace Notes_Keeper.Tests
         }
 
         [Fact]
+        public void GeneralPageWritesTheStartupShortcutAndReadsItsTargetBack()
+        {
+            using (var page = new General_uc())
+            {
+                page.CreateStartupShortcut();
+                try
+                {
+                    string file = page.GetShortcutFile();
+                    Assert.NotEqual("", file);
+                    var target = page.GetType().GetMethod("getOriginalPath", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { file });
+                    Assert.Equal(Application.ExecutablePath, target);
+                }
+                finally
+                {
+                    page.DeleteStartupShortcut();
+                }
+                Assert.Equal("", page.GetShortcutFile());
+            }
+        }
+
+        [Fact]
         public void ColorsAlphaSliderReachesTheBackgroundColorSetting()
         {
             Color saved = Settings.Default.BackgroundColor;
