@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Notes_Keeper.Properties;
+using Xunit;
+
+namespace Notes_Keeper.Tests
+{
+    /// <summary>Each Options page on its own: a change reaches its setting (saved at once) and raises its event.</summary>
+    public class OptionsPagesTests
+    {
+        static Settings S => Settings.Default;
+
+        static void PressKeys(Control box, Keys keys) =>
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(keys) });
+
+        [Fact]
+        public void BrowserPageStoresTheChosenBrowser()
+        {
+            bool use = S.useSelBrow; string browser = S.selBrow;
+            try
+            {
+                var page = new Browser_uc();
+                ((CheckBox)page.Controls["useSelBrow_cb"]).Checked = !use;
+                page.Controls["selBrow_txt"].Text = "/usr/bin/firefox";
+                var saved = new Settings();
+                Assert.Equal(!use, saved.useSelBrow);
+                Assert.Equal("/usr/bin/firefox", saved.selBrow);
+            }
+            finally { S.useSelBrow = use; S.selBrow = browser; S.Save(); }
+        }
+
+        [Fact]
+        public void ScreenshotPageStoresFormatExtensionTextAndNaming()
+        {
+            ImageFormat format = S.imageFormat; string ext = S.imageFormatString, text = S.imageText; int naming = S.screenshowIndexName;
+            try
+            {
+                var page = new EditorScreenShot_uc();
+                ((ComboBox)page.Controls["format_cmb"]).SelectedIndex = 1;
+                page.Controls["imageText_txt"].Text = "shot";
+                ((RadioButton)page.Controls.Find("number_rb", true)[0]).Checked = true;
+                var saved = new Settings();
+                Assert.Equal(ImageFormat.Jpeg, saved.imageFormat);
+                Assert.Equal(".jpg", saved.imageFormatString);
+                Assert.Equal("shot", saved.imageText);
+                Assert.Equal(3, saved.screenshowIndexName);
+            }
+            finally { S.imageFormat = format; S.imageFormatString = ext; S.imageText = text; S.screenshowIndexName = naming; S.Save(); }
+        }
+
+        [Fact]
+        public void LookAndFeelStoresEachChoiceThenRaisesItsEvent()
+        {
+            Color name = S.DatabaseNameColor, date = S.DateColor, back = S.BackgroundColor; Font font = S.TreeFont;
+            var seen = new List<string>();
+            try
+            {
+                var page = new LookAndFeel();
+                page.UpdateColors += () => seen.Add("colors " + S.DateColor.Name);
+                page.ChangeBGColor += () => seen.Add("bg " + S.BackgroundColor.Name);
+                page.ChangeFont += () => seen.Add("font " + S.TreeFont.Size);
+                page.SetDateColor(Color.Red);
+                page.SetBackgroundColor(Color.Blue);
+                page.SetTreeFont(new Font(FontFamily.GenericSansSerif, 14F));
+                Assert.Equal(new[] { "colors Red", "bg Blue", "font 14" }, seen);
+                Assert.Equal(Color.Red.ToArgb(), new Settings().DateColor.ToArgb());
+            }
+            finally { S.DatabaseNameColor = name; S.DateColor = date; S.BackgroundColor = back; S.TreeFont = font; S.Save(); }
+        }
+
+        [Fact]
+        public void HotkeyPageUnregistersTheOldHotkeyAndRegistersTheNewOne()
+        {
+            bool alt = S.Altmodifier, ctrl = S.Ctrlmodifier, shift = S.Shiftmodifier; Keys key = S.hotKeyKey;
+            var seen = new List<string>();
+            try
+            {
+                S.Ctrlmodifier = false; S.Altmodifier = false; S.Shiftmodifier = false;
+                var page = new Hotkey_uc();
+                page.unreg += () => seen.Add("unreg " + S.Ctrlmodifier);
+                page.reg += () => seen.Add("reg " + S.Ctrlmodifier);
+                ((CheckBox)page.Controls["ctrl_cb"]).Checked = true;
+                Assert.Equal(new[] { "unreg False", "reg True" }, seen);
+
+                PressKeys(page.Controls["key_txt"], Keys.Alt | Keys.F5);
+                var saved = new Settings();
+                Assert.True(saved.Altmodifier);
+                Assert.False(saved.Ctrlmodifier);
+                Assert.Equal(Keys.F5, saved.hotKeyKey);
+                Assert.Equal(4, seen.Count);
+            }
+            finally { S.Altmodifier = alt; S.Ctrlmodifier = ctrl; S.Shiftmodifier = shift; S.hotKeyKey = key; S.Save(); }
+        }
+
+        [Fact]
+        public void HotkeysPageWritesALineInTheLayoutTheEditorReads()
+        {
+            using (var data = new TestData())
+            {
+                // Form1's constructor seeds the file with an empty root.
+                new XDocument(new XElement("Hotkeys")).Save(data.PathOf("Hotkeys.xml"));
+                int fired = 0;
+                var page = new Hotkeys();
+                page.Fire += () => fired++;
+                PressKeys(page.Controls["Bold_Key"], Keys.Control | Keys.Shift | Keys.B);
+                ((CheckBox)page.Controls["Italic_Alt"]).Checked = true;
+                Assert.Equal(2, fired);
+
+                // Form1 is not in the build yet: this is the parse in Form1.UpdateFormatHotkeys.
+                var read = new Dictionary<string, Keys>();
+                foreach (XElement x in XDocument.Load(data.PathOf("Hotkeys.xml")).Root.Elements())
+                {
+                    Keys mask = Keys.None;
+                    if (x.Element("Alt").Value == "1") mask |= Keys.Alt;
+                    if (x.Element("Control").Value == "1") mask |= Keys.Control;
+                    if (x.Element("Shift").Value == "1") mask |= Keys.Shift;
+                    string key = x.Element("Key").Value;
+                    read[x.Name.ToString()] = string.IsNullOrWhiteSpace(key) ? Keys.None : mask | (Keys)new KeysConverter().ConvertFrom(key);
+                }
+                Assert.Equal(Keys.Control | Keys.Shift | Keys.B, read["Bold"]);
+                Assert.Equal(Keys.None, read["Italic"]);   // no key yet: the shortcut is cleared
+
+                PressKeys(page.Controls["Bold_Key"], Keys.Delete);
+                Assert.Equal("", XDocument.Load(data.PathOf("Hotkeys.xml")).Root.Element("Bold").Element("Key").Value);
+            }
+        }
+    }
+}
