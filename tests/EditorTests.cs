@@ -1,5 +1,8 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -70,6 +73,29 @@ namespace Notes_Keeper.Tests
                 Assert.Equal(Tuple.Create((byte)5, 30), r.GetSelectionLineSpacing());
                 rtb.Select(0, 0);
                 Assert.Equal(0, r.GetSelectionLineSpacing().Item2);
+            }
+        }
+    
+        [Fact]
+        public void PrintedDocumentSplitsALongTextIntoPagesAndEnds()
+        {
+            using (var rtb = Editor(string.Join("\n", Enumerable.Range(1, 200).Select(i => "line " + i))))
+            using (var page = new Bitmap(850, 1100))
+            using (var g = Graphics.FromImage(page))
+            {
+                var print = new richTextBoxPrintClass { richTextBox = rtb };
+                PrintDocument doc = print.Document;
+                MethodInfo on(string name) => typeof(PrintDocument).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                on("OnBeginPrint").Invoke(doc, new object[] { new PrintEventArgs() });
+                int pages = 0, linesPerPage = (int)(900 / (g.MeasureString("a\nb\nc\nd", rtb.Font).Height / 4));
+                PrintPageEventArgs args;
+                do
+                {
+                    args = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
+                    on("OnPrintPage").Invoke(doc, new object[] { args });
+                    pages++;
+                } while (args.HasMorePages && pages < 100);
+                Assert.Equal((200 + linesPerPage - 1) / linesPerPage, pages);
             }
         }
     }
