@@ -98,5 +98,44 @@ namespace Notes_Keeper.Tests
                 Assert.Equal((200 + linesPerPage - 1) / linesPerPage, pages);
             }
         }
+    
+        static void Mouse(Control c, string what, int x, int y) =>
+            typeof(Control).GetMethod("OnMouse" + what, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+
+        [Fact]
+        public void DraggingRulerMarkersHandsTheParagraphItsIndentsAndTabs()
+        {
+            using (var ruler = new TextRuler { Width = 600 })
+            {
+                // Form1.4.cs's handlers: millimetres back to pixels for the selected paragraph.
+                int indent = -1, hanging = -1;
+                int[] tabs = null;
+                ruler.LeftIndentChanging += v => indent = (int)(ruler.LeftIndent * ruler.DotsPerMillimeter);
+                ruler.BothLeftIndentsChanged += (l, h) => { indent = (int)(l * ruler.DotsPerMillimeter); hanging = (int)((h - l) * ruler.DotsPerMillimeter); };
+                ruler.TabAdded += a => tabs = ruler.TabPositionsInPixels.ToArray();
+                ruler.TabRemoved += a => tabs = ruler.TabPositionsInPixels.ToArray();
+                float dpmm = ruler.DotsPerMillimeter;
+
+                Mouse(ruler, "Down", 0, 1);
+                Mouse(ruler, "Move", (int)(20 * dpmm), 1);
+                Mouse(ruler, "Up", (int)(20 * dpmm), 1);
+                Assert.Equal(20, ruler.LeftIndent);
+                Assert.Equal((int)(20 * dpmm), indent);
+
+                Mouse(ruler, "Down", 0, ruler.Height - 1);
+                Mouse(ruler, "Move", (int)(5 * dpmm), ruler.Height - 1);
+                Mouse(ruler, "Up", (int)(5 * dpmm), ruler.Height - 1);
+                Assert.Equal(new[] { 25, 5 }, new[] { ruler.LeftIndent, ruler.LeftHangingIndent });
+                Assert.Equal((int)(-20 * dpmm), hanging);
+
+                Mouse(ruler, "Down", 300, 1);
+                Mouse(ruler, "Up", 300, 1);
+                Assert.Equal(new[] { 300 }, tabs);
+                Mouse(ruler, "Down", 300, ruler.Height - 1);
+                Mouse(ruler, "Up", 300, ruler.Height + 20);
+                Assert.Empty(tabs);
+            }
+        }
     }
 }
