@@ -137,5 +137,42 @@ namespace Notes_Keeper.Tests
                 Assert.Empty(tabs);
             }
         }
+    
+        [Fact]
+        public void ReplaceWindowAsksItsEditorToSearchAndReplace()
+        {
+            using (var rtb = Editor("cat and cat"))
+            using (var find = new Replace(rtb))
+            {
+                var calls = new System.Collections.Generic.List<string>();
+                find.FindNext += (form, start, key, matchCase, wholeWord, reol) => { calls.Add("next " + start + " " + key); form.point = 3; form.status = "found"; };
+                find.FindPrevious += (form, end, key, matchCase, wholeWord, reol) => calls.Add("previous " + end + " " + key);
+                find.replace += (old, replacement, matchCase, wholeWord) => calls.Add("replace " + old + " " + replacement);
+
+                find.FireUp("cat");
+                Assert.Equal("found", find.status);
+                typeof(Replace).GetMethod("findPreviousB_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(find, new object[] { null, EventArgs.Empty });
+                ((TextBox)find.Controls.Find("replace_txt", true)[0]).Text = "dog";
+                typeof(Replace).GetMethod("replaceAllB_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(find, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "next 0 cat", "previous 3 cat", "replace cat dog" }, calls);
+            }
+        }
+
+        [Fact]
+        public void FullScreenCoversTheScreenAndGivesTheWindowBack()
+        {
+            using (var form = new Form { Bounds = new Rectangle(10, 10, 300, 200) })
+            {
+                form.Show();
+                var full = new FullScreen(form);
+                full.ShowFullScreen();
+                Assert.True(full.isFullScreen());
+                Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+                Assert.Equal(Screen.FromControl(form).Bounds.Size, form.Size);
+                full.ShowFullScreen();
+                Assert.False(full.isFullScreen());
+                Assert.Equal(new Size(300, 200), form.Size);
+            }
+        }
     }
 }
