@@ -12,8 +12,8 @@ namespace Notes_Keeper
     /// strikethrough, font name and size through SelectionFont, left/center/right through
     /// SelectionAlignment, sub/superscript through SelectionCharOffset and highlight through
     /// SelectionBackColor. Justify, line spacing and space before/after have no managed member, so
-    /// they are kept per paragraph (counted by line breaks) for each RichTextBox; a justified
-    /// paragraph shows left aligned.
+    /// they are kept here per paragraph (counted by line breaks, following the edits) while the
+    /// note is open; a justified paragraph shows left aligned.
     /// </summary>
     class RichText
     {
@@ -36,14 +36,24 @@ namespace Notes_Keeper
             public TextAlign? Justify;
         }
 
-        static readonly ConditionalWeakTable<RichTextBox, Dictionary<int, Paragraph>> paragraphs =
-            new ConditionalWeakTable<RichTextBox, Dictionary<int, Paragraph>>();
+        /// <summary>The wrapper last made for each box; only it follows the box's edits.</summary>
+        static readonly ConditionalWeakTable<RichTextBox, RichText> current = new ConditionalWeakTable<RichTextBox, RichText>();
 
         readonly RichTextBox rtb;
+        readonly Dictionary<int, Paragraph> paragraphs = new Dictionary<int, Paragraph>();
+        int lineBreaks;
 
         public RichText(RichTextBox richTextBox)
         {
             rtb = richTextBox;
+            if (current.TryGetValue(rtb, out RichText old))
+            {
+                rtb.TextChanged -= old.Shift;
+                current.Remove(rtb);
+            }
+            current.Add(rtb, this);
+            lineBreaks = rtb.Text.Count(c => c == '\n');
+            rtb.TextChanged += Shift;
         }
 
         #region Characters
@@ -212,22 +222,39 @@ namespace Notes_Keeper
 
         Paragraph Current()
         {
-            paragraphs.GetOrCreateValue(rtb).TryGetValue(ParagraphAt(rtb.SelectionStart), out Paragraph p);
+            paragraphs.TryGetValue(ParagraphAt(rtb.SelectionStart), out Paragraph p);
             return p ?? new Paragraph();
         }
 
         /// <summary>Changes each paragraph that the selection touches.</summary>
         void Apply(Action<Paragraph> change)
         {
-            Dictionary<int, Paragraph> all = paragraphs.GetOrCreateValue(rtb);
             int first = ParagraphAt(rtb.SelectionStart);
             int last = first + rtb.SelectedText.Count(c => c == '\n');
             for (int i = first; i <= last; i++)
             {
-                if (!all.TryGetValue(i, out Paragraph p))
-                    all[i] = p = new Paragraph();
+                if (!paragraphs.TryGetValue(i, out Paragraph p))
+                    paragraphs[i] = p = new Paragraph();
                 change(p);
             }
+        }
+
+        /// <summary>
+        /// After an edit that adds or removes line breaks at the caret, the paragraphs below keep
+        /// their formats; those of removed paragraphs go.
+        /// </summary>
+        void Shift(object sender, EventArgs e)
+        {
+            int now = rtb.Text.Count(c => c == '\n'), added = now - lineBreaks;
+            lineBreaks = now;
+            if (added == 0 || paragraphs.Count == 0)
+                return;
+            int edited = ParagraphAt(rtb.SelectionStart) - Math.Max(0, added);
+            var moved = paragraphs.Where(p => p.Key > edited).ToList();
+            foreach (var p in moved)
+                paragraphs.Remove(p.Key);
+            foreach (var p in moved.Where(p => p.Key + added > edited))
+                paragraphs[p.Key + added] = p.Value;
         }
 
         #endregion Paragraphs

@@ -41,7 +41,7 @@ namespace Notes_Keeper
         {
             DoubleBuffered = true;
             Height = 2 * upper.Height;
-            using (Graphics g = CreateGraphics())
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
                 DotsPerMillimeter = g.DpiX / 25.4f;
         }
 

@@ -73,6 +73,13 @@ namespace Notes_Keeper.Tests
                 Assert.Equal(Tuple.Create((byte)5, 30), r.GetSelectionLineSpacing());
                 rtb.Select(0, 0);
                 Assert.Equal(0, r.GetSelectionLineSpacing().Item2);
+
+                // A line typed above moves the formats down with their paragraphs.
+                rtb.SelectedText = "new\n";
+                rtb.Select(rtb.Text.IndexOf("first"), 0);
+                Assert.Equal(0, r.GetSelectionLineSpacing().Item2);
+                rtb.Select(rtb.Text.IndexOf("second"), 0);
+                Assert.Equal(30, r.GetSelectionLineSpacing().Item2);
             }
         }
     
