@@ -97,31 +97,24 @@ namespace Notes_Keeper
         {
             int start = rtb.SelectionStart, length = rtb.SelectedText.Length;
             if (length == 0)
-            {
                 rtb.SelectionFont = change(rtb.SelectionFont ?? rtb.Font);
+            else
+                ApplyFont(start, length, change);
+            Select(rtb, start, length);
+        }
+
+        /// <summary>A range of one font (SelectionFont is null on a mix) changes at once, else each half.</summary>
+        void ApplyFont(int start, int length, Func<Font, Font> change)
+        {
+            Select(rtb, start, length);
+            Font font = rtb.SelectionFont;
+            if (font != null || length == 1)
+            {
+                rtb.SelectionFont = change(font ?? rtb.Font);
                 return;
             }
-            int runStart = start;
-            Font runFont = null;
-            for (int i = start; i <= start + length; i++)
-            {
-                Font f = null;
-                if (i < start + length)
-                {
-                    Select(rtb, i, 1);
-                    f = rtb.SelectionFont ?? rtb.Font;
-                    if (runFont == null || f.Equals(runFont))
-                    {
-                        runFont = runFont ?? f;
-                        continue;
-                    }
-                }
-                Select(rtb, runStart, i - runStart);
-                rtb.SelectionFont = change(runFont);
-                runStart = i;
-                runFont = f;
-            }
-            Select(rtb, start, length);
+            ApplyFont(start, length / 2, change);
+            ApplyFont(start + length / 2, length - length / 2, change);
         }
 
         /// <summary>
