@@ -103,18 +103,44 @@ namespace Notes_Keeper
             Select(rtb, start, length);
         }
 
-        /// <summary>A range of one font (SelectionFont is null on a mix) changes at once, else each half.</summary>
+        /// <summary>A range of one font changes at once, else each half.</summary>
         void ApplyFont(int start, int length, Func<Font, Font> change)
         {
-            Select(rtb, start, length);
-            Font font = rtb.SelectionFont;
+            Font font = OneFont(rtb, start, length, false);
             if (font != null || length == 1)
             {
-                rtb.SelectionFont = change(font ?? rtb.Font);
+                Select(rtb, start, length);
+                rtb.SelectionFont = change(font ?? rtb.SelectionFont ?? rtb.Font);
                 return;
             }
             ApplyFont(start, length / 2, change);
             ApplyFont(start + length / 2, length - length / 2, change);
+        }
+
+        /// <summary>
+        /// The font of a range if it has one font (and one colour, if asked), else null. Mono's
+        /// SelectionFont and SelectionColor see a mix only within a line, so each line is read.
+        /// </summary>
+        internal static Font OneFont(RichTextBox rtb, int start, int length, bool oneColour)
+        {
+            Font font = null;
+            Color colour = Color.Empty;
+            int at = start;
+            foreach (string line in rtb.Text.Substring(start, length).Split('\n'))
+            {
+                if (line.Length > 0)
+                {
+                    Select(rtb, at, line.Length);
+                    if (rtb.SelectionFont == null || (font != null && !rtb.SelectionFont.Equals(font)))
+                        return null;
+                    if (oneColour && (rtb.SelectionColor.IsEmpty || (!colour.IsEmpty && rtb.SelectionColor != colour)))
+                        return null;
+                    font = rtb.SelectionFont;
+                    colour = rtb.SelectionColor;
+                }
+                at += line.Length + 1;
+            }
+            return font;
         }
 
         /// <summary>

@@ -102,19 +102,41 @@ namespace Notes_Keeper
             if (last < 0) last = all.Length;
 
             string[] paragraphs = all.Substring(first, last - first).Split('\n');
-            int pos = first;
-            for (int i = 0; i < paragraphs.Length; i++)
+            string[] changed = paragraphs.Select(rewrite).ToArray();
+            string block = string.Join("\n", changed);
+            if (RichText.OneFont(rtb, first, last - first, true) != null)
             {
-                string changed = rewrite(paragraphs[i], i);
-                // Only the changed head of the paragraph is replaced, so the rest keeps its format.
-                int same = 0;
-                while (same < changed.Length && same < paragraphs[i].Length && changed[changed.Length - 1 - same] == paragraphs[i][paragraphs[i].Length - 1 - same])
-                    same++;
-                RichText.Select(rtb, pos, paragraphs[i].Length - same);
-                rtb.SelectedText = changed.Substring(0, changed.Length - same);
-                pos += changed.Length + 1;
+                // One font and colour: the block is replaced at once (each edit of a long note is
+                // slow under Mono), and the paragraphs get their alignment back.
+                var alignments = new HorizontalAlignment[paragraphs.Length];
+                for (int i = 0, at = first; i < paragraphs.Length; at += paragraphs[i].Length + 1, i++)
+                {
+                    RichText.Select(rtb, at, 0);
+                    alignments[i] = rtb.SelectionAlignment;
+                }
+                RichText.Select(rtb, first, last - first);
+                rtb.SelectedText = block;
+                for (int i = 0, at = first; i < paragraphs.Length; at += changed[i].Length + 1, i++)
+                {
+                    if (alignments[i] == HorizontalAlignment.Left)
+                        continue;
+                    RichText.Select(rtb, at, 0);
+                    rtb.SelectionAlignment = alignments[i];
+                }
             }
-            RichText.Select(rtb, first, pos - 1 - first);
+            else
+            {
+                for (int i = 0, pos = first; i < paragraphs.Length; pos += changed[i].Length + 1, i++)
+                {
+                    // Only the changed head of the paragraph is replaced, so the rest keeps its format.
+                    int same = 0;
+                    while (same < changed[i].Length && same < paragraphs[i].Length && changed[i][changed[i].Length - 1 - same] == paragraphs[i][paragraphs[i].Length - 1 - same])
+                        same++;
+                    RichText.Select(rtb, pos, paragraphs[i].Length - same);
+                    rtb.SelectedText = changed[i].Substring(0, changed[i].Length - same);
+                }
+            }
+            RichText.Select(rtb, first, block.Length);
         }
 
         string ParagraphText(int index)

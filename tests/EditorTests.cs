@@ -35,6 +35,19 @@ namespace Notes_Keeper.Tests
                 r.SetBIUS(0U);
                 Assert.False(r.IsBold() || r.IsStrikethrough());
             }
+            // Over several lines of mixed sizes, each run keeps its size.
+            using (var rtb = Editor("one\ntwo\nthree"))
+            {
+                var r = new RichText(rtb);
+                rtb.Select(4, 3);
+                r.SetFontSize(20);
+                rtb.Select(0, rtb.TextLength);
+                r.SetBIUS(RichText.BIUS.Bold);
+                rtb.Select(5, 1);
+                Assert.Equal(new object[] { 20f, true }, new object[] { rtb.SelectionFont.Size, r.IsBold() });
+                rtb.Select(9, 1);
+                Assert.Equal(new object[] { rtb.Font.Size, true }, new object[] { rtb.SelectionFont.Size, r.IsBold() });
+            }
         }
 
         [Fact]
