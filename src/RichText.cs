@@ -248,8 +248,10 @@ namespace Notes_Keeper
         /// <summary>Changes each paragraph that the selection touches.</summary>
         void Apply(Action<Paragraph> change)
         {
+            string selected = rtb.SelectedText;
             int first = ParagraphAt(rtb.SelectionStart);
-            int last = first + rtb.SelectedText.Count(c => c == '\n');
+            // A selection ending with a line break stops at that paragraph.
+            int last = first + Math.Max(0, selected.Count(c => c == '\n') - (selected.EndsWith("\n") ? 1 : 0));
             for (int i = first; i <= last; i++)
             {
                 if (!paragraphs.TryGetValue(i, out Paragraph p))

@@ -80,7 +80,7 @@ namespace Notes_Keeper.Tests
             using (var rtb = Editor("first\nsecond\nthird"))
             {
                 var r = new RichText(rtb);
-                rtb.Select(8, 5);
+                rtb.Select(8, 7);
                 r.SetSelectionLineSpacing(5, 30);
                 rtb.Select(rtb.TextLength, 0);
                 Assert.Equal(Tuple.Create((byte)5, 30), r.GetSelectionLineSpacing());
