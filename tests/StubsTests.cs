@@ -1,13 +1,13 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using IWshRuntimeLibrary;
 using Xunit;
 
 namespace Notes_Keeper.Tests
 {
     /// <summary>The program's Windows API imports reach the native stand-in through the dllmap in
-    /// Notes_Keeper.exe.config, and the outside libraries' stand-ins do their work.</summary>
+    /// Notes_Keeper.exe.config.</summary>
     public class StubsTests
     {
         [Fact]
@@ -40,19 +40,27 @@ namespace Notes_Keeper.Tests
             }
         }
 
-        // General_uc, which keeps the start-up shortcut, is not in the build yet: the stand-in alone.
         [Fact]
-        public void ShortcutIsWrittenAndReadBack()
+        public void MailIsRecordedInTheOutbox()
         {
             using (var data = new TestData())
             {
-                string path = data.PathOf("Notes_Keeper.lnk");
-                var shortcut = (IWshShortcut)new WshShell().CreateShortcut(path);
-                shortcut.TargetPath = "/opt/notes/Notes_Keeper.exe";
-                shortcut.WorkingDirectory = "/opt/notes";
-                shortcut.Save();
-                Assert.True(File.Exists(shortcut.FullName));
-                Assert.Equal("/opt/notes/Notes_Keeper.exe", ((IWshShortcut)new WshShell().CreateShortcut(path)).TargetPath);
+                string outbox = data.PathOf("outbox.txt"), note = data.PathOf("note.rtf");
+                Environment.SetEnvironmentVariable("MAPI_OUTBOX", outbox);
+                try
+                {
+                    var mail = new SendByMAPI();
+                    mail.AddAttachment(note);
+                    Assert.Equal(0, mail.SendMailPopup("Shopping", "milk, bread"));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MAPI_OUTBOX", null);
+                }
+                string sent = File.ReadAllText(outbox);
+                Assert.Contains("Subject: Shopping", sent);
+                Assert.Contains("Attachment: " + note, sent);
+                Assert.Contains("milk, bread", sent);
             }
         }
     }
