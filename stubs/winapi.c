@@ -17,7 +17,8 @@ BOOL RegisterHotKey(void *hwnd, int32_t id, int32_t modifiers, int32_t vk) { ret
 BOOL UnregisterHotKey(void *hwnd, int32_t id) { return 1; }
 void *GetForegroundWindow(void) { return NULL; }   /* no window of this program is known to be in front */
 
-/* Every window handle this process can name is its own. */
+/* Every window handle this process can name is its own, made on its main thread (whose id on Linux is
+ * the process id). */
 int32_t GetWindowThreadProcessId(void *hwnd, int32_t *processId)
 {
     if (hwnd == NULL) { if (processId) *processId = 0; return 0; }
