@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Collections.Specialized;
 using System.Drawing.Imaging;
 using System.IO.Compression;
+using ThemeColorPicker;
 
 namespace Notes_Keeper
 {
@@ -48,6 +49,8 @@ namespace Notes_Keeper
                 Properties.Settings.Default.PropertyChanged += Default_PropertyChanged;
                 allowVisible = true;
                 r = new RichText(note_txt);
+                rtpc = new richTextBoxPrintClass();
+                _FullScreen = new FullScreen(this);
                 // Empty Log.xml and Hotkeys.xml files are created with only their root elements,
                 // so later loads find a root.
                 string LogFile = Path.Combine(Data_Folder, "Log.xml");

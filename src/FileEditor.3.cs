@@ -15,7 +15,6 @@ using Notes_Keeper;
 using RtfPipe.Tokens;
 using ThemeColorPicker;
 using System.CodeDom;
-using Notes_Keeper.NotesAndError;
 namespace Notes_Keeper
 {
     public partial class FileEditor : Form
@@ -25,35 +24,44 @@ namespace Notes_Keeper
         {
             // This is an ordinal, case-sensitive comparison, so only a lowercase ".rtf" extension
             // loads as rich text. Every other file, ".RTF" included, goes through the plain-text
-            // branch, where the formatting tools are disabled.
-            if (Path.GetExtension(openedFilePath) == ".rtf")
+            // branch, where the formatting tools are disabled. A file that can't be read is
+            // reported, and saving and the toolbars are disabled.
+            try
             {
-                note_txt.LoadFile(openedFilePath, RichTextBoxStreamType.RichText);
-                note_txt.ScrollBars = RichTextBoxScrollBars.Both;
-            }
-            else
-            {
-                // Text files are read as UTF-8. StreamReader still honours a byte order mark if
-                // the file has one.
-                using (var sr = new StreamReader(openedFilePath, Encoding.UTF8))
+                if (Path.GetExtension(openedFilePath) == ".rtf")
                 {
-                    note_txt.Text = sr.ReadToEnd();
+                    note_txt.LoadFile(openedFilePath, RichTextBoxStreamType.RichText);
                     note_txt.ScrollBars = RichTextBoxScrollBars.Both;
                 }
-                // Disable main child formatting tools
-                foreach (var item in (from item in toolStrip3.Items.OfType<ToolStripItem>() select item).ToList())
-                    item.Enabled = false;
-                // Enable basic editing tools
-                statB.Enabled = redoB.Enabled = undoB.Enabled = zoominB.Enabled = zoomoutB.Enabled = defaultzoomB.Enabled = true;
-                // Hide toolstrip main child tools
-                protectTextToolStripMenuItem.Visible = formattingToolStripMenuItem1.Visible = fontToolStripMenuItem.Visible =
-                addItemsToolStripMenuItem.Visible = addCharactersToolStripMenuItem.Visible = colorToolStripMenuItem.Visible =
-                toolStripSeparator24.Visible = false;
-                // Disable Rtl tools
-                foreach (var item in (from item in toolStrip2.Items.OfType<ToolStripItem>() select item).ToList())
-                    item.Enabled = false;
-                // Enable Save button
-                saveB.Enabled = true;
+                else
+                {
+                    // Text files are read as UTF-8. StreamReader still honours a byte order mark if
+                    // the file has one.
+                    using (var sr = new StreamReader(openedFilePath, Encoding.UTF8))
+                    {
+                        note_txt.Text = sr.ReadToEnd();
+                        note_txt.ScrollBars = RichTextBoxScrollBars.Both;
+                    }
+                    // Disable main child formatting tools
+                    foreach (var item in (from item in toolStrip3.Items.OfType<ToolStripItem>() select item).ToList())
+                        item.Enabled = false;
+                    // Enable basic editing tools
+                    statB.Enabled = redoB.Enabled = undoB.Enabled = zoominB.Enabled = zoomoutB.Enabled = defaultzoomB.Enabled = true;
+                    // Hide toolstrip main child tools
+                    protectTextToolStripMenuItem.Visible = formattingToolStripMenuItem1.Visible = fontToolStripMenuItem.Visible =
+                    addItemsToolStripMenuItem.Visible = addCharactersToolStripMenuItem.Visible = colorToolStripMenuItem.Visible =
+                    toolStripSeparator24.Visible = false;
+                    // Disable Rtl tools
+                    foreach (var item in (from item in toolStrip2.Items.OfType<ToolStripItem>() select item).ToList())
+                        item.Enabled = false;
+                    // Enable Save button
+                    saveB.Enabled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                Error.Log(ex, "Failed to open " + openedFilePath);
+                DisableButtons();
             }
             string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             version = version.Substring(0, version.LastIndexOf("."));
@@ -74,6 +82,20 @@ namespace Notes_Keeper
             if (Properties.Settings.Default.checkForUpdate)
                 using (CheckForUpdate update = new CheckForUpdate(true, null,fullpath))
                     update.RunWorkerAsync();
+        }
+        private void SaveB_Click(object sender, EventArgs e)
+        {
+            // The file is written back in the form it was opened in: rich text for ".rtf", plain
+            // text otherwise.
+            if (Path.GetExtension(openedFilePath) == ".rtf")
+                note_txt.SaveFile(openedFilePath, RichTextBoxStreamType.RichText);
+            else
+                using (StreamWriter streamWriter = new StreamWriter(openedFilePath))
+                {
+                    streamWriter.Write(note_txt.Text);
+                }
+            if (this.Text.StartsWith("*"))
+                this.Text = this.Text.TrimStart('*');
         }
         private void strikethroughB_Click(object sender, EventArgs e)
         {
