@@ -261,8 +261,8 @@ namespace Notes_Keeper
             this.twoptB = new ToolStripMenuItem();
             this.two50ptB = new ToolStripMenuItem();
             this.threeptB = new ToolStripMenuItem();
-            this.addSpaceBeforeParagraphToolStripMenuItem = new ToolStripMenuItem();
-            this.addSpaceAfterParagraphsToolStripMenuItem = new ToolStripMenuItem();
+            this.addSpaceBeforeParagraphToolStripMenuItem = new ToolStripMenuItem { Text = "Add space before paragraph" };
+            this.addSpaceAfterParagraphsToolStripMenuItem = new ToolStripMenuItem { Text = "Add space after paragraphs" };
 
             // Status bar
             this.fullpath = new ToolStripStatusLabel();
@@ -390,7 +390,7 @@ namespace Notes_Keeper
             this.time_timer.Tick += new System.EventHandler(this.time_timer_Tick);
 
             // The form: the editor fills what the bars and the title box leave
-            this.ClientSize = new System.Drawing.Size(960, 640);
+            this.ClientSize = new System.Drawing.Size(1100, 640);
             this.Controls.Add(this.note_txt);
             this.Controls.Add(this.Ruler);
             this.Controls.Add(this.title_txt);
