@@ -101,7 +101,7 @@ namespace Notes_Keeper
         {
             // XOR flips only the strikethrough bit and keeps bold, italic and underline as they
             // were. The button then reflects the resulting style, not the click.
-            r.SetBIUS(r.GetBIUS() ^ RichText.FontStyle.Line);
+            r.SetBIUS(r.GetBIUS() ^ RichText.BIUS.Strikethrough);
             strikethroughB.Checked = r.IsStrikethrough();
         }
         private void note_txt_TextChanged(object sender, EventArgs e)
@@ -145,17 +145,17 @@ namespace Notes_Keeper
         }
         private void boldB_Click(object sender, EventArgs e)
         {
-            r.SetBIUS(r.GetBIUS() ^ RichText.FontStyle.Bold);
+            r.SetBIUS(r.GetBIUS() ^ RichText.BIUS.Bold);
             boldB.Checked = r.IsBold();
         }
         private void italicB_Click(object sender, EventArgs e)
         {
-            r.SetBIUS(r.GetBIUS() ^ RichText.FontStyle.Italic);
+            r.SetBIUS(r.GetBIUS() ^ RichText.BIUS.Italic);
             italicB.Checked = r.IsItalic();
         }
         private void underlineB_Click(object sender, EventArgs e)
         {
-            r.SetBIUS(r.GetBIUS() ^ RichText.FontStyle.Underline);
+            r.SetBIUS(r.GetBIUS() ^ RichText.BIUS.Underline);
             underlineB.Checked = r.IsUnderline();
         }
         private void toUpperToolStripMenuItem_Click(object sender, EventArgs e)
