@@ -58,8 +58,8 @@ namespace Notes_Keeper.Tests
             using (var closer = new Timer { Interval = 100 })
             {
                 FileEditor.Data_Folder = data.Folder;
-                // Error.Log shows a modal message box: the timer closes it as a user would.
-                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => !(f is FileEditor)).ToList().ForEach(f => f.Close());
+                // Error.Log shows a modal message box: the timer closes it (a form of this thread) as a user would.
+                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => !(f is FileEditor) && !f.InvokeRequired).ToList().ForEach(f => f.Close());
                 closer.Start();
                 using (var editor = new FileEditor(new[] { data.PathOf("missing.rtf") }))
                 {
