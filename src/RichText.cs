@@ -12,8 +12,8 @@ namespace Notes_Keeper
     /// strikethrough, font name and size through SelectionFont, left/center/right through
     /// SelectionAlignment, sub/superscript through SelectionCharOffset and highlight through
     /// SelectionBackColor. Justify, line spacing and space before/after have no managed member, so
-    /// they are kept per paragraph (counted by line breaks) for each RichTextBox; a justified
-    /// paragraph shows left aligned.
+    /// they are kept here per paragraph (counted by line breaks, following the edits) while the
+    /// note is open; a justified paragraph shows left aligned.
     /// </summary>
     class RichText
     {
@@ -36,14 +36,24 @@ namespace Notes_Keeper
             public TextAlign? Justify;
         }
 
-        static readonly ConditionalWeakTable<RichTextBox, Dictionary<int, Paragraph>> paragraphs =
-            new ConditionalWeakTable<RichTextBox, Dictionary<int, Paragraph>>();
+        /// <summary>The wrapper last made for each box; only it follows the box's edits.</summary>
+        static readonly ConditionalWeakTable<RichTextBox, RichText> current = new ConditionalWeakTable<RichTextBox, RichText>();
 
         readonly RichTextBox rtb;
+        readonly Dictionary<int, Paragraph> paragraphs = new Dictionary<int, Paragraph>();
+        int lineBreaks;
 
         public RichText(RichTextBox richTextBox)
         {
             rtb = richTextBox;
+            if (current.TryGetValue(rtb, out RichText old))
+            {
+                rtb.TextChanged -= old.Shift;
+                current.Remove(rtb);
+            }
+            current.Add(rtb, this);
+            lineBreaks = rtb.Text.Count(c => c == '\n');
+            rtb.TextChanged += Shift;
         }
 
         #region Characters
@@ -87,31 +97,50 @@ namespace Notes_Keeper
         {
             int start = rtb.SelectionStart, length = rtb.SelectedText.Length;
             if (length == 0)
-            {
                 rtb.SelectionFont = change(rtb.SelectionFont ?? rtb.Font);
+            else
+                ApplyFont(start, length, change);
+            Select(rtb, start, length);
+        }
+
+        /// <summary>A range of one font changes at once, else each half.</summary>
+        void ApplyFont(int start, int length, Func<Font, Font> change)
+        {
+            Font font = OneFont(rtb, start, length, false);
+            if (font != null || length == 1)
+            {
+                Select(rtb, start, length);
+                rtb.SelectionFont = change(font ?? rtb.SelectionFont ?? rtb.Font);
                 return;
             }
-            int runStart = start;
-            Font runFont = null;
-            for (int i = start; i <= start + length; i++)
+            ApplyFont(start, length / 2, change);
+            ApplyFont(start + length / 2, length - length / 2, change);
+        }
+
+        /// <summary>
+        /// The font of a range if it has one font (and one colour, if asked), else null. Mono's
+        /// SelectionFont and SelectionColor see a mix only within a line, so each line is read.
+        /// </summary>
+        internal static Font OneFont(RichTextBox rtb, int start, int length, bool oneColour)
+        {
+            Font font = null;
+            Color colour = Color.Empty;
+            int at = start;
+            foreach (string line in rtb.Text.Substring(start, length).Split('\n'))
             {
-                Font f = null;
-                if (i < start + length)
+                if (line.Length > 0)
                 {
-                    Select(rtb, i, 1);
-                    f = rtb.SelectionFont ?? rtb.Font;
-                    if (runFont == null || f.Equals(runFont))
-                    {
-                        runFont = runFont ?? f;
-                        continue;
-                    }
+                    Select(rtb, at, line.Length);
+                    if (rtb.SelectionFont == null || (font != null && !rtb.SelectionFont.Equals(font)))
+                        return null;
+                    if (oneColour && (rtb.SelectionColor.IsEmpty || (!colour.IsEmpty && rtb.SelectionColor != colour)))
+                        return null;
+                    font = rtb.SelectionFont;
+                    colour = rtb.SelectionColor;
                 }
-                Select(rtb, runStart, i - runStart);
-                rtb.SelectionFont = change(runFont);
-                runStart = i;
-                runFont = f;
+                at += line.Length + 1;
             }
-            Select(rtb, start, length);
+            return font;
         }
 
         /// <summary>
@@ -212,22 +241,41 @@ namespace Notes_Keeper
 
         Paragraph Current()
         {
-            paragraphs.GetOrCreateValue(rtb).TryGetValue(ParagraphAt(rtb.SelectionStart), out Paragraph p);
+            paragraphs.TryGetValue(ParagraphAt(rtb.SelectionStart), out Paragraph p);
             return p ?? new Paragraph();
         }
 
         /// <summary>Changes each paragraph that the selection touches.</summary>
         void Apply(Action<Paragraph> change)
         {
-            Dictionary<int, Paragraph> all = paragraphs.GetOrCreateValue(rtb);
+            string selected = rtb.SelectedText;
             int first = ParagraphAt(rtb.SelectionStart);
-            int last = first + rtb.SelectedText.Count(c => c == '\n');
+            // A selection ending with a line break stops at that paragraph.
+            int last = first + Math.Max(0, selected.Count(c => c == '\n') - (selected.EndsWith("\n") ? 1 : 0));
             for (int i = first; i <= last; i++)
             {
-                if (!all.TryGetValue(i, out Paragraph p))
-                    all[i] = p = new Paragraph();
+                if (!paragraphs.TryGetValue(i, out Paragraph p))
+                    paragraphs[i] = p = new Paragraph();
                 change(p);
             }
+        }
+
+        /// <summary>
+        /// After an edit that adds or removes line breaks at the caret, the paragraphs below keep
+        /// their formats; those of removed paragraphs go.
+        /// </summary>
+        void Shift(object sender, EventArgs e)
+        {
+            int now = rtb.Text.Count(c => c == '\n'), added = now - lineBreaks;
+            lineBreaks = now;
+            if (added == 0 || paragraphs.Count == 0)
+                return;
+            int edited = ParagraphAt(rtb.SelectionStart) - Math.Max(0, added);
+            var moved = paragraphs.Where(p => p.Key > edited).ToList();
+            foreach (var p in moved)
+                paragraphs.Remove(p.Key);
+            foreach (var p in moved.Where(p => p.Key + added > edited))
+                paragraphs[p.Key + added] = p.Value;
         }
 
         #endregion Paragraphs
