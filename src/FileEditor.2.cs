@@ -690,7 +690,8 @@ namespace Notes_Keeper
                 else
                 {
                     // The next Find next starts right after the match. A hit at 10 for "abc" gives
-                    // 13.
+                    // 13. The match is selected here, since Mono's Find does not select it.
+                    note_txt.Select(result, key.Length);
                     form.point = result + key.Length;
                 }
             }
@@ -773,6 +774,7 @@ namespace Notes_Keeper
                 }
                 else
                 {
+                    note_txt.Select(result, key.Length);
                     form.point = result - key.Length;
                 }
             }

@@ -52,6 +52,27 @@ namespace Notes_Keeper.Tests
         }
 
         [Fact]
+        public void FindSelectsTheFirstMatchOfTheSelectedWord()
+        {
+            using (var data = new TestData())
+            {
+                string path = data.PathOf("find.txt");
+                File.WriteAllText(path, "a bold and bold");
+                FileEditor.Data_Folder = data.Folder;
+                using (var editor = new FileEditor(new[] { path }))
+                {
+                    editor.Show();
+                    var note = Field<RichTextBox>(editor, "note_txt");
+                    note.Select(11, 4);
+                    Field<ToolStripMenuItem>(editor, "searchThisNoteForToolStripMenuItem").PerformClick();
+                    Application.OpenForms.OfType<Replace>().Single().Close();
+                    Assert.Equal(2, note.SelectionStart);
+                    Assert.Equal(4, note.SelectionLength);
+                }
+            }
+        }
+
+        [Fact]
         public void AMissingFileIsReportedAndSavingIsOff()
         {
             using (var data = new TestData())
