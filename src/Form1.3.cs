@@ -83,7 +83,7 @@ namespace Notes_Keeper {
                 string pass = this.password_txt.Text;
                 if (ds_pass.Equals(pass, StringComparison.Ordinal)) {
                     // To focus textbox
-                    this.noteName_txt.Clear();
+                    this.password_txt.Clear();
                     this.Switch_Controls(1);
                     this.password_txt.BackColor = SystemColors.Window;
                     this.note_txt.Focus();
@@ -227,7 +227,7 @@ namespace Notes_Keeper {
                     // database root the item goes to the trash, under the Recycle Bin it is
                     // removed permanently, and anywhere else (such as Tags) nothing happens.
                     if (!(protect || isEncrypted || isLocked)) {
-                        if (treeView1.SelectedNode.FullPath.StartsWith(Form1.DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase)) {
+                        if (treeView1.SelectedNode.FullPath.StartsWith(DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase)) {
                             // To Move the node into recycle bin
                             Send_Item_To_Trash(selectedNode);
                         }
@@ -334,7 +334,7 @@ namespace Notes_Keeper {
         /// itself.
         /// </summary>
         private void treeView1_DragOver(object sender, DragEventArgs e) {
-            AutoScroll.Scroll(this.treeView1);
+            Notes_Keeper.AutoScroll.Scroll(this.treeView1);
             if (e.Data.GetDataPresent(DataFormats.Text) || e.Data.GetDataPresent(DataFormats.Rtf)) {
                 e.Effect = DragDropEffects.None;
             } else {

@@ -319,7 +319,7 @@ namespace Notes_Keeper {
                 long rootId = ((TagNode) noteNode.Tag).Id;
                 System.Text.StringBuilder StringtagsToInsert = new System.Text.StringBuilder();
                 foreach (string tag in tagsCheckedListBox.CheckedItems) {
-                    StringtagsToInsert.Append(System.IO.Path.PathSeparator + tag + System.IO.Path.PathSeparator);
+                    StringtagsToInsert.Append(";" + tag + ";");
                 }
                 Helper.UpdateTag(rootId, StringtagsToInsert.ToString());
                 PrePopulatingTags();

@@ -91,10 +91,10 @@ namespace Notes_Keeper
 		{
 			try
 			{
-				string fileType = ((Helpers.TagNode)this.treeView1.SelectedNode.Tag).FileType;
+				string fileType = ((TagNode)this.treeView1.SelectedNode.Tag).FileType;
 				if (fileType == "file" || fileType == "")
 				{
-					long id = ((Helpers.TagNode)this.noteNode.Tag).Id;
+					long id = ((TagNode)this.noteNode.Tag).Id;
 					using (InputDialog inputDialog = new InputDialog())
 					{
 						inputDialog.MainInstruction = "Note's password";
@@ -126,9 +126,9 @@ namespace Notes_Keeper
 		private async void restoreToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			TreeNode treeNode = this.treeView1.SelectedNode;
-			long id = ((Helpers.TagNode)treeNode.Tag).Id;
+			long id = ((TagNode)treeNode.Tag).Id;
 			long tfid = await Helper.GetTfidAsync(id);
-			string type = ((Helpers.TagNode)treeNode.Tag).FileType;
+			string type = ((TagNode)treeNode.Tag).FileType;
 			bool flag = await DatabaseActions.RestoreItemAsync(id, tfid);
 			this.treeView1.BeginUpdate();
 			treeNode?.Remove();
@@ -139,7 +139,7 @@ namespace Notes_Keeper
 				TreeNode treeNode2 = new TreeNode
 				{
 					Text = treeNode.Text,
-					Tag = new Helpers.TagNode(id, ((Helpers.TagNode)treeNode.Tag).FileType, ((Helpers.TagNode)treeNode.Tag).Icon, ((Helpers.TagNode)treeNode.Tag).PasswordProtected)
+					Tag = new TagNode(id, ((TagNode)treeNode.Tag).FileType, ((TagNode)treeNode.Tag).Icon, ((TagNode)treeNode.Tag).PasswordProtected)
 				};
 				bool type2 = type.Equals("folder", StringComparison.OrdinalIgnoreCase);
 				if (type2)
@@ -169,7 +169,7 @@ namespace Notes_Keeper
 				TreeNode treeNode4 = new TreeNode
 				{
 					Text = treeNode.Text,
-					Tag = new Helpers.TagNode(id, ((Helpers.TagNode)treeNode.Tag).FileType, ((Helpers.TagNode)treeNode.Tag).Icon, ((Helpers.TagNode)treeNode.Tag).PasswordProtected)
+					Tag = new TagNode(id, ((TagNode)treeNode.Tag).FileType, ((TagNode)treeNode.Tag).Icon, ((TagNode)treeNode.Tag).PasswordProtected)
 				};
 				bool flag3 = type.Equals("folder", StringComparison.OrdinalIgnoreCase);
 				if (flag3)
@@ -358,8 +358,8 @@ namespace Notes_Keeper
 		{
 			if (e.Node.FullPath.StartsWith(this.DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase) || e.Node.FullPath.StartsWith("Recycle Bin", StringComparison.CurrentCultureIgnoreCase))
 			{
-				long id = ((Helpers.TagNode)e.Node.Tag).Id;
-				if (((Helpers.TagNode)e.Node.Tag).PasswordProtected == 1)
+				long id = ((TagNode)e.Node.Tag).Id;
+				if (((TagNode)e.Node.Tag).PasswordProtected == 1)
 				{
 					using (InputDialog input = new InputDialog())
 					{
@@ -449,7 +449,7 @@ namespace Notes_Keeper
 		{
 			if (this.newToolStripMenuItem.Enabled)
 			{
-				if (((Helpers.TagNode)this.treeView1.SelectedNode.Tag).FileType == "folder")
+				if (((TagNode)this.treeView1.SelectedNode.Tag).FileType == "folder")
 				{
 					e.Cancel = true;
 					return;
@@ -821,12 +821,12 @@ namespace Notes_Keeper
 			{
 				base.Location = new Point(0, 0);
 			}
-			this.toolStrip1.Renderer = new Helpers.MySR();
-			this.toolStrip2.Renderer = new Helpers.MySR();
-			this.toolStrip3.Renderer = new Helpers.MySR();
-			this.statusStrip1.Renderer = new Helpers.MySR();
-			this.tree_toolStrip.Renderer = new Helpers.MySR();
-			this._FullScreen = new Helpers.FullScreen(this);
+			this.toolStrip1.Renderer = new MySR();
+			this.toolStrip2.Renderer = new MySR();
+			this.toolStrip3.Renderer = new MySR();
+			this.statusStrip1.Renderer = new MySR();
+			this.tree_toolStrip.Renderer = new MySR();
+			this._FullScreen = new FullScreen(this);
 			this.Switch_Controls(1);
 			this.SearchForm = new SearchForm();
 			this.SearchForm.Find += new SearchForm.Callback(this.Search_Find);

@@ -1,5 +1,3 @@
-using Notes_Keeper.Models;
-using Notes_Keeper.Models.Treeview;
 using System;
 using System.Data;
 using System.Data.SQLite;

@@ -1,4 +1,3 @@
-using Hotkeys;
 using Ookii.Dialogs;
 using RtfPipe;
 using System;
@@ -14,7 +13,6 @@ using System.Linq;
 using System.Resources;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using System.Windows.Media;
 using System.Xml.Linq;
 using Color = System.Drawing.Color;
 using FontFamily = System.Drawing.FontFamily;
@@ -181,17 +179,17 @@ namespace Notes_Keeper
 			int modifier = 0;
 			if (Properties.Settings.Default.Altmodifier)
 			{
-				modifier |= (int) Modifiers.Alt;
+				modifier |= (int) KeyModifier.Alt;
 			}
 
 			if (Properties.Settings.Default.Ctrlmodifier)
 			{
-				modifier |= (int) Modifiers.Control;
+				modifier |= (int) KeyModifier.Control;
 			}
 
 			if (Properties.Settings.Default.Shiftmodifier)
 			{
-				modifier |= (int) Modifiers.Shift;
+				modifier |= (int) KeyModifier.Shift;
 			}
 
 			// With no modifier ticked, the global hotkey is not registered at all. Id 20
@@ -592,9 +590,8 @@ namespace Notes_Keeper
 				if (e.Label != e.Node.Text)
 				{
 					long id = ((TagNode) e.Node.Tag).Id;
-					// Single quotes are doubled for SQL string literals.
-					string oldName = e.Node.Text.Replace("'", "''");
-					string newname = e.Label.Replace("'", "''");
+					string oldName = e.Node.Text;
+					string newname = e.Label;
 					RenameItem(oldName, newname, id);
 				}
 
