@@ -5,10 +5,6 @@ namespace Notes_Keeper
 {
     public partial class dateTime : Form
     {
-        public dateTime(){ InitializeComponent(); }
-
-        public event callback fillFormat;
-        public delegate void callback(string format);
 
         /// <summary>
         /// Same as Add: the handler gets the displayed text, not the pattern.
