@@ -10,6 +10,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Threading;
+using ThemeColorPicker;
 using System.Windows.Forms;
 
 namespace Notes_Keeper {
@@ -227,7 +228,7 @@ namespace Notes_Keeper {
                     // database root the item goes to the trash, under the Recycle Bin it is
                     // removed permanently, and anywhere else (such as Tags) nothing happens.
                     if (!(protect || isEncrypted || isLocked)) {
-                        if (treeView1.SelectedNode.FullPath.StartsWith(DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase)) {
+                        if (treeView1.SelectedNode.FullPath.StartsWith(Form1.DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase)) {
                             // To Move the node into recycle bin
                             Send_Item_To_Trash(selectedNode);
                         }

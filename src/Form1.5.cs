@@ -57,9 +57,9 @@ namespace Notes_Keeper
 
 		private void insertDateTime_Click(object sender, EventArgs e)
 		{
-			using (DateTime dateTime = new DateTime())
+			using (dateTime dateTime = new dateTime())
 			{
-				dateTime.fillFormat += new DateTime.callback(this.Dt_fillFormat);
+				dateTime.fillFormat += new dateTime.callback(this.Dt_fillFormat);
 				dateTime.ShowDialog();
 			}
 		}
@@ -265,7 +265,7 @@ namespace Notes_Keeper
 		{
 			try
 			{
-				if (this.treeView1.SelectedNode != null && this.treeView1.SelectedNode.FullPath.StartsWith(this.DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase) && this.treeView1.SelectedNode.Text != this.DBNameWithoutExt)
+				if (this.treeView1.SelectedNode != null && this.treeView1.SelectedNode.FullPath.StartsWith(DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase) && this.treeView1.SelectedNode.Text != DBNameWithoutExt)
 				{
 					this.MoveDown(this.treeView1.SelectedNode);
 					this.treeView1.SelectedNode = this.treeView1.SelectedNode.NextNode;
@@ -281,7 +281,7 @@ namespace Notes_Keeper
 		{
 			try
 			{
-				if (this.treeView1.SelectedNode != null && this.treeView1.SelectedNode.FullPath.StartsWith(this.DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase) && this.treeView1.SelectedNode.Text != this.DBNameWithoutExt)
+				if (this.treeView1.SelectedNode != null && this.treeView1.SelectedNode.FullPath.StartsWith(DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase) && this.treeView1.SelectedNode.Text != DBNameWithoutExt)
 				{
 					this.MoveUp(this.treeView1.SelectedNode);
 					this.treeView1.SelectedNode = this.treeView1.SelectedNode.PrevNode;
@@ -356,7 +356,7 @@ namespace Notes_Keeper
 
 		private async void treeView1_BeforeExpand(object sender, TreeViewCancelEventArgs e)
 		{
-			if (e.Node.FullPath.StartsWith(this.DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase) || e.Node.FullPath.StartsWith("Recycle Bin", StringComparison.CurrentCultureIgnoreCase))
+			if (e.Node.FullPath.StartsWith(DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase) || e.Node.FullPath.StartsWith("Recycle Bin", StringComparison.CurrentCultureIgnoreCase))
 			{
 				long id = ((TagNode)e.Node.Tag).Id;
 				if (((TagNode)e.Node.Tag).PasswordProtected == 1)

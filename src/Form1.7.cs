@@ -19,6 +19,7 @@ using System.Security.Principal;
 using Ookii.Dialogs;
 using System.Windows.Forms;
 using RtfPipe;
+using ThemeColorPicker;
 
 namespace Notes_Keeper
 {
@@ -58,8 +59,6 @@ namespace Notes_Keeper
 		long openedNodeId;
 		/// <summary>The note open in the editor; GlobalNode is the item shown, a folder or a note.</summary>
 		TreeNode noteNode, GlobalNode, copiedNode;
-		/// <summary>The database's file name without its extension, the text of the root node.</summary>
-		string DBNameWithoutExt;
 
 		/// <summary>What the right pane shows: the password box, the editor, or no note.</summary>
 		enum stateCustomize { Password, Enable, Disable }
@@ -135,8 +134,7 @@ namespace Notes_Keeper
 			try
 			{
 				CloseNote();
-				OpenDatabase();
-				DBNameWithoutExt = Path.GetFileNameWithoutExtension(Properties.Settings.Default.DatabaseName);
+				ConnectDatabase();
 				treeView1.Nodes[0].Text = dbNameL.Text = DBNameWithoutExt;
 				Refresh_Whole_Tree();
 				if (font_cmb.Items.Count == 0)

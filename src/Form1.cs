@@ -1,3 +1,4 @@
+using Hotkeys;
 using Ookii.Dialogs;
 using RtfPipe;
 using System;

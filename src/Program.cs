@@ -2,19 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using Notes_Keeper.Properties;
 
 namespace Notes_Keeper
 {
-    static class Program
+    static partial class Program
     {
-        /// <summary>This run's serial number, marking the notes it holds open in multi-user mode.</summary>
-        public static string SN = Guid.NewGuid().ToString("N");
-
-        /// <summary>The users of the database in multi-user mode, one element per running client.</summary>
-        public static string UsersXMLFile = Path.Combine(Form1.Data_Folder, "Users.xml");
-
         [STAThread]
         static void Main(string[] args)
         {
@@ -39,13 +32,6 @@ namespace Notes_Keeper
                 return;
             }
             File.WriteAllText(instanceFile, Process.GetCurrentProcess().Id.ToString());
-
-            if (Settings.Default.MultiUser)
-            {
-                XDocument users = File.Exists(UsersXMLFile) ? XDocument.Load(UsersXMLFile) : new XDocument(new XElement("Users"));
-                users.Root.Add(new XElement("User", SN));
-                users.Save(UsersXMLFile);
-            }
 
             Form1 form = new Form1();
             using (var watcher = new FileSystemWatcher(Form1.Data_Folder, "instance") { NotifyFilter = NotifyFilters.LastWrite })
