@@ -725,6 +725,14 @@ namespace Notes_Keeper
         /// </summary>
         private void treeView1_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
+            // Mono raises this again for the node already selected; as on Windows, that changes
+            // nothing.
+            if (e.Node == treeView1.SelectedNode)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             CloseNote();
         }
         private void undoB_Click(object sender, EventArgs e)

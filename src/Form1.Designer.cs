@@ -515,7 +515,7 @@ namespace Notes_Keeper
             this.title_txt = new TextBox { Dock = DockStyle.Top, Font = new Font("Segoe UI", 11F) };
             this.title_txt.TextChanged += this.title_txt_TextChanged;
             // the ruler lies under the top of note_txt, which slides down when the ruler is shown
-            this.Ruler = new TextRuler { Location = new Point(0, 26), Size = new Size(600, 24), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+            this.Ruler = new TextRuler { Location = new Point(0, 26), Size = new Size(746, 24), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
             this.Ruler.BothLeftIndentsChanged += this.Ruler_BothLeftIndentsChanged;
             this.Ruler.LeftIndentChanging += this.Ruler_LeftIndentChanging;
             this.Ruler.LeftHangingIndentChanging += this.Ruler_LeftHangingIndentChanging;
@@ -523,7 +523,7 @@ namespace Notes_Keeper
             this.Ruler.TabAdded += this.Ruler_TabAdded;
             this.Ruler.TabChanged += this.Ruler_TabChanged;
             this.Ruler.TabRemoved += this.Ruler_TabRemoved;
-            this.note_txt = new FullRichtextBox { Location = new Point(0, 26), Size = new Size(600, 400), BorderStyle = BorderStyle.None, HideSelection = false,
+            this.note_txt = new FullRichtextBox { Location = new Point(0, 26), Size = new Size(746, 524), BorderStyle = BorderStyle.None, HideSelection = false,
                 Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, ContextMenuStrip = this.note_cm, AcceptsTab = true };
             this.note_txt.TextChanged += this.note_txt_TextChanged;
             this.note_txt.SelectionChanged += this.note_txt_SelectionChanged;
@@ -577,10 +577,9 @@ namespace Notes_Keeper
             this.FilesPanel.Controls.AddRange(new Control[] { this.FilesLV, this.AddFilesB, this.RemoveFilesB, this.OkFilesB, this.CancelFilesB });
             this.FilesPanel.VisibleChanged += this.FilesPanel_VisibleChanged;
 
-            this.splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 230 };
+            this.splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, Size = new Size(1000, 550), FixedPanel = FixedPanel.Panel1, SplitterDistance = 250 };
             this.splitContainer1.Panel1.Controls.AddRange(new Control[] { this.treeView1, this.tree_toolStrip });
             this.splitContainer1.Panel2.Controls.AddRange(new Control[] { this.panel1, this.note_txt, this.Ruler, this.tagsPanel, this.FilesPanel, this.title_txt });
-            this.splitContainer1.Panel2.Resize += (s, e) => this.Ruler.Width = this.splitContainer1.Panel2.Width;
 
             #endregion
 
