@@ -285,8 +285,8 @@ namespace Notes_Keeper.Tests
 
                 w.Click("zoominB_Click");
                 Assert.Equal(1.1f, w.Note.ZoomFactor, 2);
-                w.Get<ToolStripButton>("wrapTextB").Checked = false;
-                w.Click("wrapTextB_Click");
+                w.Get<ToolStripButton>("wrapTextB").Checked = true;
+                w.Get<ToolStripButton>("wrapTextB").PerformClick();
                 Assert.False(w.Note.WordWrap);
             }
         }
@@ -310,6 +310,30 @@ namespace Notes_Keeper.Tests
                 Assert.True(w.Form.Visible);
                 w.Form.ShowInstance();
                 Assert.True(w.Form.Visible);
+            }
+        }
+
+        [Fact]
+        public void LockedItemsStayPutAndAFolderDoesNotGoIntoItself()
+        {
+            using (var w = new Window())
+            {
+                TestDb.Scalar("update note set lock = 1 where id = 3");
+                w.Select(3);
+                Assert.Single(Boxes.Closed(() => w.Click("deleteToolStripMenuItem_Click")));
+                Assert.Equal("0", Window.Field(3, "fid"));
+
+                w.Node(1).Expand();
+                w.Select(1);
+                w.Click("cutToolStripMenuItem_Click");
+                w.Select(2);
+                w.Call("Paste_NoteAsync", w.Node(1));
+                Window.Pump();
+                Assert.Equal("0", Window.Field(1, "fid"));
+
+                w.Select(1);
+                w.Click("mUpB_Click");
+                Assert.Equal(new[] { "Work", "First" }, w.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
         }
     }
