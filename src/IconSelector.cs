@@ -93,20 +93,22 @@ namespace Notes_Keeper
         private void import_btn_Click(object sender, EventArgs e)
         {
             using (var dialog = new OpenFileDialog { Filter = "Images|*.png;*.ico;*.bmp;*.jpg;*.jpeg;*.gif|All files|*.*" })
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    Import(dialog.FileName);
+        }
+
+        internal void Import(string path)
+        {
+            try
             {
-                if (dialog.ShowDialog(this) != DialogResult.OK)
-                    return;
-                try
-                {
-                    SaveIcon?.Invoke(dialog.FileName);
-                }
-                catch (IOException ex)
-                {
-                    // Also when an icon of that name is already there: it is then selected.
-                    Error.WriteXML(ex, "Failed to import the icon " + dialog.FileName);
-                }
-                LoadIcons(Path.GetFileName(dialog.FileName));
+                SaveIcon?.Invoke(path);
             }
+            catch (IOException ex)
+            {
+                // Also when an icon of that name is already there: it is then selected.
+                Error.WriteXML(ex, "Failed to import the icon " + path);
+            }
+            LoadIcons(Path.GetFileName(path));
         }
 
         private void apply_btn_Click(object sender, EventArgs e)
