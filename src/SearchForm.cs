@@ -148,7 +148,9 @@ namespace Notes_Keeper
             }
             catch (Exception ex)
             {
+                rowsL.Text = "";
                 Error.Log(ex, "Failed to search for " + word);
+                return;
             }
             Fill(new FilterLast10("select * from note where id in (" + string.Join(",", ids) + ") order by upper(title)", imageList1),
                 "Nothing found for \"" + word + "\".");
