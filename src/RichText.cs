@@ -97,31 +97,50 @@ namespace Notes_Keeper
         {
             int start = rtb.SelectionStart, length = rtb.SelectedText.Length;
             if (length == 0)
-            {
                 rtb.SelectionFont = change(rtb.SelectionFont ?? rtb.Font);
+            else
+                ApplyFont(start, length, change);
+            Select(rtb, start, length);
+        }
+
+        /// <summary>A range of one font changes at once, else each half.</summary>
+        void ApplyFont(int start, int length, Func<Font, Font> change)
+        {
+            Font font = OneFont(rtb, start, length, false);
+            if (font != null || length == 1)
+            {
+                Select(rtb, start, length);
+                rtb.SelectionFont = change(font ?? rtb.SelectionFont ?? rtb.Font);
                 return;
             }
-            int runStart = start;
-            Font runFont = null;
-            for (int i = start; i <= start + length; i++)
+            ApplyFont(start, length / 2, change);
+            ApplyFont(start + length / 2, length - length / 2, change);
+        }
+
+        /// <summary>
+        /// The font of a range if it has one font (and one colour, if asked), else null. Mono's
+        /// SelectionFont and SelectionColor see a mix only within a line, so each line is read.
+        /// </summary>
+        internal static Font OneFont(RichTextBox rtb, int start, int length, bool oneColour)
+        {
+            Font font = null;
+            Color colour = Color.Empty;
+            int at = start;
+            foreach (string line in rtb.Text.Substring(start, length).Split('\n'))
             {
-                Font f = null;
-                if (i < start + length)
+                if (line.Length > 0)
                 {
-                    Select(rtb, i, 1);
-                    f = rtb.SelectionFont ?? rtb.Font;
-                    if (runFont == null || f.Equals(runFont))
-                    {
-                        runFont = runFont ?? f;
-                        continue;
-                    }
+                    Select(rtb, at, line.Length);
+                    if (rtb.SelectionFont == null || (font != null && !rtb.SelectionFont.Equals(font)))
+                        return null;
+                    if (oneColour && (rtb.SelectionColor.IsEmpty || (!colour.IsEmpty && rtb.SelectionColor != colour)))
+                        return null;
+                    font = rtb.SelectionFont;
+                    colour = rtb.SelectionColor;
                 }
-                Select(rtb, runStart, i - runStart);
-                rtb.SelectionFont = change(runFont);
-                runStart = i;
-                runFont = f;
+                at += line.Length + 1;
             }
-            Select(rtb, start, length);
+            return font;
         }
 
         /// <summary>
@@ -229,8 +248,10 @@ namespace Notes_Keeper
         /// <summary>Changes each paragraph that the selection touches.</summary>
         void Apply(Action<Paragraph> change)
         {
+            string selected = rtb.SelectedText;
             int first = ParagraphAt(rtb.SelectionStart);
-            int last = first + rtb.SelectedText.Count(c => c == '\n');
+            // A selection ending with a line break stops at that paragraph.
+            int last = first + Math.Max(0, selected.Count(c => c == '\n') - (selected.EndsWith("\n") ? 1 : 0));
             for (int i = first; i <= last; i++)
             {
                 if (!paragraphs.TryGetValue(i, out Paragraph p))
