@@ -10,6 +10,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Threading;
+using ThemeColorPicker;
 using System.Windows.Forms;
 
 namespace Notes_Keeper {
@@ -83,7 +84,7 @@ namespace Notes_Keeper {
                 string pass = this.password_txt.Text;
                 if (ds_pass.Equals(pass, StringComparison.Ordinal)) {
                     // To focus textbox
-                    this.noteName_txt.Clear();
+                    this.password_txt.Clear();
                     this.Switch_Controls(1);
                     this.password_txt.BackColor = SystemColors.Window;
                     this.note_txt.Focus();
@@ -334,7 +335,7 @@ namespace Notes_Keeper {
         /// itself.
         /// </summary>
         private void treeView1_DragOver(object sender, DragEventArgs e) {
-            AutoScroll.Scroll(this.treeView1);
+            Notes_Keeper.AutoScroll.Scroll(this.treeView1);
             if (e.Data.GetDataPresent(DataFormats.Text) || e.Data.GetDataPresent(DataFormats.Rtf)) {
                 e.Effect = DragDropEffects.None;
             } else {
