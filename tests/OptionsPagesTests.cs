@@ -132,3 +132,64 @@ namespace Notes_Keeper.Tests
         }
     }
 }
+namespace Notes_Keeper.Tests
+{
+    /// <summary>The Options pages that work on the open database.</summary>
+    public class OptionsDatabasePagesTests
+    {
+        static Settings S => Settings.Default;
+
+        static void Click(Control button) =>
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { System.EventArgs.Empty });
+
+        [Fact]
+        public async System.Threading.Tasks.Task PrivacyPageProtectsTheRootUnderTheIdItsPasswordIsReadBy()
+        {
+            string name = S.DatabaseName;
+            try
+            {
+                using (var db = new TestDb())
+                {
+                    db.Add("Folder", 0, "folder");
+                    var page = new privacy_uc();
+                    page.Controls["new_txt"].Text = "secret";
+                    Click(page.Controls["setB"]);
+                    // what Form1 reads for the root branch (id 0) before loading it
+                    Assert.True(Helper.IsPasswordProtected(0));
+                    Assert.Equal("secret", await Helper.GetPasswordAsync(0));
+                    Assert.Equal(1L, TestDb.Scalar("select count(*) from note where fid = '0'"));   // the root does not list itself
+
+                    page.Controls["current_txt"].Text = "wrong";
+                    page.Controls["new_txt"].Text = "other";
+                    Click(page.Controls["setB"]);
+                    Assert.Equal("secret", await Helper.GetPasswordAsync(0));
+
+                    page.Controls["current_txt"].Text = "secret";
+                    Click(page.Controls["removeB"]);
+                    Assert.False(Helper.IsPasswordProtected(0));
+                    Assert.Equal("", await Helper.GetPasswordAsync(0));
+                }
+            }
+            finally { S.DatabaseName = name; S.Save(); }
+        }
+
+        [Fact]
+        public void BackupPageStoresHowManyAreKeptAndBacksUpNow()
+        {
+            int max = S.MaxBackup; string name = S.DatabaseName;
+            try
+            {
+                using (var db = new TestDb("Kept.nkdb"))
+                {
+                    var page = new backup_uc();
+                    ((NumericUpDown)page.Controls["maxBackup_nud"]).Value = 3;
+                    Assert.Equal(3, new Settings().MaxBackup);
+
+                    Assert.Single(Boxes.Closed(() => Click(page.Controls["backupNowB"])));   // the confirmation
+                    Assert.Single(Directory.GetFiles(Path.Combine(db.Data.Folder, "backup", "Kept"), "Kept_*.nkdb"));
+                }
+            }
+            finally { S.MaxBackup = max; S.DatabaseName = name; S.Save(); }
+        }
+    }
+}
