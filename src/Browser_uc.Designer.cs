@@ -35,14 +35,14 @@ namespace Notes_Keeper
             // 
             this.selBrow_txt.Location = new System.Drawing.Point(30, 42);
             this.selBrow_txt.Name = "selBrow_txt";
-            this.selBrow_txt.Size = new System.Drawing.Size(480, 22);
+            this.selBrow_txt.Size = new System.Drawing.Size(400, 22);
             this.selBrow_txt.TabIndex = 1;
             this.selBrow_txt.TextChanged += new System.EventHandler(this.selBrow_txt_TextChanged);
             // 
             // browseB
             // 
             this.browseB.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.browseB.Location = new System.Drawing.Point(516, 41);
+            this.browseB.Location = new System.Drawing.Point(436, 41);
             this.browseB.Name = "browseB";
             this.browseB.Size = new System.Drawing.Size(90, 24);
             this.browseB.TabIndex = 2;
