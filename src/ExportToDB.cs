@@ -667,7 +667,8 @@ namespace Notes_Keeper
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            // Mono cannot read a serialized ImageListStreamer, so the images come from the resources.
+            this.imageList1.Images.AddRange(new System.Drawing.Image[] { global::Notes_Keeper.Properties.Resources.Folder_16px, global::Notes_Keeper.Properties.Resources.Document_16, global::Notes_Keeper.Properties.Resources.Database_16px });
             this.imageList1.TransparentColor = Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "Folder_16px.png");
             this.imageList1.Images.SetKeyName(1, "Document_16px.png");

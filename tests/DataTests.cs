@@ -5,6 +5,7 @@ using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Notes_Keeper.Properties;
@@ -102,14 +103,17 @@ namespace Notes_Keeper.Tests
         {
             using (var data = new TestData())
             {
-                var create = new createdb_uc();
+                var man = new Db_man(true);
+                man.Show();
+                var create = Field<Panel>(man, "panel1").Controls.OfType<createdb_uc>().Single();
                 int connects = 0;
-                create.connect += () => connects++;
+                man.connect += () => connects++;
                 Assert.Single(Boxes.Closed(create.createB.PerformClick));
                 create.name_txt.Text = "First";
                 Assert.Empty(Boxes.Closed(create.createB.PerformClick));
                 Assert.Equal("First.nkdb", Settings.Default.DatabaseName);
-                Assert.Single(Boxes.Closed(create.createB.PerformClick));
+                Assert.True(man.IsDisposed);   // created and connected: the dialog closes
+                Assert.Single(Boxes.Closed(new createdb_uc { name_txt = { Text = "First" } }.createB.PerformClick));
                 Assert.Equal(1, connects);
 
                 Assert.Empty(Boxes.Closed(Form1.ConnectDatabase));
@@ -287,6 +291,48 @@ namespace Notes_Keeper.Tests
                 string target = db.Data.PathOf("out");
                 Assert.Equal(new[] { "Exporting all to folder" }, Boxes.Closed(() => Boxes.Run(new ExportAll(0, "Notes", target))));
                 Assert.Equal("{\\rtf1 x}", File.ReadAllText(Path.Combine(target, "Notes", "Folder", "Note.rtf")).Trim());
+            }
+        }
+
+        static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+
+        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        [Fact]
+        public void ANoteIsExportedToAndImportedFromAnotherDatabase()
+        {
+            using (var db = new TestDb())
+            {
+                long note = db.Add("Note", 0);
+                TestDb.Scalar("update note set txt = 'text' where id = @p0", note);
+                string other = db.Data.PathOf("Other.nkdb");
+                createdb_uc.CreateDatabase(other);
+
+                using (var export = new ExportToDB(note, "Note"))
+                {
+                    Assert.True(export.isNoteExist(other));
+                    Field<TextBox>(export, "OtherDBPath_txt").Text = other;
+                    Assert.Empty(Boxes.Closed(() => Call(export, "InsertFolderAsync", "Folder", 0L)));
+                    var tree = Field<TreeView>(export, "treeView1");
+                    Call(export, "RunAsync", tree.Nodes[0], 0L);
+                    tree.SelectedNode = tree.Nodes[0].Nodes["1"];
+                    Assert.Equal(new[] { "Exporting a note" }, Boxes.Closed(() => Call(export, "ExportB_ClickAsync", null, EventArgs.Empty)));
+                }
+
+                using (var import = new ImportFromDB(0))
+                {
+                    int finished = 0;
+                    import.ImportFinished += () => finished++;
+                    Field<TextBox>(import, "OtherDBPath_txt").Text = other;
+                    var tree = Field<TreeView>(import, "treeView1");
+                    Call(import, "RunAsync", tree.Nodes[0], 0L);
+                    Call(import, "RunAsync", tree.Nodes[0].Nodes["1"], 1L);
+                    tree.SelectedNode = tree.Nodes[0].Nodes["1"].Nodes["2"];
+                    Assert.Equal(new[] { "Importing a note" }, Boxes.Closed(() => Call(import, "ImportB_ClickAsync", null, EventArgs.Empty)));
+                    Assert.Equal(1, finished);
+                }
+                Assert.Equal("text", TestDb.Scalar("select txt from note where id = 2 and fid = '0'"));
             }
         }
     }
