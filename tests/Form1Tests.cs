@@ -1,0 +1,340 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Notes_Keeper.Properties;
+using Xunit;
+
+namespace Notes_Keeper.Tests
+{
+    /// <summary>The main window as Program starts it, on a TestDb, driven through its handlers.</summary>
+    public sealed class Window : IDisposable
+    {
+        public readonly TestDb Db = new TestDb();
+        public Form1 Form;
+
+        /// <summary>The database is filled first: a folder "Work" (1) holding "Inside" (2), a note "First" (3) and "Old" (4) in the bin.</summary>
+        public Window()
+        {
+            Db.Add("Work", 0, "folder");
+            Db.Add("Inside", 1);
+            Db.Add("First", 0, tags: ";todo;");
+            Db.Add("Old", 0);
+            TestDb.Scalar("update note set rtf = '{\\rtf1 Hello world}', backcolor = 'White', position = id");
+            TestDb.Scalar("update note set fid = '-1' where id = 4");
+            Form = new Form1();
+            Form.Show();
+            Pump();
+        }
+
+        public TreeView Tree => Get<TreeView>("treeView1");
+        public RichTextBox Note => Get<RichTextBox>("note_txt");
+        public T Get<T>(string field) => (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+        public object Call(string method, params object[] args) => typeof(Form1).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
+            .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(Form, args);
+        public void Click(string handler) { Call(handler, Form, EventArgs.Empty); Pump(); }
+        public TreeNode Node(long id) => Find(Tree.Nodes, id);
+        static TreeNode Find(TreeNodeCollection nodes, long id) => nodes.Cast<TreeNode>().Select(n => (n.Tag as TagNode)?.Id == id ? n : Find(n.Nodes, id)).FirstOrDefault(n => n != null);
+        public void Select(long id) { Tree.SelectedNode = Node(id); Pump(); }
+        public static object Field(long id, string column) => TestDb.Scalar("select " + column + " from note where id = @p0", id);
+
+        /// <summary>Runs the window's queued work: BeginInvoke calls and finished background saves.</summary>
+        public static void Pump()
+        {
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        public void Dispose()
+        {
+            Form.Dispose();
+            Db.Dispose();
+        }
+    }
+
+    public class Form1Tests
+    {
+        [Fact]
+        public void TheTreeShowsTheDatabaseItsTagsAndTheRecycleBin()
+        {
+            using (var w = new Window())
+            {
+                Assert.Equal(new[] { "Notes", "Tags", "Recycle Bin" }, w.Tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "Work", "First" }, w.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal("Leaf", w.Node(1).Nodes[0].Text);   // loaded when opened
+                w.Node(1).Expand();
+                Assert.Equal("Inside", w.Node(1).Nodes[0].Text);
+                Assert.Equal("todo", w.Tree.Nodes[1].Nodes["T"].Nodes[0].Text);
+                Assert.Equal("Old", w.Tree.Nodes[2].Nodes[0].Text);
+                Assert.Equal(6, w.Tree.Nodes[2].Nodes[0].ImageIndex);
+            }
+        }
+
+        [Fact]
+        public void ANoteOpensIsEditedAndSavedAndAFolderShowsItsCounts()
+        {
+            using (var w = new Window())
+            {
+                w.Select(3);
+                Assert.Equal("Hello world", w.Note.Text);
+                Assert.Equal("First", w.Get<TextBox>("title_txt").Text);
+                w.Note.AppendText(" again");
+                Assert.StartsWith("*", w.Form.Text);
+                w.Click("SaveB_Click");
+                Assert.Equal("Hello world again", Window.Field(3, "txt"));
+                Assert.False(w.Form.Text.StartsWith("*"));
+
+                w.Note.AppendText("!");
+                w.Click("autosave_timer_Tick");
+                Assert.Equal("Hello world again!", Window.Field(3, "txt"));
+
+                w.Select(1);
+                Assert.Equal("0 folders, 1 notes", w.Note.Text);
+                Assert.Same(w.Get<ContextMenuStrip>("folder_cm"), w.Tree.ContextMenuStrip);
+            }
+        }
+
+        [Fact]
+        public void NewNotesAndFoldersGoIntoTheSelectedFolder()
+        {
+            using (var w = new Window())
+            {
+                w.Select(3);
+                w.Click("newNoteToolStripMenuItem_Click");
+                Assert.Equal("0", Window.Field(5, "fid"));
+                Assert.Equal("Note 5", w.Tree.SelectedNode.Text);
+                Assert.Equal(5L, ((TagNode)w.Tree.SelectedNode.Tag).Id);
+
+                w.Select(1);
+                w.Click("addfolderB_Click");
+                Assert.Equal("folder", Window.Field(6, "filetype"));
+                Assert.Equal("1", Window.Field(6, "fid"));
+                Assert.Same(w.Node(6), w.Tree.SelectedNode);
+                Assert.Equal(2, w.Node(1).Nodes.Count);   // loaded with the new folder, not twice
+            }
+        }
+
+        [Fact]
+        public void ItemsAreRenamedMovedAndSorted()
+        {
+            using (var w = new Window())
+            {
+                w.Call("treeView1_AfterLabelEdit", w.Tree, new NodeLabelEditEventArgs(w.Node(3), "It's new"));
+                Assert.Equal("It's new", Window.Field(3, "title"));
+
+                w.Select(3);
+                w.Click("mUpB_Click");
+                Assert.Equal(new[] { "First", "Work" }, w.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Same(w.Node(3), w.Tree.SelectedNode);
+                Assert.Equal(0L, Window.Field(3, "position"));
+                Assert.Equal(1L, Window.Field(1, "position"));
+                w.Click("mDownB_Click");
+                Assert.Equal(0L, Window.Field(1, "position"));
+
+                TestDb.Scalar("update note set title = 'A' where id = 3");
+                w.Click("alphabeticallyToolStripMenuItem_Click");
+                Assert.Equal(new[] { "A", "Work" }, w.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                w.Click("unsortToolStripMenuItem_Click");
+                Assert.Equal(new[] { "Work", "A" }, w.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void CutCopyPasteAndDragDropMoveOrCopyIntoAFolder()
+        {
+            using (var w = new Window())
+            {
+                w.Select(3);
+                w.Click("cutToolStripMenuItem_Click");
+                w.Select(1);
+                w.Click("pasteNodeToolStripButton_Click");
+                Assert.Equal("1", Window.Field(3, "fid"));
+                Assert.Same(w.Node(1), w.Node(3).Parent);
+
+                w.Select(2);
+                w.Click("copyToolStripMenuItem_Click");
+                w.Select(0);
+                w.Click("pasteNodeToolStripButton_Click");
+                Assert.Equal("Inside", Window.Field(5, "title"));
+                Assert.Equal("0", Window.Field(5, "fid"));
+
+                w.Select(5);
+                w.Call("Update_After_DragDrop", w.Node(1));
+                Window.Pump();
+                Assert.Equal("1", Window.Field(5, "fid"));
+                w.Select(5);
+                w.Call("Update_After_DragDrop", w.Tree.Nodes[2]);
+                Window.Pump();
+                Assert.Equal("-1", Window.Field(5, "fid"));
+            }
+        }
+
+        [Fact]
+        public void TheRecycleBinTakesRestoresEmptiesAndDeletes()
+        {
+            using (var w = new Window())
+            {
+                w.Select(3);
+                w.Click("deleteToolStripMenuItem_Click");
+                Assert.Equal("-1", Window.Field(3, "fid"));
+                Assert.Null(w.Node(3).Parent.Parent);
+                Assert.Same(w.Tree.Nodes[2], w.Node(3).Parent);
+
+                w.Select(3);
+                w.Click("restoreToolStripMenuItem_Click");
+                Assert.Equal("0", Window.Field(3, "fid"));
+                Assert.Same(w.Tree.Nodes[0], w.Node(3).Parent);
+
+                w.Select(4);
+                w.Click("deleteToolStripMenuItem_Click");
+                Assert.Equal(0L, TestDb.Scalar("select count(*) from note where id = 4"));
+
+                w.Select(1);
+                w.Click("deleteToolStripMenuItem_Click");
+                w.Click("emptyRecycleBinToolStripMenuItem_Click");
+                Assert.Equal(0L, TestDb.Scalar("select count(*) from note where id in (1, 2)"));
+                Assert.Empty(w.Tree.Nodes[2].Nodes);
+            }
+        }
+
+        [Fact]
+        public void ALockedNoteIsReadOnlyAndAProtectedOneAsksItsPassword()
+        {
+            using (var w = new Window())
+            {
+                w.Select(3);
+                var lockB = w.Get<ToolStripButton>("lockB");
+                lockB.PerformClick();
+                Window.Pump();
+                Assert.Equal(1L, Window.Field(3, "lock"));
+                Assert.True(w.Note.ReadOnly);
+                w.Select(1);
+                w.Select(3);
+                Assert.True(lockB.Checked);
+
+                TestDb.Scalar("update note set passwordProtected = 1, password = 'pw' where id = 2");
+                w.Node(1).Expand();
+                w.Select(2);
+                Assert.True(w.Get<Panel>("panel1").Visible);
+                Assert.False(w.Note.Visible);
+                w.Get<TextBox>("password_txt").Text = "wrong";
+                w.Click("shownB_Click");
+                Assert.Equal(Color.Red, w.Get<TextBox>("password_txt").BackColor);
+                w.Get<TextBox>("password_txt").Text = "pw";
+                w.Click("shownB_Click");
+                Assert.True(w.Note.Visible);
+                Assert.Equal("", w.Get<TextBox>("password_txt").Text);
+            }
+        }
+
+        [Fact]
+        public void FavouritesTagsAndAttachmentsAreKeptForTheNote()
+        {
+            using (var w = new Window())
+            {
+                w.Select(3);
+                w.Get<ToolStripButton>("addtofavB").PerformClick();
+                Window.Pump();
+                Assert.True(Helper.IsInFavorites(3));
+                w.Get<ToolStripButton>("addtofavB").PerformClick();
+                Window.Pump();
+                Assert.False(Helper.IsInFavorites(3));
+
+                w.Click("editTagsB_Click");
+                var tags = w.Get<CheckedListBox>("tagsCheckedListBox");
+                Assert.Equal(new object[] { "todo" }, tags.CheckedItems.Cast<object>());
+                tags.Items.Add("home", true);
+                w.Click("saveTagsB_Click");
+                Assert.Equal(";todo;;home;", Window.Field(3, "tags"));
+                Assert.Equal("home", w.Tree.Nodes[1].Nodes["H"].Nodes[0].Text);
+
+                string file = w.Db.Data.PathOf("a.txt");
+                System.IO.File.WriteAllText(file, "attached");
+                w.Get<ToolStripButton>("FilesB").PerformClick();
+                w.Get<ListView>("FilesLV").Items.Add(new ListViewItem("a.txt") { Tag = file });
+                w.Click("OkFilesB_Click");
+                Assert.Equal("a.txt", TestDb.Scalar("select name from files where nid = 3"));
+                Assert.False(w.Get<Panel>("FilesPanel").Visible);
+            }
+        }
+
+        [Fact]
+        public void TheEditorInsertsFindsReplacesAndFormats()
+        {
+            using (var w = new Window())
+            {
+                w.Select(3);
+                w.Note.Select(0, 5);
+                w.Click("toUpperToolStripMenuItem_Click");
+                Assert.StartsWith("HELLO world", w.Note.Text);
+                w.Click("boldB_Click");
+                Assert.True(w.Note.SelectionFont.Bold);
+                w.Note.Select(w.Note.TextLength, 0);
+                w.Click("addDateToolStripMenuItem_Click");
+                Assert.EndsWith(System.DateTime.Now.ToString("dd/MM/yyyy"), w.Note.Text);
+                int lines = w.Note.Lines.Length;
+                w.Call("Insert_Table", 2, 3, false);
+                Assert.True(w.Note.Lines.Length > lines);   // Mono keeps the rows as lines, not as cells
+
+                Assert.Equal(new[] { "" }, Boxes.Closed(() => w.Call("Replace", "hello", "Bye", false, true)));
+                Assert.StartsWith("Bye world", w.Note.Text);
+
+                w.Click("zoominB_Click");
+                Assert.Equal(1.1f, w.Note.ZoomFactor, 2);
+                w.Get<ToolStripButton>("wrapTextB").Checked = true;
+                w.Get<ToolStripButton>("wrapTextB").PerformClick();
+                Assert.False(w.Note.WordWrap);
+            }
+        }
+
+        [Fact]
+        public void TheWindowTogglesItsViewsAndHidesToTheTray()
+        {
+            using (var w = new Window())
+            {
+                w.Get<ToolStripButton>("hideTreeB").PerformClick();
+                Assert.True(w.Get<SplitContainer>("splitContainer1").Panel1Collapsed);
+                w.Click("topmostB_Click");
+                Assert.True(w.Form.TopMost);
+                Settings.Default.transparent = 0.5;
+                w.Click("transB_Click");
+                Assert.Equal(0.5, w.Form.Opacity, 1);
+
+                w.Click("minimizeToTrayToolStripMenuItem_Click");
+                Assert.False(w.Form.Visible);
+                w.Click("openToolStripMenuItem1_Click");
+                Assert.True(w.Form.Visible);
+                w.Form.ShowInstance();
+                Assert.True(w.Form.Visible);
+            }
+        }
+
+        [Fact]
+        public void LockedItemsStayPutAndAFolderDoesNotGoIntoItself()
+        {
+            using (var w = new Window())
+            {
+                TestDb.Scalar("update note set lock = 1 where id = 3");
+                w.Select(3);
+                Assert.Single(Boxes.Closed(() => w.Click("deleteToolStripMenuItem_Click")));
+                Assert.Equal("0", Window.Field(3, "fid"));
+
+                w.Node(1).Expand();
+                w.Select(1);
+                w.Click("cutToolStripMenuItem_Click");
+                w.Select(2);
+                w.Call("Paste_NoteAsync", w.Node(1));
+                Window.Pump();
+                Assert.Equal("0", Window.Field(1, "fid"));
+
+                w.Select(1);
+                w.Click("mUpB_Click");
+                Assert.Equal(new[] { "Work", "First" }, w.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+    }
+}
