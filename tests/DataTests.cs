@@ -172,6 +172,27 @@ namespace Notes_Keeper.Tests
         }
 
         [Fact]
+        public void UpgradeMovesTheFavColumnIntoTheFavTable()
+        {
+            using (var data = new TestData())
+            {
+                using (var c = new SQLiteConnection("Data Source=" + data.PathOf("Fav.nkdb"), true))
+                {
+                    c.Open();
+                    new SQLiteCommand("create table note (id INTEGER PRIMARY KEY NOT NULL, rtf TEXT, txt TEXT, title TEXT NOT NULL, encrypted INTEGER DEFAULT 0, filetype TEXT NOT NULL, passwordProtected INTEGER DEFAULT 0, password TEXT, backcolor TEXT, created DATE NOT NULL, modified DATE NOT NULL, tags TEXT, fid TEXT NOT NULL DEFAULT '0', tfid TEXT NOT NULL DEFAULT '0', lock INTEGER DEFAULT 0, position INTEGER NOT NULL, icon TEXT, fav INTEGER DEFAULT 0);" +
+                        "insert into note (id, title, filetype, created, modified, position, fav) values (1, 'Loved', 'file', '2020-01-01', '2020-01-01', 0, 1), (2, 'Plain', 'file', '2020-01-01', '2020-01-01', 1, 0);", c).ExecuteNonQuery();
+                }
+                Settings.Default.DatabaseName = "Fav.nkdb";
+                Assert.DoesNotContain("Notes Keeper ", Assert.Single(Boxes.Closed(Form1.ConnectDatabase)));
+
+                Assert.True(Helper.IsInFavorites(1));
+                Assert.False(Helper.IsInFavorites(2));
+                Assert.Equal(0L, TestDb.Scalar("select count(*) from pragma_table_info('note') where name = 'fav'"));
+                Assert.Equal(1L, TestDb.Scalar("select dtkUrls from note where id = 2"));
+            }
+        }
+
+        [Fact]
         public async System.Threading.Tasks.Task NotesAreRenamedMovedCopiedTrashedRestoredDeletedAndTheirIdsReused()
         {
             using (var db = new TestDb())
@@ -209,6 +230,26 @@ namespace Notes_Keeper.Tests
                 Assert.Equal(1L, TestDb.Scalar("select min(id) from deleted"));
                 Assert.Equal(1, (await Helper.CopyANoteAsync(root, note)).Id);
                 Assert.Equal(0L, TestDb.Scalar("select count(*) from deleted"));
+            }
+        }
+
+        [Fact]
+        public void InMultiUserModeThisClientMarksTheNotesItOpens()
+        {
+            using (var db = new TestDb())
+            {
+                long note = db.Add("Note", 0);
+                Settings.Default.MultiUser = true;
+                try { Form1.ConnectDatabase(); }
+                finally { Settings.Default.MultiUser = false; }
+                Assert.Contains(Program.SN, File.ReadAllText(Program.UsersXMLFile));
+
+                Helper.MarkAsOpenAsync(note);
+                Assert.True(Helper.IsOpened(note));
+                Helper.MarkAllAsClosedAsync();
+                Assert.False(Helper.IsOpened(note));
+                Helper.RemoveSNFromXMLFile();
+                Assert.DoesNotContain(Program.SN, File.ReadAllText(Program.UsersXMLFile));
             }
         }
 
