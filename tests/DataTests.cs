@@ -151,7 +151,8 @@ namespace Notes_Keeper.Tests
                     new SQLiteCommand("create table note (id INTEGER PRIMARY KEY, title TEXT, note TEXT, text_note TEXT, notegroup TEXT, crypt INTEGER, folder TEXT, tags TEXT, lock TEXT, position INTEGER, created DATE, modified DATE, password TEXT, backcolor TEXT);" +
                         "insert into note (id, title, notegroup, folder, position) values (1, 'My Folder', '<Folders>', 'note', 0);" +
                         "insert into note (id, title, note, text_note, folder, tags, lock, position) values (2, 'Inside', '{\\rtf1 a}', 'a', 'MyFolder', ';fav;', 'on', 0);" +
-                        "insert into note (id, title, folder, position) values (3, 'Binned', 'trash', 0);", c).ExecuteNonQuery();
+                        "insert into note (id, title, folder, position) values (3, 'Binned', 'trash', 0);" +
+                        "insert into note (id, title, notegroup, crypt, folder, position) values (4, 'Secret', 'on', 1, 'note', 1);", c).ExecuteNonQuery();
                 }
                 Settings.Default.DatabaseName = "Old.nkdb";
                 var boxes = Boxes.Closed(Form1.ConnectDatabase);
@@ -163,6 +164,7 @@ namespace Notes_Keeper.Tests
                 Assert.Equal("{\\rtf1 a}", TestDb.Scalar("select rtf from note where id = 2"));
                 Assert.Equal(1L, TestDb.Scalar("select lock from note where id = 2"));
                 Assert.Equal("-1", TestDb.Scalar("select fid from note where id = 3"));
+                Assert.Equal("1 1", TestDb.Scalar("select encrypted || ' ' || passwordProtected from note where id = 4"));
                 Assert.True(Helper.IsInFavorites(2));
                 Assert.Equal(0L, TestDb.Scalar("select count(*) from pragma_table_info('note') where name in ('note','folder','notegroup','fav')"));
                 Assert.Equal(5L, TestDb.Scalar("select count(*) from sqlite_master where name in ('note','deleted','fav','opened','files')"));
