@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -132,6 +133,105 @@ namespace Notes_Keeper.Tests
                 Find<TextBox>(form, "confirm_txt").Text = "secret";
                 Assert.True(ok.Enabled);
                 Assert.Equal("secret", form.Password);
+            }
+        }
+
+        [Fact]
+        public void SearchFindsNotesByWordByTagAndFavourites()
+        {
+            using (new TestDb())
+            {
+                TestDb.Scalar("insert into note (id, title, txt, tags, fid, filetype, passwordProtected, created, modified, position) values "
+                    + "(1, 'Home', null, null, 0, 'folder', 0, '2026-01-01', '2026-01-01', 0), (2, 'Shopping', 'eggs and milk', ';food;', 1, 'file', 0, '2026-01-01', '2026-01-02', 0),"
+                    + "(3, 'Milk prices', 'up again', ';money;;food;', 0, 'file', 1, '2026-01-03', '2026-01-04', 1), (4, 'Work', 'meeting', ';food2;', 0, 'file', 0, '2026-01-05', '2026-01-06', 2)");
+                TestDb.Scalar("insert into fav values (4)");
+                var context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                try
+                {
+                    using (var form = new SearchForm())
+                    {
+                        var grid = Find<DataGridView>(form, "dataGridView1");
+                        var status = form.Controls.OfType<StatusStrip>().Single().Items[0];
+                        string[] Search(string word)
+                        {
+                            form.SetSearchWord(word);
+                            Pump(() => status.Text != "Searching...");
+                            return grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray();
+                        }
+                        Assert.Equal(new[] { "Milk prices", "Shopping" }, Search("milk"));
+                        Assert.Equal("Home", grid.Rows[1].Cells[2].Value);
+                        Assert.Equal(new[] { "Milk prices", "Shopping" }, Search("tag:food"));
+                        Assert.Equal(new[] { "Work" }, Search("fav:%"));
+                        Assert.Empty(Search("  "));
+                        Assert.Equal("Type a word to search for.", status.Text);
+                        Assert.Empty(Search("cheese"));
+                        Assert.Contains("Nothing found", status.Text);
+                        form.Controls.OfType<ToolStrip>().Single(t => !(t is StatusStrip)).Items[1].PerformClick();   // last 10 modified
+                        Pump(() => status.Text != "Searching...");
+                        Assert.Equal(new[] { "Work", "Milk prices", "Shopping", "Home" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+
+                        long found = 0;
+                        form.Find += id => found = id;
+                        Search("work");
+                        grid.CurrentCell = grid.Rows[0].Cells[1];
+                        form.OpenSelected();
+                        Pump(() => found != 0);
+                        Assert.Equal(4, found);
+                    }
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(context);
+                }
+            }
+        }
+
+        [Fact]
+        public void OpenedNotesListsWhoHoldsThemAndClosesAStaleOne()
+        {
+            using (new TestDb())
+            {
+                TestDb.Scalar("insert into note (id, title, filetype, created, modified, position) values (1, 'Plan', 'file', '', '', 0), (2, 'Budget', 'file', '', '', 1)");
+                TestDb.Scalar("insert into opened values (1, 'PC-1'), (2, 'PC-2')");
+                using (var form = new OpenedNotesForm())
+                {
+                    var list = Find<ListView>(form, "opened_lv");
+                    Assert.Equal(new[] { "Budget PC-2", "Plan PC-1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+                    form.Show();
+                    list.Items[1].Selected = true;
+                    Find<Button>(form, "close_btn").PerformClick();
+                    Assert.Equal(new[] { "Budget" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                }
+            }
+        }
+
+        [Fact]
+        public void IconSelectorShowsTheIconAndAppliesAnImportedOne()
+        {
+            using (var db = new TestDb())
+            {
+                var data = db.Data;
+                TestDb.Scalar("insert into note (id, title, filetype, created, modified, position, icon) values (7, 'Plan', 'file', '', '', 0, 'a.png')");
+                System.IO.Directory.CreateDirectory(Form1.Icons_Folder);
+                using (var blank = new System.Drawing.Bitmap(16, 16))
+                {
+                    blank.Save(System.IO.Path.Combine(Form1.Icons_Folder, "a.png"));
+                    blank.Save(data.PathOf("b.png"));
+                }
+                using (var form = new IconSelector(7))
+                {
+                    var list = Find<ListView>(form, "icons_lv");
+                    form.Show();
+                    Assert.Equal("a.png", list.SelectedItems.Cast<ListViewItem>().Single().Name);
+                    string applied = null;
+                    form.SaveIcon += path => File.Copy(path, System.IO.Path.Combine(Form1.Icons_Folder, System.IO.Path.GetFileName(path)));
+                    form.Apply += path => applied = path;
+                    form.Import(data.PathOf("b.png"));
+                    Assert.Equal(2, list.Items.Count);
+                    Find<Button>(form, "apply_btn").PerformClick();
+                    Assert.Equal(System.IO.Path.Combine(Form1.Icons_Folder, "b.png"), applied);
+                }
             }
         }
     }
