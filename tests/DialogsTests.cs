@@ -1,5 +1,7 @@
 using System;
+using System.Data.SQLite;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -17,6 +19,47 @@ namespace Notes_Keeper.Tests
         /// <summary>Runs a dialog's private handler as its control would.</summary>
         static void Handle(object form, string handler, object sender = null) =>
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, EventArgs.Empty });
+
+        /// <summary>A new database file in the test's Data folder, opened as the program's, holding one note.</summary>
+        static long NewDatabaseWithNote(TestData data, string txt)
+        {
+            string file = data.PathOf("Test.nkdb");
+            createdb_uc.CreateDatabase(file);
+            Form1.connectionString = new SQLiteConnectionStringBuilder { DataSource = file, Version = 3 }.ConnectionString;
+            using (var conn = new SQLiteConnection(Form1.connectionString, true))
+            using (var cmd = new SQLiteCommand("insert into note (title, txt, filetype, created, modified, position) values ('A note', @txt, 'file', date('now'), date('now'), 0)", conn))
+            {
+                conn.Open();
+                cmd.Parameters.AddWithValue("@txt", txt);
+                cmd.ExecuteNonQuery();
+                return conn.LastInsertRowId;
+            }
+        }
+
+        static object[] PasswordColumns(long id)
+        {
+            using (var conn = new SQLiteConnection(Form1.connectionString, true))
+            using (var cmd = new SQLiteCommand("select password, passwordProtected from note where id = " + id, conn))
+            {
+                conn.Open();
+                using (var r = cmd.ExecuteReader())
+                {
+                    r.Read();
+                    return new[] { r[0], r[1] };
+                }
+            }
+        }
+
+        /// <summary>Closes each message box the code under test opens, as its user would.</summary>
+        static void DismissingMessageBoxes(Form owner, Action action)
+        {
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f != owner).ToList()) f.Close(); };
+                timer.Start();
+                action();
+            }
+        }
 
         static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
@@ -53,6 +96,60 @@ namespace Notes_Keeper.Tests
         }
 
         [Fact]
+        public void NotePasswordSetsThenRemovesANotesPassword()
+        {
+            using (var data = new TestData())
+            {
+                long id = NewDatabaseWithNote(data, "text");
+                var node = new TreeNode("A note");
+                string shown = null;
+                using (var form = new NotePassword("A note", id, "0", node))
+                {
+                    form.GetPasswordAsync += Helper.GetPasswordAsync;
+                    form.updatePasswordBox += (state, n) => shown = state;
+                    Find<RadioButton>(form, "add_rb").Checked = true;
+                    Find<TextBox>(form, "new_txt").Text = "secret";
+                    Find<TextBox>(form, "current_txt").Text = "secret";
+                    Handle(form, "applyB_Click");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                Assert.Equal("1", shown);
+                Assert.Equal(new object[] { "secret", 1L }, PasswordColumns(id));
+
+                using (var form = new NotePassword("A note", id, "1", node))
+                {
+                    form.GetPasswordAsync += Helper.GetPasswordAsync;
+                    form.updatePasswordBox += (state, n) => shown = state;
+                    Find<RadioButton>(form, "delete_rb").Checked = true;
+                    Find<TextBox>(form, "current_txt").Text = "secret";
+                    Handle(form, "applyB_Click");
+                }
+                Assert.Equal("0", shown);
+                Assert.Equal(new object[] { DBNull.Value, 0L }, PasswordColumns(id));
+            }
+        }
+
+        [Fact]
+        public void ExportWritesTheSelectedTreeNoteToATextFile()
+        {
+            using (var data = new TestData())
+            using (var tree = new TreeView())
+            {
+                long id = NewDatabaseWithNote(data, "Hello export");
+                var node = new TreeNode("A note") { Tag = new TagNode(id, "file", "", 0) };
+                tree.Nodes.Add(node);
+                tree.SelectedNode = node;
+                using (var form = new Export(tree))
+                {
+                    Find<TextBox>(form, "desfolder_txt").Text = data.Folder;
+                    Find<RadioButton>(form, "txt_rb").Checked = true;
+                    DismissingMessageBoxes(form, () => Handle(form, "exportB_Click"));
+                }
+                Assert.Equal("Hello export", File.ReadAllText(data.PathOf("A note.txt")).TrimEnd());
+            }
+        }
+
+        [Fact]
         public void GeneralPageWritesTheStartupShortcutAndReadsItsTargetBack()
         {
             using (var page = new General_uc())
@@ -70,6 +167,30 @@ namespace Notes_Keeper.Tests
                     page.DeleteStartupShortcut();
                 }
                 Assert.Equal("", page.GetShortcutFile());
+            }
+        }
+
+        [Fact]
+        public void OptionsDateAndTimePageSavesTheClockChoiceAndTellsTheWindow()
+        {
+            bool saved = Settings.Default.timeMain;
+            try
+            {
+                using (var form = new Options(0))
+                {
+                    bool? shown = null;
+                    form.timeStarter += show => shown = show;
+                    Handle(form, "datetimeB_Click");
+                    Settings.Default.timeMain = false;
+                    Find<CheckBox>(form, "maintime_cb").Checked = true;
+                    Assert.Equal(true, shown);
+                    Assert.True(Settings.Default.timeMain);
+                }
+            }
+            finally
+            {
+                Settings.Default.timeMain = saved;
+                Settings.Default.Save();
             }
         }
 
