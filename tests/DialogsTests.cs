@@ -39,9 +39,10 @@ namespace Notes_Keeper.Tests
         static object[] PasswordColumns(long id)
         {
             using (var conn = new SQLiteConnection(Form1.connectionString, true))
-            using (var cmd = new SQLiteCommand("select password, passwordProtected from note where id = " + id, conn))
+            using (var cmd = new SQLiteCommand("select password, passwordProtected from note where id = @id", conn))
             {
                 conn.Open();
+                cmd.Parameters.AddWithValue("@id", id);
                 using (var r = cmd.ExecuteReader())
                 {
                     r.Read();
