@@ -151,7 +151,8 @@ namespace Notes_Keeper.Tests
                     new SQLiteCommand("create table note (id INTEGER PRIMARY KEY, title TEXT, note TEXT, text_note TEXT, notegroup TEXT, crypt INTEGER, folder TEXT, tags TEXT, lock TEXT, position INTEGER, created DATE, modified DATE, password TEXT, backcolor TEXT);" +
                         "insert into note (id, title, notegroup, folder, position) values (1, 'My Folder', '<Folders>', 'note', 0);" +
                         "insert into note (id, title, note, text_note, folder, tags, lock, position) values (2, 'Inside', '{\\rtf1 a}', 'a', 'MyFolder', ';fav;', 'on', 0);" +
-                        "insert into note (id, title, folder, position) values (3, 'Binned', 'trash', 0);", c).ExecuteNonQuery();
+                        "insert into note (id, title, folder, position) values (3, 'Binned', 'trash', 0);" +
+                        "insert into note (id, title, notegroup, crypt, folder, position) values (4, 'Secret', 'on', 1, 'note', 1);", c).ExecuteNonQuery();
                 }
                 Settings.Default.DatabaseName = "Old.nkdb";
                 var boxes = Boxes.Closed(Form1.ConnectDatabase);
@@ -163,11 +164,33 @@ namespace Notes_Keeper.Tests
                 Assert.Equal("{\\rtf1 a}", TestDb.Scalar("select rtf from note where id = 2"));
                 Assert.Equal(1L, TestDb.Scalar("select lock from note where id = 2"));
                 Assert.Equal("-1", TestDb.Scalar("select fid from note where id = 3"));
+                Assert.Equal("1 1", TestDb.Scalar("select encrypted || ' ' || passwordProtected from note where id = 4"));
                 Assert.True(Helper.IsInFavorites(2));
                 Assert.Equal(0L, TestDb.Scalar("select count(*) from pragma_table_info('note') where name in ('note','folder','notegroup','fav')"));
                 Assert.Equal(5L, TestDb.Scalar("select count(*) from sqlite_master where name in ('note','deleted','fav','opened','files')"));
 
                 Assert.Empty(Boxes.Closed(Form1.ConnectDatabase));   // a second start finds nothing to do
+            }
+        }
+
+        [Fact]
+        public void UpgradeMovesTheFavColumnIntoTheFavTable()
+        {
+            using (var data = new TestData())
+            {
+                using (var c = new SQLiteConnection("Data Source=" + data.PathOf("Fav.nkdb"), true))
+                {
+                    c.Open();
+                    new SQLiteCommand("create table note (id INTEGER PRIMARY KEY NOT NULL, rtf TEXT, txt TEXT, title TEXT NOT NULL, encrypted INTEGER DEFAULT 0, filetype TEXT NOT NULL, passwordProtected INTEGER DEFAULT 0, password TEXT, backcolor TEXT, created DATE NOT NULL, modified DATE NOT NULL, tags TEXT, fid TEXT NOT NULL DEFAULT '0', tfid TEXT NOT NULL DEFAULT '0', lock INTEGER DEFAULT 0, position INTEGER NOT NULL, icon TEXT, fav INTEGER DEFAULT 0);" +
+                        "insert into note (id, title, filetype, created, modified, position, fav) values (1, 'Loved', 'file', '2020-01-01', '2020-01-01', 0, 1), (2, 'Plain', 'file', '2020-01-01', '2020-01-01', 1, 0);", c).ExecuteNonQuery();
+                }
+                Settings.Default.DatabaseName = "Fav.nkdb";
+                Assert.DoesNotContain("Notes Keeper ", Assert.Single(Boxes.Closed(Form1.ConnectDatabase)));
+
+                Assert.True(Helper.IsInFavorites(1));
+                Assert.False(Helper.IsInFavorites(2));
+                Assert.Equal(0L, TestDb.Scalar("select count(*) from pragma_table_info('note') where name = 'fav'"));
+                Assert.Equal(1L, TestDb.Scalar("select dtkUrls from note where id = 2"));
             }
         }
 
@@ -209,6 +232,26 @@ namespace Notes_Keeper.Tests
                 Assert.Equal(1L, TestDb.Scalar("select min(id) from deleted"));
                 Assert.Equal(1, (await Helper.CopyANoteAsync(root, note)).Id);
                 Assert.Equal(0L, TestDb.Scalar("select count(*) from deleted"));
+            }
+        }
+
+        [Fact]
+        public void InMultiUserModeThisClientMarksTheNotesItOpens()
+        {
+            using (var db = new TestDb())
+            {
+                long note = db.Add("Note", 0);
+                Settings.Default.MultiUser = true;
+                try { Form1.ConnectDatabase(); }
+                finally { Settings.Default.MultiUser = false; }
+                Assert.Contains(Program.SN, File.ReadAllText(Program.UsersXMLFile));
+
+                Helper.MarkAsOpenAsync(note);
+                Assert.True(Helper.IsOpened(note));
+                Helper.MarkAllAsClosedAsync();
+                Assert.False(Helper.IsOpened(note));
+                Helper.RemoveSNFromXMLFile();
+                Assert.DoesNotContain(Program.SN, File.ReadAllText(Program.UsersXMLFile));
             }
         }
 
