@@ -137,6 +137,17 @@ namespace Notes_Keeper.Tests
         }
 
         [Fact]
+        public void EncryptedNoteOpensOnlyWithItsPassword()
+        {
+            string rtf = @"{\rtf1\ansi Caf\'e9 list}";
+            // As the note is encrypted and decrypted: the password layer inside the key-less one.
+            string stored = EncryptText.Encrypt(EncryptText.Encrypt(rtf, "right one"));
+            Assert.DoesNotContain("list", stored);
+            Assert.Equal(rtf, EncryptText.Decrypt(EncryptText.Decrypt(stored), "right one"));
+            Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => EncryptText.Decrypt(EncryptText.Decrypt(stored), "wrong one"));
+        }
+
+        [Fact]
         public void SearchFindsNotesByWordByTagAndFavourites()
         {
             using (new TestDb())
