@@ -16,6 +16,13 @@ namespace Notes_Keeper
             Directory.CreateDirectory(Form1.Data_Folder);
             Directory.CreateDirectory(Form1.Icons_Folder);
 
+            // A file given on the command line opens alone in FileEditor.
+            if (args.Length > 0)
+            {
+                Application.Run(new FileEditor(args));
+                return;
+            }
+
             // The running instance writes its process id here and watches the file; a second
             // start touches it, which shows the running window (WM_SHOWME), and ends.
             string instanceFile = Path.Combine(Form1.Data_Folder, "instance");
