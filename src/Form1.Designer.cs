@@ -42,7 +42,6 @@ namespace Notes_Keeper
             this.passwordTimer.Tick += this.passwordTimer_Tick;
             this.time_timer = new Timer(this.components) { Interval = 1000 };
             this.time_timer.Tick += this.time_timer_Tick;
-            this.toolTip1 = new ToolTip(this.components);
 
             #region menuStrip1
 
@@ -612,7 +611,6 @@ namespace Notes_Keeper
 
         private ImageList imageList1;
         private Timer autosave_timer, FocusTimer, passwordTimer, time_timer;
-        private ToolTip toolTip1;
         private NotifyIcon notifyIcon1;
         private MenuStrip menuStrip1;
         private ToolStrip toolStrip1, toolStrip2, toolStrip3, tree_toolStrip;

@@ -308,7 +308,8 @@ namespace Notes_Keeper.Tests
                 Assert.False(w.Form.Visible);
                 w.Click("openToolStripMenuItem1_Click");
                 Assert.True(w.Form.Visible);
-                w.Form.ShowInstance();
+                w.Click("minimizeToTrayToolStripMenuItem_Click");
+                w.Form.ShowInstance();   // what a second start does
                 Assert.True(w.Form.Visible);
             }
         }
