@@ -12,7 +12,7 @@ namespace Notes_Keeper.Tests
             Assert.NotNull(Properties.Resources.Lock_Lock_icon);
             var asm = typeof(Form1).Assembly;
             Assert.NotNull(new ResourceManager("Notes_Keeper.ExportToDB", asm).GetObject("$this.Icon"));
-            Assert.Contains("yyyy", new ResourceManager("Notes_Keeper.date_uc", asm).GetString("label2.Text"));
+            Assert.Contains("yyyy", new ResourceManager("Notes_Keeper.Date_uc", asm).GetString("label2.Text"));
         }
     }
 }
