@@ -14,6 +14,7 @@ namespace Notes_Keeper
             {
                 components.Dispose();
             }
+            Properties.Settings.Default.PropertyChanged -= Default_PropertyChanged;
             base.Dispose(disposing);
         }
 
