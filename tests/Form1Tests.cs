@@ -311,6 +311,12 @@ namespace Notes_Keeper.Tests
                 w.Click("minimizeToTrayToolStripMenuItem_Click");
                 w.Form.ShowInstance();   // what a second start does
                 Assert.True(w.Form.Visible);
+
+                Settings.Default.closeToTray = true;
+                w.Form.Close();
+                Settings.Default.closeToTray = false;
+                Assert.False(w.Form.Visible);
+                Assert.False(w.Form.IsDisposed);
             }
         }
 
