@@ -42,9 +42,9 @@ namespace Notes_Keeper
             }
         }
         /// <summary>
-        /// Either child's close disposes the whole window.
+        /// Either child's close closes the whole window; its caller disposes it.
         /// </summary>
-        private void quit() { Dispose(); }
+        private void quit() { Close(); }
         /// <summary>
         /// Forwards a child's connect to this window's connect event, which must have a subscriber.
         /// </summary>
@@ -63,6 +63,6 @@ namespace Notes_Keeper
                 Text = "Connect to a database - Notes Keeper";
             }
         }
-        private void closeB_Click(object sender, EventArgs e) { Dispose(); }
+        private void closeB_Click(object sender, EventArgs e) { Close(); }
     }
 }
