@@ -579,7 +579,7 @@ namespace Notes_Keeper
 
             this.splitContainer1 = new SplitContainer { Dock = DockStyle.Fill, Size = new Size(1000, 550), FixedPanel = FixedPanel.Panel1, SplitterDistance = 250 };
             this.splitContainer1.Panel1.Controls.AddRange(new Control[] { this.treeView1, this.tree_toolStrip });
-            this.splitContainer1.Panel2.Controls.AddRange(new Control[] { this.panel1, this.note_txt, this.Ruler, this.tagsPanel, this.FilesPanel, this.title_txt });
+            this.splitContainer1.Panel2.Controls.AddRange(new Control[] { this.panel1, this.tagsPanel, this.FilesPanel, this.note_txt, this.Ruler, this.title_txt });
 
             #endregion
 

@@ -246,6 +246,7 @@ namespace Notes_Keeper.Tests
 
                 w.Click("editTagsB_Click");
                 var tags = w.Get<CheckedListBox>("tagsCheckedListBox");
+                Assert.Same(tags.Parent, tags.Parent.Parent.GetChildAtPoint(new Point(tags.Parent.Left + 5, tags.Parent.Top + 50), GetChildAtPointSkip.Invisible));   // over the editor
                 Assert.Equal(new object[] { "todo" }, tags.CheckedItems.Cast<object>());
                 tags.Items.Add("home", true);
                 w.Click("saveTagsB_Click");
@@ -255,6 +256,8 @@ namespace Notes_Keeper.Tests
                 string file = w.Db.Data.PathOf("a.txt");
                 System.IO.File.WriteAllText(file, "attached");
                 w.Get<ToolStripButton>("FilesB").PerformClick();
+                var files = w.Get<Panel>("FilesPanel");
+                Assert.Same(files, files.Parent.GetChildAtPoint(new Point(files.Left + 5, files.Top + 50), GetChildAtPointSkip.Invisible));
                 w.Get<ListView>("FilesLV").Items.Add(new ListViewItem("a.txt") { Tag = file });
                 w.Click("OkFilesB_Click");
                 Assert.Equal("a.txt", TestDb.Scalar("select name from files where nid = 3"));
