@@ -23,6 +23,14 @@ namespace Notes_Keeper
             return new ToolStripButton(text, image, click) { DisplayStyle = ToolStripItemDisplayStyle.Image };
         }
 
+        /// <summary>Mono's drop-down and split button constructors drop the items given to them: they are added here.</summary>
+        static T Drop<T>(T button, params ToolStripItem[] items) where T : ToolStripDropDownItem
+        {
+            button.DropDownItems.AddRange(items);
+            button.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            return button;
+        }
+
         #region Windows Form Designer generated code
 
         private void InitializeComponent()
@@ -163,7 +171,7 @@ namespace Notes_Keeper
             this.cutToolStripButton = Button("Cut", null, this.cutToolStripButton_Click);
             this.copyToolStripButton = Button("Copy", null, this.copyToolStripButton_Click);
             this.plainTextToolStripMenuItem = new ToolStripMenuItem("Paste as plain text", Resources.Paste_special_16, this.plainTextToolStripMenuItem_Click);
-            this.pasteTextToolStripButton = new ToolStripSplitButton("Paste", Resources.Paste_special_16, this.plainTextToolStripMenuItem) { DisplayStyle = ToolStripItemDisplayStyle.Image };
+            this.pasteTextToolStripButton = Drop(new ToolStripSplitButton("Paste", Resources.Paste_special_16), this.plainTextToolStripMenuItem);
             this.pasteTextToolStripButton.ButtonClick += this.pasteplaintextToolStripMenuItem_Click;
             this.undoB = Button("Undo", Resources.Undo_16px, this.undoB_Click);
             this.redoB = Button("Redo", Resources.Redo_16px, this.redoB_Click);
@@ -253,8 +261,8 @@ namespace Notes_Keeper
                 this.aBCToolStripMenuItem2, this.aBCToolStripMenuItem3, this.aBCToolStripMenuItem4, this.aBCToolStripMenuItem5, this.iIiIiiToolStripMenuItem2,
                 this.iIiIiiToolStripMenuItem3, this.iIIIIIToolStripMenuItem4, this.iIIIIIToolStripMenuItem5, this.abcToolStripMenuItem8, this.aBCToolStripMenuItem9,
                 this.iiiiiiToolStripMenuItem8, this.iIIIIIToolStripMenuItem9);
-            this.numberbulletsB = new ToolStripSplitButton("Numbering", Resources.Numbered_list_16, this.orderListToolStripMenuItem, this.normalToolStripMenuItem1,
-                this.zeroToolStripMenuItem, this.letterBulletsToolStripMenuItem, this.romanBulletsToolStripMenuItem, this.continueNumberingToolStripMenuItem) { DisplayStyle = ToolStripItemDisplayStyle.Image };
+            this.numberbulletsB = Drop(new ToolStripSplitButton("Numbering", Resources.Numbered_list_16), this.orderListToolStripMenuItem, this.normalToolStripMenuItem1,
+                this.zeroToolStripMenuItem, this.letterBulletsToolStripMenuItem, this.romanBulletsToolStripMenuItem, this.continueNumberingToolStripMenuItem);
             this.numberbulletsB.ButtonClick += this.numberbulletsB_Click;
 
             this.decreaseIndentB = Button("Decrease indent", Resources.Outdent_16, this.decreaseIndentB_Click);
@@ -272,8 +280,8 @@ namespace Notes_Keeper
             this.threeptB = new ToolStripMenuItem("3.0", null, this.threeptB_Click);
             this.addSpaceBeforeParagraphToolStripMenuItem = new ToolStripMenuItem("Add space before paragraph", null, this.addSpaceBeforeParagraphToolStripMenuItem_Click) { CheckOnClick = true };
             this.addSpaceAfterParagraphsToolStripMenuItem = new ToolStripMenuItem("Add space after paragraph", null, this.add10ptSpaceAfterParagraphsToolStripMenuItem_Click) { CheckOnClick = true };
-            this.LineSpacing_cmb = new ToolStripDropDownButton("Line spacing", Resources.text_linespacing, this.oneptB, this.one15ptB, this.one50ptB, this.twoptB,
-                this.two50ptB, this.threeptB, new ToolStripSeparator(), this.addSpaceBeforeParagraphToolStripMenuItem, this.addSpaceAfterParagraphsToolStripMenuItem) { DisplayStyle = ToolStripItemDisplayStyle.Image };
+            this.LineSpacing_cmb = Drop(new ToolStripDropDownButton("Line spacing", Resources.text_linespacing), this.oneptB, this.one15ptB, this.one50ptB, this.twoptB,
+                this.two50ptB, this.threeptB, new ToolStripSeparator(), this.addSpaceBeforeParagraphToolStripMenuItem, this.addSpaceAfterParagraphsToolStripMenuItem);
             this.LineSpacing_cmb.DropDownOpening += this.LineSpacing_cmb_DropDownOpening;
 
             this.toUpperToolStripMenuItem = new ToolStripMenuItem("UPPER CASE", Resources.Uppercase_16, this.toUpperToolStripMenuItem_Click);
@@ -281,22 +289,22 @@ namespace Notes_Keeper
             this.toSentenceCaseToolStripMenuItem = new ToolStripMenuItem("Sentence case", null, this.toSentenceCaseToolStripMenuItem_Click);
             this.toTitleCaseToolStripMenuItem = new ToolStripMenuItem("Title Case", null, this.toTitleCaseToolStripMenuItem_Click);
             this.toINVERTCaseToolStripMenuItem = new ToolStripMenuItem("iNVERT cASE", null, this.toINVERTCaseToolStripMenuItem_Click);
-            this.case_dropB = new ToolStripDropDownButton("Change case", Resources.Uppercase_16, this.toUpperToolStripMenuItem, this.toLowerToolStripMenuItem,
-                this.toSentenceCaseToolStripMenuItem, this.toTitleCaseToolStripMenuItem, this.toINVERTCaseToolStripMenuItem) { DisplayStyle = ToolStripItemDisplayStyle.Image };
+            this.case_dropB = Drop(new ToolStripDropDownButton("Change case", Resources.Uppercase_16), this.toUpperToolStripMenuItem, this.toLowerToolStripMenuItem,
+                this.toSentenceCaseToolStripMenuItem, this.toTitleCaseToolStripMenuItem, this.toINVERTCaseToolStripMenuItem);
 
             this.insertTableToolStripMenuItem = new ToolStripMenuItem("Table...", Resources.Table_16, this.insertTable_Click);
             this.insertImageToolStripMenuItem = new ToolStripMenuItem("Image...", Resources.Image_16, this.insertImage_Click);
             this.insertTextToolStripMenuItem = new ToolStripMenuItem("Text file...", Resources.Text_16, this.InsertText_Click);
             this.insertFileToolStripMenuItem = new ToolStripMenuItem("File...", Resources.File_16, this.insertFile_Click);
-            this.insertB = new ToolStripDropDownButton("Insert", Resources.Table_16, this.insertTableToolStripMenuItem, this.insertImageToolStripMenuItem,
-                this.insertTextToolStripMenuItem, this.insertFileToolStripMenuItem) { DisplayStyle = ToolStripItemDisplayStyle.Image };
+            this.insertB = Drop(new ToolStripDropDownButton("Insert", Resources.Table_16), this.insertTableToolStripMenuItem, this.insertImageToolStripMenuItem,
+                this.insertTextToolStripMenuItem, this.insertFileToolStripMenuItem);
 
             this.insertDateLongToolStripMenuItem = new ToolStripMenuItem("Insert long date", null, this.insertDateLongToolStripMenuItem_Click);
             this.insertDateShortToolStripMenuItem = new ToolStripMenuItem("Insert short date", null, this.insertDateShortToolStripMenuItem_Click);
             this.insertTimeLongToolStripMenuItem = new ToolStripMenuItem("Insert long time", null, this.insertTimeLongToolStripMenuItem_Click);
             this.insertTimeShortToolStripMenuItem = new ToolStripMenuItem("Insert short time", null, this.insertTimeShortToolStripMenuItem_Click);
-            this.insertDateTime = new ToolStripSplitButton("Insert date and time...", Resources.Planner_16, this.insertDateLongToolStripMenuItem, this.insertDateShortToolStripMenuItem,
-                this.insertTimeLongToolStripMenuItem, this.insertTimeShortToolStripMenuItem) { DisplayStyle = ToolStripItemDisplayStyle.Image };
+            this.insertDateTime = Drop(new ToolStripSplitButton("Insert date and time...", Resources.Planner_16), this.insertDateLongToolStripMenuItem, this.insertDateShortToolStripMenuItem,
+                this.insertTimeLongToolStripMenuItem, this.insertTimeShortToolStripMenuItem);
             this.insertDateTime.ButtonClick += this.insertDateTime_Click;
             this.insertDateTime.DropDownOpened += this.insertDateTime_DropDownOpened;
 

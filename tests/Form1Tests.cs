@@ -283,6 +283,9 @@ namespace Notes_Keeper.Tests
                 Assert.Equal(new[] { "" }, Boxes.Closed(() => w.Call("Replace", "hello", "Bye", false, true)));
                 Assert.StartsWith("Bye world", w.Note.Text);
 
+                w.Get<ToolStripDropDownButton>("LineSpacing_cmb").DropDownItems[3].PerformClick();   // 2.0
+                Assert.Equal(40, w.Get<RichText>("r").GetSelectionLineSpacing().Item2);
+
                 w.Click("zoominB_Click");
                 Assert.Equal(1.1f, w.Note.ZoomFactor, 2);
                 w.Get<ToolStripButton>("wrapTextB").Checked = true;
