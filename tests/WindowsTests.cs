@@ -147,6 +147,24 @@ namespace Notes_Keeper.Tests
             Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => EncryptText.Decrypt(EncryptText.Decrypt(stored), "wrong one"));
         }
 
+        /// <summary>Types the answer into the next password dialog that opens and presses OK.</summary>
+        static void AnswerPassword(string password)
+        {
+            new Thread(() =>
+            {
+                for (int i = 0; i < 400; i++)
+                {
+                    Thread.Sleep(25);
+                    var dialog = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.IsHandleCreated && f.Controls.OfType<TextBox>().Any(b => b.UseSystemPasswordChar));
+                    if (dialog != null)
+                    {
+                        dialog.BeginInvoke((Action)(() => { dialog.Controls.OfType<TextBox>().First(b => b.UseSystemPasswordChar).Text = password; dialog.DialogResult = DialogResult.OK; }));
+                        return;
+                    }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
         [Fact]
         public void SearchFindsNotesByWordByTagAndFavourites()
         {
@@ -156,6 +174,7 @@ namespace Notes_Keeper.Tests
                     + "(1, 'Home', null, null, 0, 'folder', 0, '2026-01-01', '2026-01-01', 0), (2, 'Shopping', 'eggs and milk', ';food;', 1, 'file', 0, '2026-01-01', '2026-01-02', 0),"
                     + "(3, 'Milk prices', 'up again', ';money;;food;', 0, 'file', 1, '2026-01-03', '2026-01-04', 1), (4, 'Work', 'meeting', ';food2;', 0, 'file', 0, '2026-01-05', '2026-01-06', 2)");
                 TestDb.Scalar("insert into fav values (4)");
+                TestDb.Scalar("update note set password = 'pw' where id = 3");
                 var context = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 try
@@ -189,6 +208,19 @@ namespace Notes_Keeper.Tests
                         form.OpenSelected();
                         Pump(() => found != 0);
                         Assert.Equal(4, found);
+
+                        // A protected note opens only after its password.
+                        form.GetPasswordAsync += Helper.GetPasswordAsync;
+                        found = 0;
+                        Search("milk prices");
+                        grid.CurrentCell = grid.Rows[0].Cells[1];
+                        AnswerPassword("nope");
+                        Assert.Equal(new[] { "Notes Keeper" }, Boxes.Closed(() => { form.OpenSelected(); Window.Pump(); }));
+                        Assert.Equal(0, found);
+                        AnswerPassword("pw");
+                        form.OpenSelected();
+                        Pump(() => found != 0);
+                        Assert.Equal(3, found);
                     }
                 }
                 finally
