@@ -60,7 +60,7 @@ namespace Notes_Keeper
             search_txt = new TextBox { Name = "search_txt", Dock = DockStyle.Fill };
             search_btn = new Button { Text = "Search", Dock = DockStyle.Right, Width = 80 };
             search_btn.Click += (s, e) => RunSearch();
-            var searchPanel = new Panel { Dock = DockStyle.Top, Height = 26, Padding = new Padding(3) };
+            var searchPanel = new Panel { Dock = DockStyle.Top, Height = 30, Padding = new Padding(3) };
             searchPanel.Controls.Add(search_txt);
             searchPanel.Controls.Add(search_btn);
 
