@@ -14,8 +14,8 @@ namespace Notes_Keeper
     /// </summary>
     class CheckForUpdate : BackgroundWorker
     {
-        /// <summary>The page of the program's site that names the latest version.</summary>
-        public static string Site = "http://notesapp.example/notes-keeper.html";
+        /// <summary>The page of the program's site that names the latest version (a setting).</summary>
+        static string Site => Properties.Settings.Default.UpdateSite;
 
         readonly bool startup;
         readonly NotifyIcon notifyIcon;

@@ -36,7 +36,7 @@ namespace Notes_Keeper.Tests
             port.Stop();
             Version current = typeof(CheckForUpdate).Assembly.GetName().Version;
             string page = null;
-            string site = CheckForUpdate.Site;
+            string site = Properties.Settings.Default.UpdateSite;
             using (var server = new HttpListener())
             using (var icon = new NotifyIcon())
             {
@@ -52,7 +52,7 @@ namespace Notes_Keeper.Tests
                         context.Response.Close();
                     }
                 });
-                CheckForUpdate.Site = prefix + "notes-keeper.html";
+                Properties.Settings.Default.UpdateSite = prefix + "notes-keeper.html";
                 try
                 {
                     var label = new ToolStripStatusLabel("Notes Keeper " + current);
@@ -82,7 +82,7 @@ namespace Notes_Keeper.Tests
                 }
                 finally
                 {
-                    CheckForUpdate.Site = site;
+                    Properties.Settings.Default.UpdateSite = site;
                     server.Stop();
                 }
             }

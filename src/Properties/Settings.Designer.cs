@@ -630,5 +630,17 @@ namespace Notes_Keeper.Properties {
                 this["DateColor"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://notesapp.example/notes-keeper.html")]
+        public string UpdateSite {
+            get {
+                return ((string)(this["UpdateSite"]));
+            }
+            set {
+                this["UpdateSite"] = value;
+            }
+        }
     }
 }
