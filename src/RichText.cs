@@ -42,6 +42,7 @@ namespace Notes_Keeper
         readonly RichTextBox rtb;
         readonly Dictionary<int, Paragraph> paragraphs = new Dictionary<int, Paragraph>();
         int lineBreaks;
+        bool applying;
 
         public RichText(RichTextBox richTextBox)
         {
@@ -95,12 +96,21 @@ namespace Notes_Keeper
         /// </summary>
         void ApplyFont(Func<Font, Font> change)
         {
-            int start = rtb.SelectionStart, length = rtb.SelectedText.Length;
-            if (length == 0)
-                rtb.SelectionFont = change(rtb.SelectionFont ?? rtb.Font);
-            else
-                ApplyFont(start, length, change);
-            Select(rtb, start, length);
+            // The runs selected below raise SelectionChanged, and a toolbar that shows the font they
+            // have would apply it back here over and over.
+            if (applying)
+                return;
+            applying = true;
+            try
+            {
+                int start = rtb.SelectionStart, length = rtb.SelectedText.Length;
+                if (length == 0)
+                    rtb.SelectionFont = change(rtb.SelectionFont ?? rtb.Font);
+                else
+                    ApplyFont(start, length, change);
+                Select(rtb, start, length);
+            }
+            finally { applying = false; }
         }
 
         /// <summary>A range of one font changes at once, else each half.</summary>

@@ -273,6 +273,9 @@ namespace Notes_Keeper.Tests
                 Assert.StartsWith("HELLO world", w.Note.Text);
                 w.Click("boldB_Click");
                 Assert.True(w.Note.SelectionFont.Bold);
+                w.Note.Select(6, 5);
+                w.Get<ToolStripComboBox>("size_cmb").Text = "20";   // the runs it selects show their size in the box meanwhile
+                Assert.Equal(20f, w.Note.SelectionFont.Size);
                 w.Note.Select(w.Note.TextLength, 0);
                 w.Click("addDateToolStripMenuItem_Click");
                 Assert.EndsWith(System.DateTime.Now.ToString("dd/MM/yyyy"), w.Note.Text);
