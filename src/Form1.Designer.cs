@@ -383,7 +383,7 @@ namespace Notes_Keeper
             this.folder_cm.Items.AddRange(new ToolStripItem[] { this.renameToolStripMenuItem, this.deleteToolStripMenuItem, this.cutToolStripMenuItem,
                 this.copyToolStripMenuItem, this.pasteToolStripMenuItem, new ToolStripSeparator(), this.addToFavoritesToolStripMenuItem, this.passwordToolStripMenuItem,
                 this.refreshFolderToolStripMenuItem, this.sortToolStripMenuItem, new ToolStripSeparator(), this.exportToAFileToolStripMenuItem, this.importAFileToolStripMenuItem,
-                this.extractAllToFolderToolStripMenuItem, this.exportToADBToolStripMenuItem, this.importFromDBToolStripMenuItem, this.copyReferenceToolStripMenuItem1 });
+                this.extractAllToFolderToolStripMenuItem, this.importFromDBToolStripMenuItem, this.copyReferenceToolStripMenuItem1 });
             this.folder_cm.Opening += this.folder_cm_Opening;
 
             this.addToFavorites2toolStripMenuItem = new ToolStripMenuItem("&Add to favorites", Resources.Star_Filled_16px, this.addToFavoritesToolStripMenuItem_Click);
@@ -399,7 +399,7 @@ namespace Notes_Keeper
                 new ToolStripSeparator(), this.addToFavorites2toolStripMenuItem, new ToolStripMenuItem("Pass&word...", Resources.ui_text_field_password, this.passwordToolStripMenuItem_Click),
                 this.setIconToolStripMenuItem, this.setStartupNoteToolStripMenuItem, this.copyReferenceToolStripMenuItem, new ToolStripSeparator(),
                 new ToolStripMenuItem("E&xport to a file...", Resources.Export_16, this.exportToAFileToolStripMenuItem_Click),
-                new ToolStripMenuItem("Export to a database...", null, this.exportToADBToolStripMenuItem_Click), this.toolStripMenuItem5, this.decryptNotesWithOldMethodToolStripMenuItem });
+                this.exportToADBToolStripMenuItem, this.toolStripMenuItem5, this.decryptNotesWithOldMethodToolStripMenuItem });
             this.tNote_cm.Opening += this.tNote_cm_Opening;
 
             // MergeIndex 0 and 1: the recycle bin itself; above 1: an item in it

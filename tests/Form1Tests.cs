@@ -95,6 +95,7 @@ namespace Notes_Keeper.Tests
                 w.Select(1);
                 Assert.Equal("0 folders, 1 notes", w.Note.Text);
                 Assert.Same(w.Get<ContextMenuStrip>("folder_cm"), w.Tree.ContextMenuStrip);
+                Assert.Same(w.Get<ContextMenuStrip>("tNote_cm"), w.Get<ToolStripMenuItem>("exportToADBToolStripMenuItem").Owner);   // ExportToDB copies one note
             }
         }
 
