@@ -683,7 +683,7 @@ namespace Notes_Keeper
             SendByMAPI send = new SendByMAPI();
             // The temp file is named after the note title and exists only while this method runs.
             // The finally block deletes it whether MAPI succeeded or the mailto fallback was used.
-            var pathToAttach = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Temp\" + title_txt.Text + ".rtf";
+            var pathToAttach = Path.GetTempPath() + title_txt.Text + ".rtf";
             File.WriteAllText(pathToAttach, note_txt.Rtf);
             try
             {

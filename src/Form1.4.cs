@@ -93,7 +93,7 @@ namespace Notes_Keeper {
         {
             if (noteNode == null) return;
             SendByMAPI m = new SendByMAPI();
-            string filename = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\Temp\" + title_txt.Text + ".rtf";
+            string filename = System.IO.Path.GetTempPath() + title_txt.Text + ".rtf";
             System.IO.File.WriteAllText(filename, note_txt.Rtf);
             try {
                 m.AddAttachment(filename);

@@ -298,6 +298,29 @@ namespace Notes_Keeper.Tests
         }
 
         [Fact]
+        public void TheNoteIsMailedAsTextAndAsAnAttachment()
+        {
+            using (var w = new Window())
+            {
+                string outbox = w.Db.Data.PathOf("outbox.txt");
+                Environment.SetEnvironmentVariable("MAPI_OUTBOX", outbox);
+                try
+                {
+                    w.Select(3);
+                    w.Click("asemailToolStripMenuItem_Click");
+                    w.Click("asattachmentToolStripMenuItem_Click");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MAPI_OUTBOX", null);
+                }
+                string sent = System.IO.File.ReadAllText(outbox);
+                Assert.Contains("Hello world", sent);
+                Assert.Contains("Attachment: " + System.IO.Path.GetTempPath() + "First.rtf", sent);
+            }
+        }
+
+        [Fact]
         public void TheWindowTogglesItsViewsAndHidesToTheTray()
         {
             using (var w = new Window())
