@@ -853,6 +853,7 @@ namespace Notes_Keeper
 				}
 				else
 				{
+					note_txt.Select(result, key.Length);   // Mono's Find does not select the match
 					form.point = result + key.Length;
 				}
 			}
@@ -923,6 +924,7 @@ namespace Notes_Keeper
 				}
 				else
 				{
+					note_txt.Select(result, key.Length);
 					form.point = result - key.Length;
 				}
 			}

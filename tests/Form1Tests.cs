@@ -287,6 +287,13 @@ namespace Notes_Keeper.Tests
                 w.Call("Insert_Table", 2, 3, false);
                 Assert.True(w.Note.Lines.Length > lines);   // Mono keeps the rows as lines, not as cells
 
+                w.Note.Select(w.Note.TextLength, 0);
+                var find = new Replace(w.Note);
+                w.Call("FindPrevious", find, w.Note.TextLength, "world", false, false, false);
+                Assert.Equal(6, w.Note.SelectionStart);   // the match is selected
+                Assert.Equal(5, w.Note.SelectionLength);
+                find.Dispose();
+
                 Assert.Equal(new[] { "" }, Boxes.Closed(() => w.Call("Replace", "hello", "Bye", false, true)));
                 Assert.StartsWith("Bye world", w.Note.Text);
 
