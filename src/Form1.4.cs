@@ -372,8 +372,7 @@ namespace Notes_Keeper {
                     enPassword.WindowTitle = "Notes Keeper";
                     enPassword.UsePasswordMasking = true;
                     if (enPassword.ShowDialog() == DialogResult.OK) {
-                        note_txt.Text = EncryptText.Decrypt(note_txt.Text);
-                        note_txt.Rtf = EncryptText.Decrypt(note_txt.Text, enPassword.Input);
+                        note_txt.Rtf = EncryptText.Decrypt(EncryptText.Decrypt(note_txt.Text), enPassword.Input);
                         lockB.Checked = lockNoteToolStripMenuItem.Checked = false;
                         lockB.Text = lockNoteToolStripMenuItem.Text = "Lock the note";
                         lockB.Enabled = lockNoteToolStripMenuItem.Enabled = true;

@@ -790,18 +790,16 @@ namespace Notes_Keeper
 			if (((TreeView)((ContextMenuStrip)sender).SourceControl).SelectedNode.FullPath == "Recycle Bin")
 			{
 				(from ToolStripItem i in this.file_RecycleBin_cm.Items.OfType<ToolStripItem>()
-				where i.MergeIndex <= 1
 				select i).ToList<ToolStripItem>().ForEach(delegate(ToolStripItem t)
 				{
-					t.Enabled = (t.Visible = true);
+					t.Enabled = (t.Visible = t.MergeIndex <= 1);
 				});
 				return;
 			}
 			(from ToolStripItem i in this.file_RecycleBin_cm.Items.OfType<ToolStripItem>()
-			where i.MergeIndex > 1
 			select i).ToList<ToolStripItem>().ForEach(delegate(ToolStripItem t)
 			{
-				t.Enabled = (t.Visible = true);
+				t.Enabled = (t.Visible = t.MergeIndex > 1);
 			});
 		}
 

@@ -640,10 +640,10 @@ namespace Notes_Keeper
 							while (reader.Read())
 							{
 								byte[] blob = (byte[])reader["file"];
-								// The blob is written under LocalApplicationData\Temp with the
+								// The blob is written to the system temp folder with the
 								// attachment's own name, replacing any file of that name already
 								// there.
-								string filepath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Temp", name);
+								string filepath = Path.Combine(Path.GetTempPath(), name);
 								File.WriteAllBytes(filepath, blob);
 								Process.Start(filepath);
 							   }

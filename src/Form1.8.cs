@@ -508,7 +508,7 @@ namespace Notes_Keeper
 			tagsCheckedListBox.Items.Clear();
 			foreach (string tag in Tags.GetTags())
 			{
-				tagsCheckedListBox.Items.Add(tag, tags.Contains(";" + tag + ";"));
+				tagsCheckedListBox.Items.Add(tag, (";" + tags + ";").Contains(";" + tag + ";"));
 			}
 		}
 

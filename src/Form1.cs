@@ -545,7 +545,7 @@ namespace Notes_Keeper
 		private void LockNoteNow(bool lok)
 		{
 			lockB.Checked = lockNoteToolStripMenuItem.Checked = lok;
-			title_txt.ReadOnly = note_txt.ReadOnly = bReadOnly = lok;
+			title_txt.ReadOnly = note_txt.ReadOnly = bReadOnly = lockMode = lok;
 		}
 
 		private async void LockNote(bool isLocked)

@@ -128,10 +128,10 @@ namespace Notes_Keeper
                     conn.Open();
                     using (var command = new SQLiteCommand(conn))
                     {
-                        // Tags are kept as ";tag1;;tag2;".
+                        // Tags are kept as ";tag1;;tag2;" (a tag's rename drops the outer ';').
                         if (word.StartsWith("tag:", StringComparison.OrdinalIgnoreCase))
                         {
-                            command.CommandText = "select id from note where tags like @tag";
+                            command.CommandText = "select id from note where ';' || tags || ';' like @tag";
                             command.Parameters.AddWithValue("@tag", "%;" + word.Substring(4) + ";%");
                         }
                         else

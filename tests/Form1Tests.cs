@@ -179,6 +179,13 @@ namespace Notes_Keeper.Tests
         {
             using (var w = new Window())
             {
+                w.Select(4);   // a bin note shows read-only; the next note is edited and saved again
+                w.Select(3);
+                w.Note.AppendText("!");
+                Assert.StartsWith("*", w.Form.Text);
+                w.Click("autosave_timer_Tick");
+                Assert.Equal("Hello world!", Window.Field(3, "txt"));
+
                 w.Select(3);
                 w.Click("deleteToolStripMenuItem_Click");
                 Assert.Equal("-1", Window.Field(3, "fid"));
@@ -189,6 +196,16 @@ namespace Notes_Keeper.Tests
                 w.Click("restoreToolStripMenuItem_Click");
                 Assert.Equal("0", Window.Field(3, "fid"));
                 Assert.Same(w.Tree.Nodes[0], w.Node(3).Parent);
+
+                var menu = w.Get<ContextMenuStrip>("file_RecycleBin_cm");
+                typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { w.Tree });   // as a right click in the tree does
+                w.Select(4);
+                menu.Show(w.Tree, Point.Empty);
+                menu.Close();
+                w.Tree.SelectedNode = w.Tree.Nodes[2];
+                menu.Show(w.Tree, Point.Empty);   // the bin itself offers no Restore or Delete
+                Assert.Equal(new[] { "&Empty the recycle bin", "&Send the cut item here", "R&efresh" }, menu.Items.Cast<ToolStripItem>().Where(i => i.Visible).Select(i => i.Text));
+                menu.Close();
 
                 w.Select(4);
                 w.Click("deleteToolStripMenuItem_Click");
@@ -253,6 +270,11 @@ namespace Notes_Keeper.Tests
                 w.Click("saveTagsB_Click");
                 Assert.Equal(";todo;;home;", Window.Field(3, "tags"));
                 Assert.Equal("home", w.Tree.Nodes[1].Nodes["H"].Nodes[0].Text);
+                w.Call("treeView1_AfterLabelEdit", w.Tree, new NodeLabelEditEventArgs(w.Tree.Nodes[1].Nodes["H"].Nodes[0], "job"));
+                Assert.Equal("todo;;job", Window.Field(3, "tags"));   // the rename's given SQL drops the outer ';'
+                w.Click("cancelB_Click");
+                w.Click("editTagsB_Click");
+                Assert.Equal(new object[] { "todo", "job" }, tags.CheckedItems.Cast<object>());
 
                 string file = w.Db.Data.PathOf("a.txt");
                 System.IO.File.WriteAllText(file, "attached");
@@ -263,6 +285,12 @@ namespace Notes_Keeper.Tests
                 w.Click("OkFilesB_Click");
                 Assert.Equal("a.txt", TestDb.Scalar("select name from files where nid = 3"));
                 Assert.False(w.Get<Panel>("FilesPanel").Visible);
+                string opened = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "a.txt");
+                System.IO.File.Delete(opened);
+                w.Get<ToolStripButton>("FilesB").PerformClick();
+                w.Get<ListView>("FilesLV").Items[0].Selected = true;
+                Boxes.Closed(() => w.Click("FilesLV_ItemActivate"));   // the desktop's opener may be missing
+                Assert.Equal("attached", System.IO.File.ReadAllText(opened));
             }
         }
 

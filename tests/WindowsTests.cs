@@ -145,10 +145,22 @@ namespace Notes_Keeper.Tests
             Assert.DoesNotContain("list", stored);
             Assert.Equal(rtf, EncryptText.Decrypt(EncryptText.Decrypt(stored), "right one"));
             Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => EncryptText.Decrypt(EncryptText.Decrypt(stored), "wrong one"));
+
+            using (var w = new Window())
+            {
+                TestDb.Scalar("update note set rtf = @p0, encrypted = 1, lock = 1 where id = 3", @"{\rtf1 " + stored + "}");
+                w.Select(3);
+                AnswerPassword("wrong one");
+                Assert.Single(Boxes.Closed(() => w.Click("decryptnoteB_ClickAsync")));
+                AnswerPassword("right one");
+                w.Click("decryptnoteB_ClickAsync");   // a wrong try spoils no later one
+                Assert.Equal("Caf\u00e9 list", w.Note.Text.TrimEnd());
+                Assert.Equal(0L, Window.Field(3, "encrypted"));
+            }
         }
 
         /// <summary>Types the answer into the next password dialog that opens and presses OK.</summary>
-        static void AnswerPassword(string password)
+        internal static void AnswerPassword(string password)
         {
             new Thread(() =>
             {
@@ -172,7 +184,7 @@ namespace Notes_Keeper.Tests
             {
                 TestDb.Scalar("insert into note (id, title, txt, tags, fid, filetype, passwordProtected, created, modified, position) values "
                     + "(1, 'Home', null, null, 0, 'folder', 0, '2026-01-01', '2026-01-01', 0), (2, 'Shopping', 'eggs and milk', ';food;', 1, 'file', 0, '2026-01-01', '2026-01-02', 0),"
-                    + "(3, 'Milk prices', 'up again', ';money;;food;', 0, 'file', 1, '2026-01-03', '2026-01-04', 1), (4, 'Work', 'meeting', ';food2;', 0, 'file', 0, '2026-01-05', '2026-01-06', 2)");
+                    + "(3, 'Milk prices', 'up again', 'money;;food', 0, 'file', 1, '2026-01-03', '2026-01-04', 1), (4, 'Work', 'meeting', ';food2;', 0, 'file', 0, '2026-01-05', '2026-01-06', 2)");
                 TestDb.Scalar("insert into fav values (4)");
                 TestDb.Scalar("update note set password = 'pw' where id = 3");
                 var context = SynchronizationContext.Current;
@@ -191,7 +203,7 @@ namespace Notes_Keeper.Tests
                         }
                         Assert.Equal(new[] { "Milk prices", "Shopping" }, Search("milk"));
                         Assert.Equal("Home", grid.Rows[1].Cells[2].Value);
-                        Assert.Equal(new[] { "Milk prices", "Shopping" }, Search("tag:food"));
+                        Assert.Equal(new[] { "Milk prices", "Shopping" }, Search("tag:food"));   // one as a tag's rename leaves it
                         Assert.Equal(new[] { "Work" }, Search("fav:%"));
                         Assert.Empty(Search("  "));
                         Assert.Equal("Type a word to search for.", status.Text);
