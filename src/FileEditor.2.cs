@@ -538,8 +538,8 @@ namespace Notes_Keeper
             {
                 for (int number = 0; ; number++)
                 {
-                    string name = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + @"\" +
-                        text + number.ToString("000") + Properties.Settings.Default.imageFormatString;
+                    string name = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
+                        text + number.ToString("000") + Properties.Settings.Default.imageFormatString);
                     FileInfo FilePath = new FileInfo(name);
                     if (!FilePath.Exists)
                     {
@@ -551,8 +551,8 @@ namespace Notes_Keeper
             {
                 for (int number = 0; ; number++)
                 {
-                    string name = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + @"\" +
-                        number.ToString("000") + Properties.Settings.Default.imageFormatString;
+                    string name = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
+                        number.ToString("000") + Properties.Settings.Default.imageFormatString);
                     FileInfo FilePath = new FileInfo(name);
                     if (!FilePath.Exists)
                     {

@@ -804,18 +804,18 @@ namespace Notes_Keeper
             Bitmap finalBitmapImage = Rtb_To_Bitmap(note_txt);
             // This timestamp name on the desktop is the fallback. It is kept for settings outside
             // 0-4, and for case 4 when the entered name is blank.
-            string filePath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\" + (DateTime.Now.ToString("dd-MM-yyyy_HHmmss")) + Properties.Settings.Default.imageFormatString;
+            string filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), (DateTime.Now.ToString("dd-MM-yyyy_HHmmss")) + Properties.Settings.Default.imageFormatString);
             switch (Properties.Settings.Default.screenshowIndexName)
             {
                 // Cases 0 and 1 save to the desktop with a timestamp, and case 0 also adds the
                 // configured text as a prefix. Cases 2 and 3 take their name from
                 // Get_Numbering_Name.
                 case 0:
-                    filePath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\" + Properties.Settings.Default.imageText + "-" +
-                    (DateTime.Now.ToString("dd-MM-yyyy_HHmmss")) + Properties.Settings.Default.imageFormatString;
+                    filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), Properties.Settings.Default.imageText + "-" +
+                    (DateTime.Now.ToString("dd-MM-yyyy_HHmmss")) + Properties.Settings.Default.imageFormatString);
                     break;
                 case 1:
-                    filePath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\" + (DateTime.Now.ToString("dd-MM-yyyy_HHmmss")) + Properties.Settings.Default.imageFormatString;
+                    filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), (DateTime.Now.ToString("dd-MM-yyyy_HHmmss")) + Properties.Settings.Default.imageFormatString);
                     break;
                 case 2:
                     filePath = Get_Numbering_Name(true, Properties.Settings.Default.imageText);
@@ -839,7 +839,7 @@ namespace Notes_Keeper
                             // screenshot is still saved. Only Cancel returns without saving.
                             if (string.IsNullOrWhiteSpace(name))
                                 break;
-                            filePath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\" + name + Properties.Settings.Default.imageFormatString;
+                            filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), name + Properties.Settings.Default.imageFormatString);
                         }
                         else
                             return;

@@ -35,7 +35,7 @@ namespace Notes_Keeper
 
             // File, Tools and Help menus
             this.noteToolStripMenuItem = new ToolStripMenuItem { Text = "&File" };
-            this.saveToolStripMenuItem = new ToolStripMenuItem { Text = "&Save" };
+            this.saveToolStripMenuItem = new ToolStripMenuItem { Text = "&Save", ShortcutKeys = Keys.Control | Keys.S };
             this.toolStripMenuItem11 = new ToolStripSeparator();
             this.printPreviewToolStripMenuItem = new ToolStripMenuItem { Text = "Print preview" };
             this.printPageSetupToolStripMenuItem = new ToolStripMenuItem { Text = "Page setup" };

@@ -228,13 +228,13 @@ namespace Notes_Keeper {
             int line = note_txt.GetLineFromCharIndex(index);
             string text = note_txt.Lines[line];
             Bitmap png = Rtb_To_Bitmap(note_txt);
-            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + DateTime.Now.ToString("dd-MM-yyyy_HHmmss") + Settings.Default.imageFormatString;
+            string path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory), DateTime.Now.ToString("dd-MM-yyyy_HHmmss") + Settings.Default.imageFormatString);
             switch (Settings.Default.screenshowIndexName) {
                 case 0:
-                    path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + Settings.Default.imageText + "-" + DateTime.Now.ToString("dd-MM-yyyy_HHmmss") + Settings.Default.imageFormatString;
+                    path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory), Settings.Default.imageText + "-" + DateTime.Now.ToString("dd-MM-yyyy_HHmmss") + Settings.Default.imageFormatString);
                     break;
                 case 1:
-                    path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + DateTime.Now.ToString("dd-MM-yyyy_HHmmss") + Settings.Default.imageFormatString;
+                    path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory), DateTime.Now.ToString("dd-MM-yyyy_HHmmss") + Settings.Default.imageFormatString);
                     break;
                 case 2:
                     path = Get_Numbering_Name(true, Settings.Default.imageText);
@@ -251,7 +251,7 @@ namespace Notes_Keeper {
                         if (input.ShowDialog() == DialogResult.OK)  {
                             string inputpath = input.Input;
                             if (!string.IsNullOrWhiteSpace(inputpath)) {
-                                path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + inputpath + Settings.Default.imageFormatString;
+                                path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory), inputpath + Settings.Default.imageFormatString);
                             }
                         } else {return; }
                     }

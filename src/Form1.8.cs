@@ -155,7 +155,7 @@ namespace Notes_Keeper
 
 		void Refresh_Whole_Tree()
 		{
-			Refresh_Tree_Branch(treeView1.Nodes[0], false);
+			Refresh_Tree_Branch(treeView1.Nodes[0], Helper.IsPasswordProtected(0));
 			PrePopulatingTags();
 			PrePopulatingTrash();
 			treeView1.Nodes[0].Expand();
@@ -742,8 +742,8 @@ namespace Notes_Keeper
 		{
 			for (int number = 0; ; number++)
 			{
-				string name = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + @"\" +
-					(withText ? text : string.Empty) + number.ToString("000") + Properties.Settings.Default.imageFormatString;
+				string name = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
+					(withText ? text : string.Empty) + number.ToString("000") + Properties.Settings.Default.imageFormatString);
 				if (!new FileInfo(name).Exists)
 				{
 					return name;

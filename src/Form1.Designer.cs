@@ -226,7 +226,7 @@ namespace Notes_Keeper
             this.clearFormatB = Button("Clear formatting", Resources.Clear_formatting_16, this.clearFormatB_Click);
 
             this.orderListToolStripMenuItem = new ToolStripMenuItem("1. 2. 3.", null, this.numberbulletsB_Click);
-            this.normalToolStripMenuItem1 = new ToolStripMenuItem("1) 2) 3)", null, this.normalToolStripMenuItem1_Click);
+            this.normalToolStripMenuItem1 = new ToolStripMenuItem("•", null, this.normalToolStripMenuItem1_Click);
             this.zeroToolStripMenuItem = new ToolStripMenuItem("None", null, this.zeroToolStripMenuItem_Click);
             this.lowercaseLetterToolStripMenuItem = new ToolStripMenuItem("a) b) c)", null, this.lowercaseLetterToolStripMenuItem_Click);
             this.uppercaseLetterToolStripMenuItem = new ToolStripMenuItem("A) B) C)", null, this.uppercaseLetterToolStripMenuItem_Click);
@@ -338,7 +338,7 @@ namespace Notes_Keeper
 
             #region statusStrip1
 
-            this.dbNameL = new ToolStripStatusLabel { IsLink = true };
+            this.dbNameL = new ToolStripStatusLabel();
             this.dbNameL.Click += this.db_namel_Click;
             this.modeL = new ToolStripStatusLabel("Edit mode");
             this.MultiUserModeB = new ToolStripStatusLabel();
@@ -599,6 +599,7 @@ namespace Notes_Keeper
             this.MainMenuStrip = this.menuStrip1;
             this.KeyPreview = true;
             this.Name = "Form1";
+            this.StartPosition = FormStartPosition.Manual;
             this.Text = "Notes Keeper";
             this.Load += this.Form1_Load;
             this.Shown += this.Form1_Shown;

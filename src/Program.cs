@@ -34,6 +34,8 @@ namespace Notes_Keeper
             File.WriteAllText(instanceFile, Process.GetCurrentProcess().Id.ToString());
 
             Form1 form = new Form1();
+            // The instance is given up as the window closes, before a restart starts the next copy.
+            form.FormClosing += (sender, e) => { if (!e.Cancel) File.Delete(instanceFile); };
             using (var watcher = new FileSystemWatcher(Form1.Data_Folder, "instance") { NotifyFilter = NotifyFilters.LastWrite })
             {
                 watcher.Changed += (sender, e) => form.BeginInvoke(new Action(() => form.ShowInstance()));

@@ -385,6 +385,18 @@ namespace Notes_Keeper.Tests
                 Settings.Default.closeToTray = false;
                 Assert.False(w.Form.Visible);
                 Assert.False(w.Form.IsDisposed);
+
+                Settings.Default.savelocation = true;
+                Settings.Default.location = new Point(40, 30);
+                try
+                {
+                    using (var next = new Form1())
+                    {
+                        next.Show();
+                        Assert.Equal(new Point(40, 30), next.Location);   // opens where it was closed
+                    }
+                }
+                finally { Settings.Default.savelocation = false; }
             }
         }
 

@@ -50,6 +50,19 @@ namespace Notes_Keeper.Tests
                 Assert.Equal(".jpg", saved.imageFormatString);
                 Assert.Equal("shot", saved.imageText);
                 Assert.Equal(3, saved.screenshowIndexName);
+
+                // the editor's image lands on the desktop under the first free number
+                string desktop = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory);
+                Directory.CreateDirectory(desktop);
+                var before = Directory.GetFiles(desktop);
+                using (var w = new Window())
+                {
+                    w.Select(3);
+                    w.Click("saveAsImageToolStripMenuItem_Click");
+                }
+                string image = Directory.GetFiles(desktop).Except(before).Single();
+                File.Delete(image);
+                Assert.Matches(@"^\d{3}\.jpg$", Path.GetFileName(image));
             }
             finally { S.imageFormat = format; S.imageFormatString = ext; S.imageText = text; S.screenshowIndexName = naming; S.Save(); }
         }
@@ -158,6 +171,17 @@ namespace Notes_Keeper.Tests
                     Assert.True(Helper.IsPasswordProtected(0));
                     Assert.Equal("secret", await Helper.GetPasswordAsync(0));
                     Assert.Equal(1L, TestDb.Scalar("select count(*) from note where fid = '0'"));   // the root does not list itself
+
+                    // the next start shows the notes only after that password
+                    TreeNode Root(Form1 f) => ((TreeView)typeof(Form1).GetField("treeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Nodes[0];
+                    Form1 form = null;
+                    WindowsTests.AnswerPassword("wrong");
+                    Assert.Equal(new[] { "Notes" }, Boxes.Closed(() => form = new Form1()));   // "Wrong password"
+                    Assert.Empty(Root(form).Nodes);
+                    form.Dispose();
+                    WindowsTests.AnswerPassword("secret");
+                    using (form = new Form1())
+                        Assert.Equal("Folder", Root(form).Nodes[0].Text);
 
                     page.Controls["current_txt"].Text = "wrong";
                     page.Controls["new_txt"].Text = "other";
