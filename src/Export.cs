@@ -111,21 +111,18 @@ namespace Notes_Keeper
                        ("The string which needs to be encrypted can not be null.");
             }
 
-            DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
-
-            MemoryStream memoryStream = new MemoryStream();
-
-            CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoProvider.CreateEncryptor(bytes, bytes),
-
-            CryptoStreamMode.Write);
-
-            StreamWriter writer = new StreamWriter(cryptoStream);
-
-            writer.Write(originalString);
-            writer.Flush();
-            cryptoStream.FlushFinalBlock();
-            writer.Flush();
-            return Convert.ToBase64String(memoryStream.GetBuffer(), 0, (int)memoryStream.Length);
+            using (DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider())
+            using (MemoryStream memoryStream = new MemoryStream())
+            using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoProvider.CreateEncryptor(bytes, bytes),
+            CryptoStreamMode.Write))
+            using (StreamWriter writer = new StreamWriter(cryptoStream))
+            {
+                writer.Write(originalString);
+                writer.Flush();
+                cryptoStream.FlushFinalBlock();
+                writer.Flush();
+                return Convert.ToBase64String(memoryStream.GetBuffer(), 0, (int)memoryStream.Length);
+            }
         }
 
         public static string Decrypt(string cryptedString)
@@ -136,17 +133,14 @@ namespace Notes_Keeper
                    ("The string which needs to be decrypted can not be null.");
             }
 
-            DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
-
-            MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(cryptedString));
-
-            CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoProvider.CreateDecryptor(bytes, bytes),
-
-            CryptoStreamMode.Read);
-
-            StreamReader reader = new StreamReader(cryptoStream);
-
-            return reader.ReadToEnd();
+            using (DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider())
+            using (MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(cryptedString)))
+            using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoProvider.CreateDecryptor(bytes, bytes),
+            CryptoStreamMode.Read))
+            using (StreamReader reader = new StreamReader(cryptoStream))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         #endregion
@@ -171,7 +165,7 @@ namespace Notes_Keeper
                             string noteValue = getNote(id, "txt");
 
                             ExportText(filePath, noteValue);
-                            return;
+                            continue;
                         }
                         // RTF File
                         else if (rtf_rb.Checked)
@@ -182,7 +176,7 @@ namespace Notes_Keeper
                             string noteValue = getNote(id, "rtf");
 
                             ExportRtf(filePath, noteValue);
-                            return;
+                            continue;
                         }
                         // Pdf File
                         else if (pdf_rb.Checked)
@@ -202,7 +196,7 @@ namespace Notes_Keeper
                             string noteValueHtml = RtfPipe.Rtf.ToHtml(noteValue);
 
                             ExportHtml(filePath, noteValueHtml);
-                            return;
+                            continue;
                         }
                     }
                 }
@@ -341,6 +335,7 @@ namespace Notes_Keeper
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error at getting the note");
+                throw;
             }
 
             return note;

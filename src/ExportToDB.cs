@@ -52,7 +52,7 @@ namespace Notes_Keeper
         /// Adds a folder row to the other file under the folder fid, at position 0. Failures are
         /// logged and not rethrown.
         /// </summary>
-        private async void InsertFolderAsync(string title, long fid)
+        private async Task InsertFolderAsync(string title, long fid)
         {
             int pos = 0;
             try
@@ -314,8 +314,10 @@ namespace Notes_Keeper
                             {
                                 bool ret = sqlite_datareader.Read();
                                 // The password box is locked once a built-in password works,
-                                // because the user has nothing to enter.
+                                // because the user has nothing to enter; it holds that password,
+                                // which the later ATTACH statements read from there.
                                 pass_txt.Enabled = !ret;
+                                pass_txt.Text = pass;
                                 return ret;
                             }
                         }
@@ -527,7 +529,7 @@ namespace Notes_Keeper
                 }
             }
         }
-        private void AddFolderB_Click(object sender, EventArgs e)
+        private async void AddFolderB_Click(object sender, EventArgs e)
         {
             if (treeView1.SelectedNode != null)
             {
@@ -541,7 +543,11 @@ namespace Notes_Keeper
                     if (input.ShowDialog() == DialogResult.OK)
                     {
                         string title = input.Input;
-                        InsertFolderAsync(title, fid);
+                        await InsertFolderAsync(title, fid);
+                        // A loaded branch is cleared, because RunAsync only appends; an unloaded
+                        // one keeps its placeholder, so expanding it still asks a password.
+                        if (!treeView1.SelectedNode.Nodes.ContainsKey("Leaf"))
+                            treeView1.SelectedNode.Nodes.Clear();
                         Refresh_Tree_Branch(treeView1.SelectedNode);
                         treeView1.SelectedNode.Expand();
                     }

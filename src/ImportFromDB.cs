@@ -255,8 +255,9 @@ namespace Notes_Keeper
                             {
                                 bool success = reader.Read();
                                 // The password box is disabled when a built-in candidate opened
-                                // the file.
+                                // the file, and holds it for the later ATTACH statements.
                                 pass_txt.Enabled = !success;
+                                pass_txt.Text = pass;
                                 return success;
                             }
                         }

@@ -239,9 +239,9 @@ namespace Notes_Keeper
 
             foreach (TreeNode cNode in rootNode.Nodes)
             {
-                // The child's title becomes the next folder key, with spaces removed and single
-                // quotes doubled. For example, "Bob's Work" becomes "Bob''sWork".
-                GetNodesAtStartup(cNode, cNode.Text.Replace(" ","").Replace("'", "''"));
+                // The child's title becomes the next folder key, with spaces removed. It is bound
+                // as a parameter, so quotes stay as they are: "Bob's Work" becomes "Bob'sWork".
+                GetNodesAtStartup(cNode, cNode.Text.Replace(" ",""));
             }
         }
 

@@ -77,6 +77,29 @@ namespace Notes_Keeper.Tests
             return captions.Select(c => c.Substring(0, c.LastIndexOf('#'))).ToList();
         }
 
+        /// <summary>Types text into the input dialog titled title that an action opens, and presses OK.</summary>
+        public static void Answered(string title, string text, Action action)
+        {
+            bool done = false;
+            var answered = new List<Form>();
+            var typer = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    Thread.Sleep(50);
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.Text == title && f.IsHandleCreated && !answered.Contains(f))
+                        {
+                            answered.Add(f);
+                            f.BeginInvoke((Action)(() => { f.Controls.OfType<TextBox>().First().Text = text; ((Button)f.AcceptButton).PerformClick(); }));
+                        }
+                }
+            }) { IsBackground = true };
+            typer.Start();
+            try { action(); }
+            finally { Volatile.Write(ref done, true); typer.Join(); }
+        }
+
         /// <summary>Runs a worker to its end and gives its result.</summary>
         public static object Run(BackgroundWorker worker)
         {
@@ -376,6 +399,55 @@ namespace Notes_Keeper.Tests
                     Assert.Equal(1, finished);
                 }
                 Assert.Equal("text", TestDb.Scalar("select txt from note where id = 2 and fid = '0'"));
+            }
+        }
+
+        [Fact]
+        public void ExportWritesEveryNoteSelectedInAList()
+        {
+            using (var db = new TestDb())
+            using (var grid = new DataGridView { ColumnCount = 2, SelectionMode = DataGridViewSelectionMode.FullRowSelect })
+            {
+                foreach (string title in new[] { "First", "Second" })
+                {
+                    long id = db.Add(title, 0);
+                    TestDb.Scalar("update note set txt = @p0 where id = @p1", title + " text", id);
+                    DataGridViewRow row = grid.Rows[grid.Rows.Add(id, title)];
+                    row.Tag = new TagNode(id, "file", null, 0);
+                    row.Selected = true;
+                }
+                using (var export = new Export(grid))
+                {
+                    Field<TextBox>(export, "desfolder_txt").Text = db.Data.Folder;
+                    Field<RadioButton>(export, "txt_rb").Checked = true;
+                    Boxes.Closed(() => Call(export, "exportB_Click", null, EventArgs.Empty));
+                }
+                Assert.Equal("First text", File.ReadAllText(db.Data.PathOf("First.txt")).Trim());
+                Assert.Equal("Second text", File.ReadAllText(db.Data.PathOf("Second.txt")).Trim());
+            }
+        }
+
+        [Fact]
+        public void ANewFolderInTheOtherDatabaseShowsOnceInTheLoadedBranch()
+        {
+            using (var db = new TestDb())
+            {
+                string other = db.Data.PathOf("Other.nkdb");
+                createdb_uc.CreateDatabase(other);
+                using (var c = new SQLiteConnection("Data Source=" + other, true))
+                {
+                    c.Open();
+                    new SQLiteCommand("insert into note (id, title, filetype, created, modified, position) values (1, 'Old', 'folder', date('now'), date('now'), 0)", c).ExecuteNonQuery();
+                }
+                using (var export = new ExportToDB(1, "Note"))
+                {
+                    Field<TextBox>(export, "OtherDBPath_txt").Text = other;
+                    var tree = Field<TreeView>(export, "treeView1");
+                    Call(export, "RunAsync", tree.Nodes[0], 0L);
+                    tree.SelectedNode = tree.Nodes[0];
+                    Boxes.Answered("New Folder", "New", () => Call(export, "AddFolderB_Click", null, EventArgs.Empty));
+                    Assert.Equal(new[] { "New", "Old" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
+                }
             }
         }
     }
