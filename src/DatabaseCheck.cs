@@ -581,6 +581,7 @@ namespace Notes_Keeper {
         /// </summary>
         private static async void RemovingFavColumnAsync() {
             DataTable dt = new DataTable();
+            string dtkUrls = string.Empty;
 
             try {
                 using(var m_dbConnection = new SQLiteConnection(Form1.connectionString, true)) {
@@ -594,6 +595,10 @@ namespace Notes_Keeper {
 
                             var columns = dt.AsEnumerable().Select(r => r["name"].ToString()).ToList();
                             bool favExists = columns.Contains("fav");
+                            // dtkUrls is copied when the table has it; else every row gets 1.
+                            if(columns.Contains("dtkUrls")) {
+                                dtkUrls = ", dtkUrls";
+                            }
 
                             if(favExists == false) {
                                 return;
@@ -631,7 +636,7 @@ namespace Notes_Keeper {
                         }
 
                         using(SQLiteCommand command = new SQLiteCommand(m_dbConnection)) {
-                            command.CommandText = "insert into temp (id, rtf, txt, title, encrypted, filetype, passwordProtected, password, backcolor, created, modified, tags, fid, tfid, lock, position, icon) " +
+                            command.CommandText = "insert into temp (id, rtf, txt, title, encrypted, filetype, passwordProtected, password, backcolor, created, modified, tags, fid, tfid, lock, position, icon" + dtkUrls + ") " +
                             "select " +
                             "id, " +
                             "rtf, " +
@@ -649,7 +654,7 @@ namespace Notes_Keeper {
                             "tfid, " +
                             "lock, " +
                             "ifnull(position,0)," +
-                            "icon " +
+                            "icon" + dtkUrls + " " +
                             "from note";
                             await command.ExecuteNonQueryAsync();
                         }

@@ -148,10 +148,9 @@ namespace Notes_Keeper
             // Loop thought the current node to delete its subnodes too
             foreach (TreeNode subNode in targetNode.Nodes)
             {
-                // The recursive call is not awaited, so each sub node is deleted on its own
-                // connection and may finish after this node. A failure there is logged inside that
-                // call and never reaches this method.
-                PermanentDeleteItemsAsync(subNode);
+                // Each sub node is deleted on its own connection and finishes before the next one
+                // and this node start. A failure there is logged inside that call.
+                await PermanentDeleteItemsAsync(subNode);
             }
 
             // Get the id of the current node

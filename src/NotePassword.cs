@@ -24,6 +24,7 @@ namespace Notes_Keeper
             InitializeComponent();
 
             this.node = node;
+            this.passwordprotected = passwordprotected;
             this.title = title;
             this.Text = title + "'s Password";
             this.id = id;

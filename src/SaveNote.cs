@@ -72,23 +72,24 @@ namespace Notes_Keeper
             }
             catch (Exception ex)
             {
-                // Not rethrown, so a failed save never reaches the caller.
+                // Not rethrown; the result tells the completion that the title was not saved.
                 Error.Log(ex, "Error while updating a note. Id = " + id);
+                e.Result = ex;
             }
         }
         private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
         }
         /// <summary>
-        /// Runs on the thread that started the worker, which lets it touch the TreeNode; this also
-        /// runs when the database write failed, since that failure is only logged.
+        /// Runs on the thread that started the worker, which lets it touch the TreeNode; when the
+        /// database write failed, the node keeps its title.
         /// </summary>
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
                 // Update the TreeNode text
-                if (node.Text != title)
+                if (!(e.Result is Exception) && node.Text != title)
                 {
                     node.Text = title;
                 }

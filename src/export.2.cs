@@ -44,6 +44,7 @@ namespace Notes_Keeper
             catch(Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message, "Error at getting the note");
+                throw;
             }
             return note;
         }
