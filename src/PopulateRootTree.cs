@@ -31,10 +31,9 @@ namespace Notes_Keeper
             ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
             RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
             this.counter = counter;
-            // Spaces are stripped and single quotes doubled before the text is sent to the query
-            // as a parameter value, so a stored folder value must match that transformed title
-            // exactly.
-            folder = rootNode.Text.Replace("'", "''").Replace(" ", "");
+            // Spaces are stripped before the text is sent to the query as a parameter value, so a
+            // stored folder value must match that title without spaces exactly.
+            folder = rootNode.Text.Replace(" ", "");
             // The tree's "Root" node maps to the stored folder value "note".
             if (folder == "Root")
             {
@@ -195,7 +194,7 @@ namespace Notes_Keeper
             // removal will receive the same children.
             foreach (TreeNode rootNodes in rootNode.Nodes)
             {
-                GetNodesAtStartup(rootNodes, rootNodes.Text.Replace(" ", "").Replace("'", "''"));
+                GetNodesAtStartup(rootNodes, rootNodes.Text.Replace(" ", ""));
 
             }
         }
