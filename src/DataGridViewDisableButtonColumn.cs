@@ -126,7 +126,8 @@ namespace Notes_Keeper
                     ButtonRenderer.DrawButton(result.Graphics, buttonArea, PushButtonState.Disabled);
 
                     // Draw the text of the button, if any.
-                    string formatValue = this.FormattedValue as string;
+                    // The grid passes the text in: a shared row's cell has no row index of its own.
+                    string formatValue = formattedValue as string;
                     // A null or non-string formatted value leaves the button without text.
                     if (formatValue != null)
                     {

@@ -143,10 +143,9 @@ namespace Notes_Keeper
             }
             catch (Exception f)
             {
-                // ToString throws on an invalid pattern. The backspace goes to the focused text
-                // box, removes the last typed character and raises this handler again with the
-                // shorter text.
-                SendKeys.Send("{BS}");
+                // ToString throws on a pattern still being typed (a lone "H", an open quote), so
+                // the preview is emptied, which disables Add until the pattern is valid.
+                this.date_txt.Text = string.Empty;
                 Error.WriteXML(f, "Error while typing date and time format");
             }
         }

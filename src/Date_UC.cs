@@ -68,21 +68,32 @@ namespace Notes_Keeper
             if (!string.IsNullOrWhiteSpace(this.cus_txt.Text))
             {
                 this.textl.Visible = true;
-                // ToString throws on an invalid pattern, and the preview then keeps its previous
-                // text.
+                // ToString throws on an invalid pattern, and the preview then says so.
                 try
                 {
                     this.textl.Text = "Date and Time preview: " + System.DateTime.Now.ToString(this.cus_txt.Text);
                 }
                 catch
                 {
+                    this.textl.Text = "Invalid date and time format";
                 }
             }
         }
 
         private void applyB_Click(object sender, EventArgs e)
         {
-            // Applying the format to status bar
+            // Applying the format to status bar; a pattern that does not format is not saved,
+            // since the status bar clock and this page format with it.
+            try
+            {
+                System.DateTime.Now.ToString(this.cus_txt.Text);
+            }
+            catch (FormatException)
+            {
+                this.textl.Text = "Invalid date and time format";
+                return;
+            }
+
             Settings.Default.timeformat = this.cus_txt.Text;
             Settings.Default.Save();
         }

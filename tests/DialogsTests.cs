@@ -97,6 +97,28 @@ namespace Notes_Keeper.Tests
         }
 
         [Fact]
+        public void DateTimeFormKeepsAFormatBeingTypedAndOffersNoStaleDate()
+        {
+            using (var data = new TestData())
+            using (var form = new dateTime())
+            {
+                new XDocument(new XElement("Formats")).Save(data.PathOf("DateFormats.xml"));
+                form.Show();
+                var format = Find<TextBox>(form, "format_txt");
+                format.Focus();
+                foreach (string typed in new[] { "H", "HH '" })
+                {
+                    format.Text = typed;
+                    Window.Pump();
+                    Assert.Equal(typed, format.Text);
+                    Assert.False(Find<Button>(form, "okB").Enabled);   // no date left over from the list to add
+                }
+                format.Text = "HH 'h'";
+                Assert.Equal(System.DateTime.Now.ToString("HH 'h'"), Find<TextBox>(form, "date_txt").Text);
+            }
+        }
+
+        [Fact]
         public void NotePasswordSetsThenRemovesANotesPassword()
         {
             using (var data = new TestData())
@@ -192,6 +214,58 @@ namespace Notes_Keeper.Tests
             {
                 Settings.Default.timeMain = saved;
                 Settings.Default.Save();
+            }
+        }
+
+        [Fact]
+        public void OptionsDateAndTimePageAppliesOnlyAFormatThatFormats()
+        {
+            string saved = Settings.Default.timeformat;
+            try
+            {
+                using (var form = new Options(0))
+                {
+                    Handle(form, "datetimeB_Click");
+                    var page = Find<Date_uc>(form, "Date_uc");
+                    Find<RadioButton>(form, "cus_cb").Checked = true;
+                    Find<TextBox>(form, "cus_txt").Text = "HH 'h";   // the quote is never closed
+                    Handle(page, "applyB_Click");
+                    Assert.NotEqual("HH 'h", new Settings().timeformat);
+                    Find<TextBox>(form, "cus_txt").Text = "HH 'h'";
+                    Handle(page, "applyB_Click");
+                    Assert.Equal("HH 'h'", new Settings().timeformat);
+                }
+            }
+            finally
+            {
+                Settings.Default.timeformat = saved;
+                Settings.Default.Save();
+            }
+        }
+
+        [Fact]
+        public void ADisabledButtonCellPaintsTheTextTheGridHandsIt()
+        {
+            using (var grid = new DataGridView())
+            {
+                grid.Columns.Add(new DataGridViewDisableButtonColumn());
+                grid.Rows.Add();
+                var cell = (DataGridViewDisableButtonCell)grid.Rows[0].Cells[0];
+                cell.Enabled = false;
+                // A shared row is painted with the text in formattedValue; the cell itself holds none.
+                string Paint(object text)
+                {
+                    using (var bitmap = new Bitmap(80, 24))
+                    using (var graphics = Graphics.FromImage(bitmap))
+                    {
+                        var bounds = new Rectangle(0, 0, 80, 24);
+                        typeof(DataGridViewDisableButtonCell).GetMethod("Paint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cell, new object[] {
+                            graphics, bounds, bounds, 0, DataGridViewElementStates.None, text, text, "", grid.DefaultCellStyle,
+                            new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.All });
+                        return string.Join(",", Enumerable.Range(0, 80 * 24).Select(i => bitmap.GetPixel(i % 80, i / 80).ToArgb()));
+                    }
+                }
+                Assert.NotEqual(Paint(null), Paint("Open"));
             }
         }
 
