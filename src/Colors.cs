@@ -84,7 +84,8 @@ namespace Notes_Keeper
                 DialogResult result = cd.ShowDialog();
                 if (result == DialogResult.OK)
                 {
-                    Properties.Settings.Default.BackgroundColor = bgcP.BackColor = cd.Color;
+                    // The picked colour keeps the transparency set with the slider.
+                    Properties.Settings.Default.BackgroundColor = bgcP.BackColor = Color.FromArgb(bgcS.Value, cd.Color);
                     SetColors?.Invoke();
                 }
             }
@@ -155,7 +156,7 @@ namespace Notes_Keeper
                 DialogResult result = cd.ShowDialog();
                 if (result == DialogResult.OK)
                 {
-                    Properties.Settings.Default.MenuBGColor = mbgcP.BackColor = cd.Color;
+                    Properties.Settings.Default.MenuBGColor = mbgcP.BackColor = Color.FromArgb(mbgcS.Value, cd.Color);
                     SetColors?.Invoke();
                 }
             }

@@ -81,18 +81,19 @@ namespace Notes_Keeper {
             // Index 0 is Normal, 1 Minimized and 2 Maximized. A stored value outside -1 to 2
             // throws.
             start_cmb.SelectedIndex = Properties.Settings.Default.StartMinimized;
-            // This is decimal division: only 0 reads as disabled, and 90000 shows "1.5 minutes".
+            // This is decimal division: only 0 reads as disabled, and 90000 shows "1.5 minutes"
+            // (59999 shows "1.00 minutes", rounded to two places).
             if (autosave.Value/60000==0M) {
                 autosavel.Text = "Auto-save disabled";
             }
             else {
-                autosavel.Text = (autosave.Value / 60000) + " minutes";
+                autosavel.Text = Math.Round(autosave.Value / 60000, 2) + " minutes";
             }
             #region startup
-            // The box is checked only when a shortcut named after the executable file points at
-            // this executable. A shortcut to another copy leaves it unchecked.
-            string shortcutPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Startup),
-                Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".lnk");
+            // The box is checked only when the shortcut CreateStartupShortcut writes (named after
+            // the product) points at this executable. A shortcut to another copy leaves it
+            // unchecked; GetShortcutFile gives "" when there is none.
+            string shortcutPath = GetShortcutFile();
             if (!System.IO.File.Exists(shortcutPath)) {
                 startup_cb.Checked = false;
             }
@@ -125,13 +126,12 @@ namespace Notes_Keeper {
             if (Properties.Settings.Default.autosave != (int)autosave.Value) {
                 Properties.Settings.Default.autosave = (int)autosave.Value;
             }
-            // This is integer division: 59999 shows "Auto-save disabled" and 90000 shows "1
-            // minutes".
-            if ((int)autosave.Value / 60000 == 0) {
+            // Decimal division, as in Load: only 0 reads as disabled, and 90000 shows "1.5 minutes".
+            if (autosave.Value / 60000 == 0M) {
                 autosavel.Text = "Auto-save disabled";
             }
             else {
-                autosavel.Text = ((int)autosave.Value / 60000) + " minutes";
+                autosavel.Text = Math.Round(autosave.Value / 60000, 2) + " minutes";
             }
             // Raised after the setting is stored, so a listener reads the new interval.
             if (AutosaveTimer != null) {

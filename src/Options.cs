@@ -26,6 +26,8 @@ namespace Notes_Keeper
         public Options(int index = 0)
         {
             InitializeComponent();
+            // Each button makes a new page, so one taken out of the panel is disposed with its handles.
+            panel1.ControlRemoved += (sender, e) => e.Control.Dispose();
 
             this.index = index;
         }
