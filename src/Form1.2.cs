@@ -132,8 +132,9 @@ namespace Notes_Keeper
         }
         private void Savenote_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // TrimStart removes every leading '*', not just one.
-            if (Text.StartsWith("*"))
+            // TrimStart removes every leading '*', not just one. A failed save (its result is the
+            // exception) keeps the marker.
+            if (!(e.Result is Exception) && Text.StartsWith("*"))
                 Text = Text.TrimStart('*');
 
             // Once closing is set, a save that completes late leaves edit unchanged.
