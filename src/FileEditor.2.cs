@@ -701,10 +701,12 @@ namespace Notes_Keeper
         {
             try
             {
-                // Reaching the top wraps to the last character and searches again.
-                if (end <= 0)
+                // Reaching the top wraps to the end of the text and searches again; the last hit is
+                // forgotten, so a lone match is found again. An empty text has nothing to wrap to.
+                if (end <= 0 && note_txt.TextLength > 0)
                 {
-                    end = note_txt.TextLength - 1;
+                    end = note_txt.TextLength;
+                    point = -1;
                     form.status = "The top of the document has been reached";
                     FindPrevious(form, end, key, matchCase, wholeWord);
                     return;
@@ -736,11 +738,10 @@ namespace Notes_Keeper
                     changedFinds = true;
                 }
 
-                // Searches backwards within 0..end. A hit at 20 for "abc" makes the next end 17.
+                // Searches backwards within 0..end. A hit at 20 for "abc" makes the next end 20.
                 int result = note_txt.Find(key, 0, end, funcs);
 
-                // Same hit as last time: end is moved back by key.Length from it and the search
-                // repeats.
+                // Same hit as last time: end is moved back to it and the search repeats.
                 if (result == point)
                 {
                     if (result == -1)
@@ -750,7 +751,7 @@ namespace Notes_Keeper
                     }
                     if (result >= 0)
                     {
-                        end = point - key.Length;
+                        end = point;
                         FindPrevious(form, end, key, matchCase, wholeWord);
                     }
                     return;
@@ -775,7 +776,7 @@ namespace Notes_Keeper
                 else
                 {
                     note_txt.Select(result, key.Length);
-                    form.point = result - key.Length;
+                    form.point = result;
                 }
             }
             catch (Exception ex) { Error.Log(ex, "Failed to search back-words"); }

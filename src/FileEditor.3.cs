@@ -175,9 +175,16 @@ namespace Notes_Keeper
             if (!string.IsNullOrWhiteSpace(note_txt.SelectedText))
             {
                 int Sstart = note_txt.SelectionStart, SLength = note_txt.SelectionLength;
-                // This works on the selection's RTF rather than its plain text, so the selection
-                // keeps its character formatting after the case change.
-                note_txt.SelectedRtf = note_txt.SelectedRtf.ToLower();
+                // Each letter that changes is replaced on its own, so the selection keeps its
+                // character formatting after the case change. (In the selection's RTF, letters
+                // such as "É" are escapes that ToLower leaves as they are.)
+                string text = note_txt.SelectedText;
+                for (int i = 0; i < text.Length; i++)
+                    if (char.ToLower(text[i]) != text[i])
+                    {
+                        note_txt.Select(Sstart + i, 1);
+                        note_txt.SelectedText = char.ToLower(text[i]).ToString();
+                    }
                 note_txt.Select(Sstart, SLength);
             }
         }
@@ -215,8 +222,8 @@ namespace Notes_Keeper
                 char letter = '\0';
                 StringBuilder build = new StringBuilder();
                 build.Append(convertedString);
-                // Each letter's case is swapped using invariant mappings, and non-letters are
-                // copied unchanged. For example, "aB1" becomes "Ab1".
+                // Each letter's case is swapped using invariant mappings, and letters without case
+                // and non-letters are copied unchanged. For example, "aB1" becomes "Ab1".
                 for (int i = 0; i < original.Length; i++)
                 {
                     letter = original[i];
@@ -226,6 +233,8 @@ namespace Notes_Keeper
                             build.Append(char.ToUpperInvariant(letter));
                         else if (char.IsUpper(letter))
                             build.Append(char.ToLowerInvariant(letter));
+                        else
+                            build.Append(letter);
                     }
                     else
                         build.Append(letter);
