@@ -684,29 +684,33 @@ namespace Notes_Keeper
             // in case outlook is not your default mailer client
             catch (Exception)
             {
-                Process.Start("mailto:" + string.Empty + "?Subject=" + title_txt.Text + "&Body=Attachment is ready to be sent");
+                Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=" + Uri.EscapeDataString(note_txt.Text));
             }
         }
         private void asattachmentToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SendByMAPI send = new SendByMAPI();
-            // The temp file is named after the note title and exists only while this method runs.
-            // The finally block deletes it whether MAPI succeeded or the mailto fallback was used.
-            var pathToAttach = Path.GetTempPath() + title_txt.Text + ".rtf";
+            // The temp file is named after the note title, with characters a file name can't hold
+            // replaced by "_". The finally block deletes it once MAPI has handed the mail over; the
+            // mailto fallback leaves it for the mail client to attach.
+            var pathToAttach = Path.GetTempPath() + string.Join("_", title_txt.Text.Split(Path.GetInvalidFileNameChars())) + ".rtf";
             File.WriteAllText(pathToAttach, note_txt.Rtf);
+            bool sent = false;
             try
             {
                 send.AddAttachment(pathToAttach);
                 send.SendMailPopup(title_txt.Text, "Attachment is ready to be sent");
+                sent = true;
             }
             // in case outlook is not your default mailer client
             catch (Exception)
             {
-                Process.Start("mailto:" + string.Empty + "?Subject=" + title_txt.Text + "&Body=Attachment is ready to be sent&Attach=" + pathToAttach);
+                Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=Attachment is ready to be sent&Attach=" + Uri.EscapeDataString(pathToAttach));
             }
             finally
             {
-                File.Delete(pathToAttach);
+                if (sent)
+                    File.Delete(pathToAttach);
             }
         }
         private void note_txt_LinkClicked(object sender, LinkClickedEventArgs e)
