@@ -334,11 +334,11 @@ namespace Notes_Keeper
             {
                 undoB.Enabled = note_txt.CanUndo;
                 redoB.Enabled = note_txt.CanRedo;
-                // The font size buttons work only when the extension is exactly ".rtf"
-                // (case-sensitive). They also need a larger or smaller entry to exist in size_cmb.
-                increaseFontB.Enabled = Path.GetExtension(openedFilePath) == ".rtf" &&
+                // The font size buttons work only when the extension is ".rtf" (in any case). They
+                // also need a larger or smaller entry to exist in size_cmb.
+                increaseFontB.Enabled = string.Equals(Path.GetExtension(openedFilePath), ".rtf", StringComparison.OrdinalIgnoreCase) &&
                     !(size_cmb.SelectedIndex + 1 > size_cmb.Items.Count - 1);
-                decreaseFontB.Enabled = Path.GetExtension(openedFilePath) == ".rtf" &&
+                decreaseFontB.Enabled = string.Equals(Path.GetExtension(openedFilePath), ".rtf", StringComparison.OrdinalIgnoreCase) &&
                     !(size_cmb.SelectedIndex - 1 < 0);
                 zoominB.Enabled = note_txt.ZoomFactor < 3.03f;
                 zoomoutB.Enabled = note_txt.ZoomFactor > 0.15f;
@@ -858,17 +858,19 @@ namespace Notes_Keeper
                     {
                         try
                         {
-                            Image pPicture = Image.FromFile(oInsertImageDlg.FileName);
-                            IDataObject dataObj = Clipboard.GetDataObject();
-                            Clipboard.SetDataObject(pPicture);
-                            DataFormats.Format myFormat = DataFormats.GetFormat(DataFormats.Bitmap);
-                            // Pastes only when the box accepts the Bitmap format. The earlier
-                            // clipboard content is restored either way.
-                            if (note_txt.CanPaste(myFormat))
+                            using (Image pPicture = Image.FromFile(oInsertImageDlg.FileName))
                             {
-                                note_txt.Paste(myFormat);
+                                IDataObject dataObj = Clipboard.GetDataObject();
+                                Clipboard.SetDataObject(pPicture);
+                                DataFormats.Format myFormat = DataFormats.GetFormat(DataFormats.Bitmap);
+                                // Pastes only when the box accepts the Bitmap format. The earlier
+                                // clipboard content is restored either way.
+                                if (note_txt.CanPaste(myFormat))
+                                {
+                                    note_txt.Paste(myFormat);
+                                }
+                                Clipboard.SetDataObject(dataObj);
                             }
-                            Clipboard.SetDataObject(dataObj);
 
                         }
                         catch (Exception ex) { Error.Log(ex, "Failed to add an image to the note"); }

@@ -22,13 +22,12 @@ namespace Notes_Keeper
         #region Main Functions
         private void Form1_Load(object sender, EventArgs e)
         {
-            // This is an ordinal, case-sensitive comparison, so only a lowercase ".rtf" extension
-            // loads as rich text. Every other file, ".RTF" included, goes through the plain-text
-            // branch, where the formatting tools are disabled. A file that can't be read is
-            // reported, and saving and the toolbars are disabled.
+            // A ".rtf" extension in any case loads as rich text. Every other file goes through the
+            // plain-text branch, where the formatting tools are disabled. A file that can't be read
+            // is reported, and saving and the toolbars are disabled.
             try
             {
-                if (Path.GetExtension(openedFilePath) == ".rtf")
+                if (string.Equals(Path.GetExtension(openedFilePath), ".rtf", StringComparison.OrdinalIgnoreCase))
                 {
                     note_txt.LoadFile(openedFilePath, RichTextBoxStreamType.RichText);
                     note_txt.ScrollBars = RichTextBoxScrollBars.Both;
@@ -87,7 +86,7 @@ namespace Notes_Keeper
         {
             // The file is written back in the form it was opened in: rich text for ".rtf", plain
             // text otherwise.
-            if (Path.GetExtension(openedFilePath) == ".rtf")
+            if (string.Equals(Path.GetExtension(openedFilePath), ".rtf", StringComparison.OrdinalIgnoreCase))
                 note_txt.SaveFile(openedFilePath, RichTextBoxStreamType.RichText);
             else
                 using (StreamWriter streamWriter = new StreamWriter(openedFilePath))
@@ -855,7 +854,10 @@ namespace Notes_Keeper
                             filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), name + Properties.Settings.Default.imageFormatString);
                         }
                         else
+                        {
+                            finalBitmapImage.Dispose();
                             return;
+                        }
                     }
                     break;
                 default:
@@ -866,6 +868,7 @@ namespace Notes_Keeper
                 finalBitmapImage.Save(filePath, Properties.Settings.Default.imageFormat);
             }
             catch (Exception exp) { Error.Log(exp, "Failed to save screenshot of the editor"); }
+            finally { finalBitmapImage.Dispose(); }
         }
         private void lowercaseRomanToolStripMenuItem_Click(object sender, EventArgs e)
         {
