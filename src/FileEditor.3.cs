@@ -680,10 +680,15 @@ namespace Notes_Keeper
                 SendByMAPI send = new SendByMAPI();
                 send.SendMailPopup(title_txt.Text, note_txt.Text);
             }
-            // in case outlook is not your default mailer client
+            // in case outlook is not your default mailer client; with no mail client at all the
+            // failure is reported
             catch (Exception)
             {
-                Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=" + Uri.EscapeDataString(note_txt.Text));
+                try
+                {
+                    Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=" + Uri.EscapeDataString(note_txt.Text));
+                }
+                catch (Exception ex) { Error.Log(ex, "No mail client could take the note"); }
             }
         }
         private void asattachmentToolStripMenuItem_Click(object sender, EventArgs e)
@@ -701,10 +706,15 @@ namespace Notes_Keeper
                 send.SendMailPopup(title_txt.Text, "Attachment is ready to be sent");
                 sent = true;
             }
-            // in case outlook is not your default mailer client
+            // in case outlook is not your default mailer client; with no mail client at all the
+            // failure is reported
             catch (Exception)
             {
-                Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=Attachment is ready to be sent&Attach=" + Uri.EscapeDataString(pathToAttach));
+                try
+                {
+                    Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=Attachment is ready to be sent&Attach=" + Uri.EscapeDataString(pathToAttach));
+                }
+                catch (Exception ex) { Error.Log(ex, "No mail client could take the note"); }
             }
             finally
             {

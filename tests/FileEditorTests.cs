@@ -152,7 +152,11 @@ namespace Notes_Keeper.Tests
         {
             using (var data = new TestData())
             using (var editor = Open(data, "a.rtf", @"{\rtf1 Hello}"))
+            using (var closer = new Timer { Interval = 100 })
             {
+                // A failure is shown in a modal message box: the timer closes it.
+                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => !(f is FileEditor) && !f.InvokeRequired).ToList().ForEach(f => f.Close());
+                closer.Start();
                 string outbox = data.PathOf("outbox.txt"), path = Environment.GetEnvironmentVariable("PATH");
                 // Without MAPI, Mono starts the mailto link as a program looked up in PATH: one named as the link stands in for the mail client.
                 string link = data.PathOf("mailto:?Subject=Plan%201%2F2&Body=Hello");
@@ -173,6 +177,7 @@ namespace Notes_Keeper.Tests
                     Environment.SetEnvironmentVariable("PATH", path);
                 }
                 Assert.Contains("Attachment: " + Path.GetTempPath() + "Plan 1_2.rtf", File.ReadAllText(outbox));
+                Assert.Empty(XDocument.Load(data.PathOf("Log.xml")).Root.Elements("Error"));
             }
         }
     }
