@@ -22,13 +22,12 @@ namespace Notes_Keeper
         #region Main Functions
         private void Form1_Load(object sender, EventArgs e)
         {
-            // This is an ordinal, case-sensitive comparison, so only a lowercase ".rtf" extension
-            // loads as rich text. Every other file, ".RTF" included, goes through the plain-text
-            // branch, where the formatting tools are disabled. A file that can't be read is
-            // reported, and saving and the toolbars are disabled.
+            // A ".rtf" extension in any case loads as rich text. Every other file goes through the
+            // plain-text branch, where the formatting tools are disabled. A file that can't be read
+            // is reported, and saving and the toolbars are disabled.
             try
             {
-                if (Path.GetExtension(openedFilePath) == ".rtf")
+                if (string.Equals(Path.GetExtension(openedFilePath), ".rtf", StringComparison.OrdinalIgnoreCase))
                 {
                     note_txt.LoadFile(openedFilePath, RichTextBoxStreamType.RichText);
                     note_txt.ScrollBars = RichTextBoxScrollBars.Both;
@@ -87,7 +86,7 @@ namespace Notes_Keeper
         {
             // The file is written back in the form it was opened in: rich text for ".rtf", plain
             // text otherwise.
-            if (Path.GetExtension(openedFilePath) == ".rtf")
+            if (string.Equals(Path.GetExtension(openedFilePath), ".rtf", StringComparison.OrdinalIgnoreCase))
                 note_txt.SaveFile(openedFilePath, RichTextBoxStreamType.RichText);
             else
                 using (StreamWriter streamWriter = new StreamWriter(openedFilePath))
@@ -175,9 +174,16 @@ namespace Notes_Keeper
             if (!string.IsNullOrWhiteSpace(note_txt.SelectedText))
             {
                 int Sstart = note_txt.SelectionStart, SLength = note_txt.SelectionLength;
-                // This works on the selection's RTF rather than its plain text, so the selection
-                // keeps its character formatting after the case change.
-                note_txt.SelectedRtf = note_txt.SelectedRtf.ToLower();
+                // Each letter that changes is replaced on its own, so the selection keeps its
+                // character formatting after the case change. (In the selection's RTF, letters
+                // such as "É" are escapes that ToLower leaves as they are.)
+                string text = note_txt.SelectedText;
+                for (int i = 0; i < text.Length; i++)
+                    if (char.ToLower(text[i]) != text[i])
+                    {
+                        note_txt.Select(Sstart + i, 1);
+                        note_txt.SelectedText = char.ToLower(text[i]).ToString();
+                    }
                 note_txt.Select(Sstart, SLength);
             }
         }
@@ -215,8 +221,8 @@ namespace Notes_Keeper
                 char letter = '\0';
                 StringBuilder build = new StringBuilder();
                 build.Append(convertedString);
-                // Each letter's case is swapped using invariant mappings, and non-letters are
-                // copied unchanged. For example, "aB1" becomes "Ab1".
+                // Each letter's case is swapped using invariant mappings, and letters without case
+                // and non-letters are copied unchanged. For example, "aB1" becomes "Ab1".
                 for (int i = 0; i < original.Length; i++)
                 {
                     letter = original[i];
@@ -226,6 +232,8 @@ namespace Notes_Keeper
                             build.Append(char.ToUpperInvariant(letter));
                         else if (char.IsUpper(letter))
                             build.Append(char.ToLowerInvariant(letter));
+                        else
+                            build.Append(letter);
                     }
                     else
                         build.Append(letter);
@@ -672,32 +680,46 @@ namespace Notes_Keeper
                 SendByMAPI send = new SendByMAPI();
                 send.SendMailPopup(title_txt.Text, note_txt.Text);
             }
-            // in case outlook is not your default mailer client
+            // in case outlook is not your default mailer client; with no mail client at all the
+            // failure is reported
             catch (Exception)
             {
-                Process.Start("mailto:" + string.Empty + "?Subject=" + title_txt.Text + "&Body=Attachment is ready to be sent");
+                try
+                {
+                    Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=" + Uri.EscapeDataString(note_txt.Text));
+                }
+                catch (Exception ex) { Error.Log(ex, "No mail client could take the note"); }
             }
         }
         private void asattachmentToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SendByMAPI send = new SendByMAPI();
-            // The temp file is named after the note title and exists only while this method runs.
-            // The finally block deletes it whether MAPI succeeded or the mailto fallback was used.
-            var pathToAttach = Path.GetTempPath() + title_txt.Text + ".rtf";
+            // The temp file is named after the note title, with characters a file name can't hold
+            // replaced by "_". The finally block deletes it once MAPI has handed the mail over; the
+            // mailto fallback leaves it for the mail client to attach.
+            var pathToAttach = Path.GetTempPath() + string.Join("_", title_txt.Text.Split(Path.GetInvalidFileNameChars())) + ".rtf";
             File.WriteAllText(pathToAttach, note_txt.Rtf);
+            bool sent = false;
             try
             {
                 send.AddAttachment(pathToAttach);
                 send.SendMailPopup(title_txt.Text, "Attachment is ready to be sent");
+                sent = true;
             }
-            // in case outlook is not your default mailer client
+            // in case outlook is not your default mailer client; with no mail client at all the
+            // failure is reported
             catch (Exception)
             {
-                Process.Start("mailto:" + string.Empty + "?Subject=" + title_txt.Text + "&Body=Attachment is ready to be sent&Attach=" + pathToAttach);
+                try
+                {
+                    Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=Attachment is ready to be sent&Attach=" + Uri.EscapeDataString(pathToAttach));
+                }
+                catch (Exception ex) { Error.Log(ex, "No mail client could take the note"); }
             }
             finally
             {
-                File.Delete(pathToAttach);
+                if (sent)
+                    File.Delete(pathToAttach);
             }
         }
         private void note_txt_LinkClicked(object sender, LinkClickedEventArgs e)
@@ -842,7 +864,10 @@ namespace Notes_Keeper
                             filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), name + Properties.Settings.Default.imageFormatString);
                         }
                         else
+                        {
+                            finalBitmapImage.Dispose();
                             return;
+                        }
                     }
                     break;
                 default:
@@ -853,6 +878,7 @@ namespace Notes_Keeper
                 finalBitmapImage.Save(filePath, Properties.Settings.Default.imageFormat);
             }
             catch (Exception exp) { Error.Log(exp, "Failed to save screenshot of the editor"); }
+            finally { finalBitmapImage.Dispose(); }
         }
         private void lowercaseRomanToolStripMenuItem_Click(object sender, EventArgs e)
         {
