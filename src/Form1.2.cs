@@ -229,12 +229,14 @@ namespace Notes_Keeper
             treeView1.SelectedNode.EnsureVisible();
         }
         /// <summary>
-        /// This walks fid links upward and appends each parent to the list. Recursion stops only
-        /// when the last entry is 0 (database root) or -1 (recycle bin). The Contains check keeps
-        /// an id from being added twice.
+        /// This walks fid links upward and appends each parent to the list. Recursion stops when
+        /// the last entry is 0 (database root) or -1 (recycle bin), or when no new parent was
+        /// added (no row, a loop, or a failed query). The Contains check keeps an id from being
+        /// added twice.
         /// </summary>
         private void GetParents(long id)
         {
+            int count = parents.Count;
             try
             {
                 using (var m_dbConnection = new SQLiteConnection(connectionString, true))
@@ -259,7 +261,7 @@ namespace Notes_Keeper
             {
                 Error.Log(ex);
             }
-            if (parents.Last() != 0 && parents.Last() != -1)
+            if (parents.Count > count && parents.Last() != 0 && parents.Last() != -1)
                 GetParents(parents.Last());
         }
         private void OpenNote(TreeNode node)

@@ -606,8 +606,8 @@ namespace Notes_Keeper {
                     break;
                     // Password lock F8
                 case Keys.F8:
-                    // F8 locks only notes; for a folder it does nothing.
-                    if (((TagNode) treeView1.SelectedNode.Tag).FileType != "folder") {
+                    // F8 locks only notes; for a folder or no selection it does nothing.
+                    if (treeView1.SelectedNode != null && ((TagNode) treeView1.SelectedNode.Tag).FileType != "folder") {
                         lockB.PerformClick();
                     }
                     break;

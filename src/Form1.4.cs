@@ -226,7 +226,7 @@ namespace Notes_Keeper {
         {
             int index = note_txt.GetCharIndexFromPosition(new Point(0, 0));
             int line = note_txt.GetLineFromCharIndex(index);
-            string text = note_txt.Lines[line];
+            string text = line < note_txt.Lines.Length ? note_txt.Lines[line] : string.Empty;
             Bitmap png = Rtb_To_Bitmap(note_txt);
             string path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory), DateTime.Now.ToString("dd-MM-yyyy_HHmmss") + Settings.Default.imageFormatString);
             switch (Settings.Default.screenshowIndexName) {
@@ -253,13 +253,13 @@ namespace Notes_Keeper {
                             if (!string.IsNullOrWhiteSpace(inputpath)) {
                                 path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory), inputpath + Settings.Default.imageFormatString);
                             }
-                        } else {return; }
+                        } else { png.Dispose(); return; }
                     }
                     break;
             }
             try {
                 png.Save(path, Settings.Default.imageFormat);
-            } catch (Exception exc) { Error.Log(exc, "Failed to save screenshot of the editor"); }
+            } catch (Exception exc) { Error.Log(exc, "Failed to save screenshot of the editor"); } finally { png.Dispose(); }
         }
         private void editTagsB_Click(object sender, EventArgs e)
         {

@@ -920,9 +920,8 @@ namespace Notes_Keeper
 								long oid = Convert.ToInt64(reader["id"]);
 								var oname = reader["title"].ToString();
 								var ft = reader["filetype"].ToString();
-								// Unlike Run, this reads passwordProtected with Convert.ToInt32
-								// directly.
-								int passwordProtected = Convert.ToInt32(reader["passwordProtected"]);
+								// As in Run, a NULL or non-numeric passwordProtected counts as 0.
+								int.TryParse(reader["passwordProtected"].ToString(), out int passwordProtected);
 								var iconPath = reader["icon"].ToString();
 
 								TreeNode kiddy = new TreeNode(oname)

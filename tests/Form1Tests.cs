@@ -39,6 +39,22 @@ namespace Notes_Keeper.Tests
         public void Select(long id) { Tree.SelectedNode = Node(id); Pump(); }
         public static object Field(long id, string column) => TestDb.Scalar("select " + column + " from note where id = @p0", id);
 
+        /// <summary>Types the password into the folder's password dialog and presses OK; gives the message boxes shown.</summary>
+        public static System.Collections.Generic.List<string> Answer(string password, Action action)
+        {
+            new System.Threading.Thread(() =>
+            {
+                Form f = null;
+                while (f == null)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType() == typeof(Form) && o.Text == "Password protected folder" && o.IsHandleCreated);
+                }
+                f.BeginInvoke((Action)(() => { f.Controls.OfType<TextBox>().Single().Text = password; f.DialogResult = DialogResult.OK; }));
+            }) { IsBackground = true }.Start();
+            return Boxes.Closed(action);
+        }
+
         /// <summary>Runs the window's queued work: BeginInvoke calls and finished background saves.</summary>
         public static void Pump()
         {
@@ -71,6 +87,10 @@ namespace Notes_Keeper.Tests
                 Assert.Equal("todo", w.Tree.Nodes[1].Nodes["T"].Nodes[0].Text);
                 Assert.Equal("Old", w.Tree.Nodes[2].Nodes[0].Text);
                 Assert.Equal(6, w.Tree.Nodes[2].Nodes[0].ImageIndex);
+
+                TestDb.Scalar("update note set passwordProtected = null where id = 4");   // as the tree reads it: not protected
+                Assert.Empty(Boxes.Closed(() => w.Call("PrePopulatingTrash")));
+                Assert.Equal(new[] { "Old" }, w.Tree.Nodes[2].Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
         }
 
@@ -224,6 +244,8 @@ namespace Notes_Keeper.Tests
         {
             using (var w = new Window())
             {
+                w.Tree.SelectedNode = null;
+                w.Call("Form1_KeyUp", w.Form, new KeyEventArgs(Keys.F8));   // F8 with nothing selected locks nothing
                 w.Select(3);
                 var lockB = w.Get<ToolStripButton>("lockB");
                 lockB.PerformClick();
@@ -246,7 +268,44 @@ namespace Notes_Keeper.Tests
                 w.Click("shownB_Click");
                 Assert.True(w.Note.Visible);
                 Assert.Equal("", w.Get<TextBox>("password_txt").Text);
+
+                w.Node(1).Collapse();
+                TestDb.Scalar("update note set password = 'pw' where id = 1");
+                ((TagNode)w.Node(1).Tag).PasswordProtected = 1;
+                Assert.Equal(new[] { "Password protected folder" }, Window.Answer("wrong", () => w.Node(1).Expand()));
+                Assert.False(w.Node(1).IsExpanded);
+                Assert.Empty(Window.Answer("pw", () => w.Node(1).Expand()));
+                Assert.True(w.Node(1).IsExpanded);
             }
+        }
+
+        [Fact]
+        public void ANoteLinkSelectsItsItemAndALinkToNoItemLeavesTheSelection()
+        {
+            using (var w = new Window())
+            {
+                w.Select(3);
+                w.Call("note_txt_LinkClicked", w.Note, new LinkClickedEventArgs("Note:2"));
+                Assert.Same(w.Node(2), w.Tree.SelectedNode);
+                w.Call("note_txt_LinkClicked", w.Note, new LinkClickedEventArgs("Note:99"));
+                Assert.Same(w.Node(2), w.Tree.SelectedNode);
+            }
+        }
+
+        [Fact]
+        public void AnEmptyNoteIsSavedAsAnImage()
+        {
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+            System.IO.Directory.CreateDirectory(desktop);
+            var before = System.IO.Directory.GetFiles(desktop);
+            using (var w = new Window())
+            {
+                w.Select(3);
+                w.Note.Clear();
+                w.Click("saveAsImageToolStripMenuItem_Click");
+            }
+            string image = System.IO.Directory.GetFiles(desktop).Except(before).Single();
+            System.IO.File.Delete(image);
         }
 
         [Fact]
