@@ -874,7 +874,14 @@ namespace Notes_Keeper
                 int selectionStart = note_txt.SelectionStart;
                 int selectionLength = note_txt.SelectionLength;
 
-                note_txt.SelectedRtf = note_txt.SelectedRtf.ToLower();
+                // Letter by letter, so each keeps its formatting and no RTF escape or font name is
+                // touched.
+                for (int i = selectionStart; i < selectionStart + selectionLength; i++)
+                {
+                    note_txt.Select(i, 1);
+                    if (note_txt.SelectedText != note_txt.SelectedText.ToLower())
+                        note_txt.SelectedText = note_txt.SelectedText.ToLower();
+                }
                 note_txt.Select(selectionStart, selectionLength);
             }
         }

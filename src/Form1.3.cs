@@ -875,14 +875,14 @@ namespace Notes_Keeper {
         }
 
         private void searchGoogleForToolStripMenuItem1_Click(object sender, EventArgs e) {
-            // A search runs only with a non-blank selection. With a chosen browser the text is
-            // URL-escaped and quoted as an exact phrase; otherwise the system's default handler
+            // A search runs only with a non-blank selection, its text URL-escaped. With a chosen
+            // browser it is quoted as an exact phrase; otherwise the system's default handler
             // opens the address.
             if (!string.IsNullOrWhiteSpace(note_txt.SelectedText)) {
                 if (Notes_Keeper.Properties.Settings.Default.useSelBrow) {
                     Process.Start(Notes_Keeper.Properties.Settings.Default.selBrow, "https://www.google.com/#q=\"" + Uri.EscapeDataString(note_txt.SelectedText) + "\"");
                 } else {
-                    Process.Start("https://www.google.com/#q=" + note_txt.SelectedText);
+                    Process.Start("https://www.google.com/#q=" + Uri.EscapeDataString(note_txt.SelectedText));
                 }
             }
         }
@@ -892,7 +892,7 @@ namespace Notes_Keeper {
                 if (Notes_Keeper.Properties.Settings.Default.useSelBrow) {
                     Process.Start(Notes_Keeper.Properties.Settings.Default.selBrow, "https://www.bing.com/search?q=\"" + Uri.EscapeDataString(note_txt.SelectedText) + "\"");
                 } else {
-                    Process.Start("https://www.bing.com/search?q=" + note_txt.SelectedText);
+                    Process.Start("https://www.bing.com/search?q=" + Uri.EscapeDataString(note_txt.SelectedText));
                 }
             }
         }
@@ -902,7 +902,7 @@ namespace Notes_Keeper {
                 if (Notes_Keeper.Properties.Settings.Default.useSelBrow) {
                     Process.Start(Notes_Keeper.Properties.Settings.Default.selBrow, "http://search.yahoo.com/search?p=\"" + Uri.EscapeDataString(note_txt.SelectedText) + "\"");
                 } else {
-                    Process.Start("http://search.yahoo.com/search?p=" + note_txt.SelectedText);
+                    Process.Start("http://search.yahoo.com/search?p=" + Uri.EscapeDataString(note_txt.SelectedText));
                 }
             }
         }
@@ -912,7 +912,7 @@ namespace Notes_Keeper {
                 if (Notes_Keeper.Properties.Settings.Default.useSelBrow) {
                     Process.Start(Notes_Keeper.Properties.Settings.Default.selBrow, "https://duckduckgo.com/?q=\"" + Uri.EscapeDataString(note_txt.SelectedText) + "\"");
                 } else {
-                    Process.Start("https://duckduckgo.com/?q=" + note_txt.SelectedText);
+                    Process.Start("https://duckduckgo.com/?q=" + Uri.EscapeDataString(note_txt.SelectedText));
                 }
             }
         }
@@ -922,7 +922,7 @@ namespace Notes_Keeper {
                 if (Notes_Keeper.Properties.Settings.Default.useSelBrow) {
                     Process.Start(Notes_Keeper.Properties.Settings.Default.selBrow, "http://en.wikipedia.org/w/index.php?search=\"" + Uri.EscapeDataString(note_txt.SelectedText) + "\"");
                 } else {
-                    Process.Start("http://en.wikipedia.org/w/index.php?search=" + note_txt.SelectedText);
+                    Process.Start("http://en.wikipedia.org/w/index.php?search=" + Uri.EscapeDataString(note_txt.SelectedText));
                 }
             }
         }

@@ -14,7 +14,7 @@ namespace Notes_Keeper {
                 if (Settings.Default.useSelBrow) {
                     Process.Start(Settings.Default.selBrow, "http://www.imdb.com/find?q=\"" + Uri.EscapeDataString(note_txt.SelectedText) + "\"&s=all");
                 } else {
-                    Process.Start("http://www.imdb.com/find?q=" + note_txt.SelectedText + "&s=all");
+                    Process.Start("http://www.imdb.com/find?q=" + Uri.EscapeDataString(note_txt.SelectedText) + "&s=all");
                 }
             }
         }
@@ -24,7 +24,7 @@ namespace Notes_Keeper {
                 if (Settings.Default.useSelBrow) {
                     Process.Start(Settings.Default.selBrow, "https://www.youtube.com/results?search_query=\"" + Uri.EscapeDataString(note_txt.SelectedText) + "\"");
                 } else {
-                    Process.Start("https://www.youtube.com/results?search_query=" + note_txt.SelectedText);
+                    Process.Start("https://www.youtube.com/results?search_query=" + Uri.EscapeDataString(note_txt.SelectedText));
                 }
             }
         }
@@ -34,7 +34,7 @@ namespace Notes_Keeper {
                 if (Settings.Default.useSelBrow) {
                     Process.Start(Settings.Default.selBrow, "http://www.onelook.com/?w=\"" + Uri.EscapeDataString(note_txt.SelectedText) + "\"");
                 } else {
-                    Process.Start("http://www.onelook.com/?w=" + note_txt.SelectedText);
+                    Process.Start("http://www.onelook.com/?w=" + Uri.EscapeDataString(note_txt.SelectedText));
                 }
             }
         }
@@ -86,23 +86,22 @@ namespace Notes_Keeper {
                 m.SendMailPopup(title_txt.Text, note_txt.Text);
             } catch (Exception) {
                 // opens in email client (if any)
-                Process.Start("mailto:" + string.Empty + "?Subject=" + title_txt.Text + "&Body=Attachment is ready to be sent");
+                Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=" + Uri.EscapeDataString(note_txt.Text));
             }
         }
         private void asattachmentToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (noteNode == null) return;
             SendByMAPI m = new SendByMAPI();
-            string filename = System.IO.Path.GetTempPath() + title_txt.Text + ".rtf";
+            string filename = System.IO.Path.GetTempPath() + string.Concat(title_txt.Text.Split(System.IO.Path.GetInvalidFileNameChars())) + ".rtf";
             System.IO.File.WriteAllText(filename, note_txt.Rtf);
             try {
                 m.AddAttachment(filename);
                 m.SendMailPopup(title_txt.Text, "Attachment is ready to be sent");
-            } catch (Exception) {
-                // opens in email client (if any)
-                Process.Start("mailto:" + string.Empty + "?Subject=" + title_txt.Text + "&Body=Attachment is ready to be sent&Attach=" + filename);
-            } finally {
                 System.IO.File.Delete(filename);
+            } catch (Exception) {
+                // opens in email client (if any), which attaches the file later, so it stays
+                Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=Attachment is ready to be sent&Attach=" + filename);
             }
         }
         private void passwordToolStripMenuItem_Click(object sender, EventArgs e)
@@ -217,7 +216,7 @@ namespace Notes_Keeper {
                 Hide();
             }
         }
-        private void pasteplaintextToolStripMenuItem_Click(object sender, EventArgs e) { if (!lockMode) { note_txt.Paste(); } }
+        private void pasteplaintextToolStripMenuItem_Click(object sender, EventArgs e) { if (!lockMode) { note_txt.Paste(DataFormats.GetFormat(DataFormats.Text)); } }
         private void password_txt_KeyUp(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Return) { openProtectedLeafB.PerformClick(); } }
         private void password_txt_TextChanged(object sender, EventArgs e) { AcceptButton = string.IsNullOrWhiteSpace(password_txt.Text) ? null : (IButtonControl)openProtectedLeafB; }
         private void password_txt_Leave(object sender, EventArgs e) { AcceptButton = null; }
@@ -388,7 +387,7 @@ namespace Notes_Keeper {
             }
             catch (Exception exc) { Error.Log(exc, "Failed to decrypt the note."); }
         }
-        private void encryptnoteB_Click(object sender, EventArgs e)
+        private async void encryptnoteB_Click(object sender, EventArgs e)
         {
             using (var pass_enow = new ConfirmPasswordBox()) {
                 if (pass_enow.ShowDialog() == DialogResult.OK) {
@@ -396,7 +395,7 @@ namespace Notes_Keeper {
                         long node_id = ((TagNode) noteNode.Tag).Id;
                         note_txt.Text = EncryptText.Encrypt(note_txt.Rtf, pass_enow.Password);
                         note_txt.Text = EncryptText.Encrypt(note_txt.Text);
-			            Helper.MarkAsLockedAsync(node_id, true);
+			            await Helper.MarkAsLockedAsync(node_id, true);
                 		Helper.ToggleEncryptedStatusAsync(node_id, "1");
                 		Update(noteNode);
                         LockNoteNow(true);

@@ -354,7 +354,7 @@ namespace Notes_Keeper
 			base.Activate();
 		}
 
-		private async void treeView1_BeforeExpand(object sender, TreeViewCancelEventArgs e)
+		private void treeView1_BeforeExpand(object sender, TreeViewCancelEventArgs e)
 		{
 			if (e.Node.FullPath.StartsWith(DBNameWithoutExt, StringComparison.CurrentCultureIgnoreCase) || e.Node.FullPath.StartsWith("Recycle Bin", StringComparison.CurrentCultureIgnoreCase))
 			{
@@ -368,7 +368,9 @@ namespace Notes_Keeper
 						input.UsePasswordMasking = true;
 						if (input.ShowDialog() == DialogResult.OK)
 						{
-							string text = await Helper.GetPasswordAsync(id);
+							// Read before returning, as Cancel set after an await comes too late. The
+							// query runs synchronously, so waiting here blocks on nothing.
+							string text = Helper.GetPasswordAsync(id).Result;
 							if (input.Input.Equals(text, StringComparison.Ordinal))
 							{
 								if (e.Node.Nodes.ContainsKey("Leaf"))

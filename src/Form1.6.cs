@@ -357,10 +357,10 @@ namespace Notes_Keeper
             {
                 foreach (ToolStripMenuItem item in ((ToolStripMenuItem)sender).DropDownItems)
                 {
-					// The ".." placeholder is replaced with the quoted selection. For example,
-					// with "cat" selected, "Search Google for.." becomes 'Search Google for
-					// "cat"'.
-					item.Text = item.Text.Replace("..", " \"" + note_txt.SelectedText + "\"");
+					// Everything after "for" becomes the quoted selection. For example, with
+					// "cat" selected, "Search Google for.." or 'Search Google for "dog"' becomes
+					// 'Search Google for "cat"'.
+					item.Text = item.Text.Substring(0, item.Text.IndexOf("for") + 3) + " \"" + note_txt.SelectedText + "\"";
                 }
             }
             else
@@ -382,7 +382,7 @@ namespace Notes_Keeper
             {
                 foreach (ToolStripMenuItem item in ((ToolStripMenuItem)sender).DropDownItems)
                 {
-					item.Text = item.Text.Replace("..", " \"" + note_txt.SelectedText + "\"");
+					item.Text = item.Text.Substring(0, item.Text.IndexOf("for") + 3) + " \"" + note_txt.SelectedText + "\"";
                 }
             }
             else

@@ -864,9 +864,9 @@ namespace Notes_Keeper
 		{
 			try
 			{
-				if (end <= 0)
+				if (end < 0)
 				{
-					end = note_txt.TextLength - 1;
+					end = note_txt.TextLength;
 					form.status = "The top of the document has been reached";
 					FindPrevious(form, end, key, matchCase, wholeWord);
 					return;
@@ -904,7 +904,7 @@ namespace Notes_Keeper
 						form.status = key + " can't be found";
 						return;
 					}
-					end = point - key.Length;
+					end = point;
 					FindPrevious(form, end, key, matchCase, wholeWord);
 					return;
 				}
@@ -925,7 +925,7 @@ namespace Notes_Keeper
 				else
 				{
 					note_txt.Select(result, key.Length);
-					form.point = result - key.Length;
+					form.point = result;
 				}
 			}
 			catch (Exception ex) { Error.Log(ex, "Failed to search back-words"); }
@@ -972,6 +972,7 @@ namespace Notes_Keeper
 							note_txt.Paste(myFormat);
 						}
 						Clipboard.SetDataObject(dataObj);
+						pPicture.Dispose();
 					}
 				}
 			}

@@ -379,6 +379,9 @@ namespace Notes_Keeper.Tests
                 w.Call("FindPrevious", find, w.Note.TextLength, "world", false, false, false);
                 Assert.Equal(6, w.Note.SelectionStart);   // the match is selected
                 Assert.Equal(5, w.Note.SelectionLength);
+                w.Call("FindPrevious", find, w.Note.TextLength, "hello", false, false, false);
+                w.Call("FindPrevious", find, find.point, "hello", false, false, false);   // the only match, at the start, again
+                Assert.Equal(0, w.Note.SelectionStart);
                 find.Dispose();
 
                 Assert.Equal(new[] { "" }, Boxes.Closed(() => w.Call("Replace", "hello", "Bye", false, true)));
