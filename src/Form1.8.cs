@@ -864,7 +864,8 @@ namespace Notes_Keeper
 		{
 			try
 			{
-				if (end < 0)
+				// An empty note has no bottom to wrap to.
+				if (end <= 0 && note_txt.TextLength > 0)
 				{
 					end = note_txt.TextLength;
 					form.status = "The top of the document has been reached";
@@ -902,6 +903,11 @@ namespace Notes_Keeper
 					if (result == -1)
 					{
 						form.status = key + " can't be found";
+						return;
+					}
+					if (result == 0)
+					{
+						note_txt.Select(result, key.Length);   // the only match, at the start
 						return;
 					}
 					end = point;
