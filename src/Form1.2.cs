@@ -230,12 +230,14 @@ namespace Notes_Keeper
             treeView1.SelectedNode.EnsureVisible();
         }
         /// <summary>
-        /// This walks fid links upward and appends each parent to the list. Recursion stops only
-        /// when the last entry is 0 (database root) or -1 (recycle bin). The Contains check keeps
-        /// an id from being added twice.
+        /// This walks fid links upward and appends each parent to the list. Recursion stops when
+        /// the last entry is 0 (database root) or -1 (recycle bin), or when no new parent was
+        /// added (no row, a loop, or a failed query). The Contains check keeps an id from being
+        /// added twice.
         /// </summary>
         private void GetParents(long id)
         {
+            int count = parents.Count;
             try
             {
                 using (var m_dbConnection = new SQLiteConnection(connectionString, true))
@@ -260,7 +262,7 @@ namespace Notes_Keeper
             {
                 Error.Log(ex);
             }
-            if (parents.Last() != 0 && parents.Last() != -1)
+            if (parents.Count > count && parents.Last() != 0 && parents.Last() != -1)
                 GetParents(parents.Last());
         }
         private void OpenNote(TreeNode node)
@@ -873,7 +875,14 @@ namespace Notes_Keeper
                 int selectionStart = note_txt.SelectionStart;
                 int selectionLength = note_txt.SelectionLength;
 
-                note_txt.SelectedRtf = note_txt.SelectedRtf.ToLower();
+                // Letter by letter, so each keeps its formatting and no RTF escape or font name is
+                // touched.
+                for (int i = selectionStart; i < selectionStart + selectionLength; i++)
+                {
+                    note_txt.Select(i, 1);
+                    if (note_txt.SelectedText != note_txt.SelectedText.ToLower())
+                        note_txt.SelectedText = note_txt.SelectedText.ToLower();
+                }
                 note_txt.Select(selectionStart, selectionLength);
             }
         }

@@ -864,9 +864,10 @@ namespace Notes_Keeper
 		{
 			try
 			{
-				if (end <= 0)
+				// An empty note has no bottom to wrap to.
+				if (end <= 0 && note_txt.TextLength > 0)
 				{
-					end = note_txt.TextLength - 1;
+					end = note_txt.TextLength;
 					form.status = "The top of the document has been reached";
 					FindPrevious(form, end, key, matchCase, wholeWord);
 					return;
@@ -904,7 +905,12 @@ namespace Notes_Keeper
 						form.status = key + " can't be found";
 						return;
 					}
-					end = point - key.Length;
+					if (result == 0)
+					{
+						note_txt.Select(result, key.Length);   // the only match, at the start
+						return;
+					}
+					end = point;
 					FindPrevious(form, end, key, matchCase, wholeWord);
 					return;
 				}
@@ -925,7 +931,7 @@ namespace Notes_Keeper
 				else
 				{
 					note_txt.Select(result, key.Length);
-					form.point = result - key.Length;
+					form.point = result;
 				}
 			}
 			catch (Exception ex) { Error.Log(ex, "Failed to search back-words"); }
@@ -972,6 +978,7 @@ namespace Notes_Keeper
 							note_txt.Paste(myFormat);
 						}
 						Clipboard.SetDataObject(dataObj);
+						pPicture.Dispose();
 					}
 				}
 			}
