@@ -216,7 +216,7 @@ namespace Notes_Keeper {
                 Hide();
             }
         }
-        private void pasteplaintextToolStripMenuItem_Click(object sender, EventArgs e) { if (!lockMode) { note_txt.Paste(DataFormats.GetFormat(DataFormats.Text)); } }
+        private void pasteplaintextToolStripMenuItem_Click(object sender, EventArgs e) { if (!lockMode) { note_txt.Paste(); } }
         private void password_txt_KeyUp(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Return) { openProtectedLeafB.PerformClick(); } }
         private void password_txt_TextChanged(object sender, EventArgs e) { AcceptButton = string.IsNullOrWhiteSpace(password_txt.Text) ? null : (IButtonControl)openProtectedLeafB; }
         private void password_txt_Leave(object sender, EventArgs e) { AcceptButton = null; }
@@ -378,7 +378,7 @@ namespace Notes_Keeper {
                         lockB.Image = Properties.Resources.Lock_Lock_icon;
                         note_txt.ReadOnly = title_txt.ReadOnly = bReadOnly = false;
                         await Helper.MarkAsLockedAsync(node_id, false);
-                		Helper.ToggleEncryptedStatusAsync(node_id, "0");
+                		await Helper.ToggleEncryptedStatusAsync(node_id, "0");
                 		Update(noteNode);
                         encryptnoteB.Enabled = true;
                         decryptnoteB.Enabled = false;
@@ -396,7 +396,7 @@ namespace Notes_Keeper {
                         note_txt.Text = EncryptText.Encrypt(note_txt.Rtf, pass_enow.Password);
                         note_txt.Text = EncryptText.Encrypt(note_txt.Text);
 			            await Helper.MarkAsLockedAsync(node_id, true);
-                		Helper.ToggleEncryptedStatusAsync(node_id, "1");
+                		await Helper.ToggleEncryptedStatusAsync(node_id, "1");
                 		Update(noteNode);
                         LockNoteNow(true);
                         encryptnoteB.Enabled = false;

@@ -87,7 +87,7 @@ namespace Notes_Keeper
 			this.note_txt.Paste(DataFormats.GetFormat("Text"));
 		}
 
-		private void decryptNotesWithOldMethodToolStripMenuItem_Click(object sender, EventArgs e)
+		private async void decryptNotesWithOldMethodToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -109,8 +109,8 @@ namespace Notes_Keeper
 							this.lockB.Image = global::Notes_Keeper.Properties.Resources.Lock_Lock_icon;
 							this.note_txt.ReadOnly = (this.title_txt.ReadOnly = (this.bReadOnly = false));
 							this.note_txt.Focus();
-							Helper.MarkAsLockedAsync(id, false);
-							Helper.ToggleEncryptedStatusAsync(id, "0");
+							await Helper.MarkAsLockedAsync(id, false);
+							await Helper.ToggleEncryptedStatusAsync(id, "0");
 							this.lockB.Enabled = true;
 							this.PreUpdate(this.noteNode);
 						}

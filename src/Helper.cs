@@ -773,7 +773,7 @@ namespace Notes_Keeper
         /// </summary>
         /// <param name="id">     The ID. </param>
         /// <param name="status"> The status. </param>
-        public static async void ToggleEncryptedStatusAsync(Int64 id, string status)
+        public static async Task ToggleEncryptedStatusAsync(Int64 id, string status)
         {
             try
             {
