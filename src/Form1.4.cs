@@ -85,8 +85,10 @@ namespace Notes_Keeper {
                 SendByMAPI m = new SendByMAPI();
                 m.SendMailPopup(title_txt.Text, note_txt.Text);
             } catch (Exception) {
-                // opens in email client (if any)
-                Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=" + Uri.EscapeDataString(note_txt.Text));
+                // opens in email client (if any); with none the failure is reported
+                try {
+                    Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=" + Uri.EscapeDataString(note_txt.Text));
+                } catch (Exception ex) { Error.Log(ex, "No mail client could take the note"); }
             }
         }
         private void asattachmentToolStripMenuItem_Click(object sender, EventArgs e)
@@ -100,8 +102,11 @@ namespace Notes_Keeper {
                 m.SendMailPopup(title_txt.Text, "Attachment is ready to be sent");
                 System.IO.File.Delete(filename);
             } catch (Exception) {
-                // opens in email client (if any), which attaches the file later, so it stays
-                Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=Attachment is ready to be sent&Attach=" + filename);
+                // opens in email client (if any), which attaches the file later, so it stays; with
+                // none the failure is reported
+                try {
+                    Process.Start("mailto:" + string.Empty + "?Subject=" + Uri.EscapeDataString(title_txt.Text) + "&Body=Attachment is ready to be sent&Attach=" + filename);
+                } catch (Exception ex) { Error.Log(ex, "No mail client could take the note"); }
             }
         }
         private void passwordToolStripMenuItem_Click(object sender, EventArgs e)
