@@ -6,7 +6,7 @@ using IWshRuntimeLibrary;
 
 namespace Notes_Keeper {
     public partial class General_uc : UserControl {
-        public event toggle SwitchTR;
+        public event toggle SwitchWordWrap;
         public delegate void toggle(bool textToggle);
         public event Callback ShowLines;
         public event Callback AutosaveTimer;
@@ -117,8 +117,8 @@ namespace Notes_Keeper {
         }
 
         private void wordWrap_cb_CheckedChanged(object sender, EventArgs e) {
-            if (SwitchTR != null) {
-                SwitchTR(wordWrap_cb.Checked);
+            if (SwitchWordWrap != null) {
+                SwitchWordWrap(wordWrap_cb.Checked);
             }
         }
 

@@ -21,7 +21,7 @@ namespace Notes_Keeper
         public event Toggle timeStarter;
 
         public delegate void CallBack();
-        public delegate void Toggle(bool tR);
+        public delegate void Toggle(bool enabled);
 
         public Options(int index = 0)
         {
@@ -39,7 +39,7 @@ namespace Notes_Keeper
                 case 0:
                     General_uc tempcontrol = new General_uc();
                     tempcontrol.ShowLines += _currentControl_ShowLines;
-                    tempcontrol.SwitchTR += _currentControl_SwitchTR;
+                    tempcontrol.SwitchWordWrap += _currentControl_SwitchWordWrap;
                     tempcontrol.AutosaveTimer += _currentControl_AutosaveTimer;
                     tempcontrol.ShowTooltip += _currentControl_ShowTooltip;
 
@@ -69,7 +69,7 @@ namespace Notes_Keeper
             AutosaveTimer?.Invoke();
         }
 
-        private void _currentControl_SwitchTR(bool textToggle)
+        private void _currentControl_SwitchWordWrap(bool textToggle)
         {
             textWrap?.Invoke(textToggle);
         }
@@ -105,7 +105,7 @@ namespace Notes_Keeper
 
             General_uc general = new General_uc();
             general.ShowLines += _currentControl_ShowLines;
-            general.SwitchTR += _currentControl_SwitchTR;
+            general.SwitchWordWrap += _currentControl_SwitchWordWrap;
             general.AutosaveTimer += _currentControl_AutosaveTimer;
             general.ShowTooltip += _currentControl_ShowTooltip;
             panel1.Controls.Add(general);
@@ -121,8 +121,8 @@ namespace Notes_Keeper
             try
             {
                 panel1.Controls.Clear();
-                DefaultNoteOptions_uc look = new DefaultNoteOptions_uc();
-                panel1.Controls.Add(look);
+                DefaultNoteOptions_uc defaultNoteOptions = new DefaultNoteOptions_uc();
+                panel1.Controls.Add(defaultNoteOptions);
             }
             catch (Exception ex)
             {
@@ -134,9 +134,9 @@ namespace Notes_Keeper
         {
             panel1.Controls.Clear();
 
-            UserControl hotkey = new privacy_uc();
+            UserControl privacy = new privacy_uc();
 
-            panel1.Controls.Add(hotkey);
+            panel1.Controls.Add(privacy);
         }
 
         private void screenshotB_Click(object sender, EventArgs e)
