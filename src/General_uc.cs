@@ -31,11 +31,10 @@ namespace Notes_Keeper {
         /// <param name="lnk"></param>
         /// <returns></returns>
         private string getOriginalPath(string lnk) {
-            string sPath = lnk;
-            if (System.IO.File.Exists(sPath)) {
+            if (System.IO.File.Exists(lnk)) {
                 WshShell shell = new WshShell();
                 // Opening an existing .lnk loads it, so TargetPath gives its stored target.
-                return ((IWshShortcut)shell.CreateShortcut(sPath)).TargetPath;
+                return ((IWshShortcut)shell.CreateShortcut(lnk)).TargetPath;
             }
             return string.Empty;
         }
@@ -77,7 +76,7 @@ namespace Notes_Keeper {
             linkcopyrb.Checked = !Properties.Settings.Default.linkopens;
             // The value is in milliseconds and must lie within 0 to 1800000 (30 minutes) or the
             // assignment throws.
-            autosave.Value = (decimal)Properties.Settings.Default.autosave;
+            autosave.Value = Properties.Settings.Default.autosave;
             // Index 0 is Normal, 1 Minimized and 2 Maximized. A stored value outside -1 to 2
             // throws.
             start_cmb.SelectedIndex = Properties.Settings.Default.StartMinimized;
