@@ -4,12 +4,11 @@ namespace Notes_Keeper
     using System.Drawing;
     using System.ComponentModel;
     using System.IO;
-    using System.Linq;
     using System.Windows.Forms;
     using System.Xml.Linq;
 
     /// <summary>
-    /// <see cref="Form"/> that makes allows user to input date and time format.
+    /// <see cref="Form"/> that lets the user choose a date and time format.
     /// </summary>
     public partial class dateTime : Form
     {
@@ -56,14 +55,14 @@ namespace Notes_Keeper
         private void DateTime_Load(object sender, EventArgs e)
         {
             // Refresh list box
-            for (int dateL = 0; dateL < this.listBox1.Items.Count; dateL++)
+            for (int i = 0; i < this.listBox1.Items.Count; i++)
             {
                 // Set date on ListBoxes and format
-                this.listBox1.Items[dateL] = System.DateTime.Now.ToString((string)this.listBox1.Items[dateL]);
+                this.listBox1.Items[i] = System.DateTime.Now.ToString((string)this.listBox1.Items[i]);
             }
 
             // Getting date formats from XML file
-            foreach (XElement f in XDocument.Load(Path.Combine(Form1.Data_Folder, "DateFormats.xml")).Root.Elements().Select(n => n))
+            foreach (XElement f in XDocument.Load(Path.Combine(Form1.Data_Folder, "DateFormats.xml")).Root.Elements())
             {
                 // Inserting at 0 puts saved formats above the stock ones, with the last saved
                 // first. Every child of the root is read, whatever its element name.
@@ -108,11 +107,10 @@ namespace Notes_Keeper
             {
                 // Saving happens only when the rendered text matches no list entry, which is the
                 // case for a typed custom format. The pattern is stored, not the rendered text.
-                string f = this.format_txt.Text;
                 string path_f = Path.Combine(Form1.Data_Folder, "DateFormats.xml");
 
                 XDocument xmlfile_f = XDocument.Load(path_f);
-                XElement format = new XElement("Format", f);
+                XElement format = new XElement("Format", this.format_txt.Text);
 
                 xmlfile_f.Root.Add(format);
                 xmlfile_f.Save(path_f);
@@ -126,7 +124,7 @@ namespace Notes_Keeper
         /// <summary>
         /// Disables okay button if <see cref="TextBox"/> is empty.
         /// </summary>
-        private void date_txt_TextChanged(object sender, EventArgs e) => this.okB.Enabled = string.IsNullOrWhiteSpace(date_txt.Text) ? false : true;
+        private void date_txt_TextChanged(object sender, EventArgs e) => this.okB.Enabled = !string.IsNullOrWhiteSpace(date_txt.Text);
 
         /// <summary>
         /// Changes ListBox choice as it changes custom format.
@@ -141,12 +139,12 @@ namespace Notes_Keeper
                 // rather than a listed one.
                 this.date_txt.Text = System.DateTime.Now.ToString(this.format_txt.Text);
             }
-            catch (Exception f)
+            catch (Exception ex)
             {
                 // ToString throws on a pattern still being typed (a lone "H", an open quote), so
                 // the preview is emptied, which disables Add until the pattern is valid.
                 this.date_txt.Text = string.Empty;
-                Error.WriteXML(f, "Error while typing date and time format");
+                Error.WriteXML(ex, "Error while typing date and time format");
             }
         }
 
