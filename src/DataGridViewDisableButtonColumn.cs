@@ -5,7 +5,7 @@ namespace Notes_Keeper
     using System.Windows.Forms.VisualStyles;
 
     /// <summary>
-    /// Represents a disabled <see cref="DataGridViewColumn"/> that contains button cell.
+    /// Represents a <see cref="DataGridViewColumn"/> of button cells that can be disabled.
     /// </summary>
     public class DataGridViewDisableButtonColumn : DataGridViewButtonColumn
     {
@@ -21,7 +21,7 @@ namespace Notes_Keeper
     }
 
     /// <summary>
-    /// Represents disable cell.
+    /// Represents a button cell that can be disabled.
     /// </summary>
     public class DataGridViewDisableButtonCell : DataGridViewButtonCell
     {
@@ -31,7 +31,7 @@ namespace Notes_Keeper
         private bool enabledValue;
 
         /// <summary>
-        /// Determines wheter the button is enabled or not.
+        /// Determines whether the button is enabled or not.
         /// </summary>
         public bool Enabled
         {
@@ -86,7 +86,7 @@ namespace Notes_Keeper
         /// </summary>
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
-            if (this.enabledValue == true)
+            if (this.enabledValue)
             {
                 // The button cell is enabled, so let the base class handle the painting.
                 base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);

@@ -13,7 +13,7 @@ namespace Notes_Keeper
             // The handler is attached to the shared Settings.Default object, so it stays
             // subscribed after this control is disposed.
             InitializeComponent();
-            // Subscribes to an event stating whether defoult values of the propertes are changed.
+            // Subscribes to an event stating whether the default values of the properties are changed.
             Settings.Default.PropertyChanged += Default_PropertyChanged;
         }
         /// <summary>
@@ -82,7 +82,7 @@ namespace Notes_Keeper
                 {
                     // Same order as the text colour: preview, swatch, then the setting that
                     // triggers the save.
-                    d.Color = Settings.Default.defBackColor; ;
+                    d.Color = Settings.Default.defBackColor;
                     if (d.ShowDialog() == DialogResult.OK)
                     {
                         richTextBox1.BackColor = d.Color;
