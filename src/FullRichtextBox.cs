@@ -15,7 +15,7 @@ namespace Notes_Keeper
         /// Load the Msftedit.dll dynamically, so the window class RichEdit50W is available.
         /// </summary>
         private static IntPtr moduleHandle;
-        private const int TVM_SETEXTENDEDSTYLE = 0x1100 + 44;   //TreeView Messasge - Set the extendeded style
+        private const int TVM_SETEXTENDEDSTYLE = 0x1100 + 44;   //TreeView Message - Set the extended style
         private const int TVM_GETEXTENDEDSTYLE = TVM_SETEXTENDEDSTYLE + 1;
         private const int TVS_EX_DOUBLEBUFFER = 0x0004;
 
