@@ -107,13 +107,13 @@ namespace Notes_Keeper
             {
                 // Saving happens only when the rendered text matches no list entry, which is the
                 // case for a typed custom format. The pattern is stored, not the rendered text.
-                string path_f = Path.Combine(Form1.Data_Folder, "DateFormats.xml");
+                string path = Path.Combine(Form1.Data_Folder, "DateFormats.xml");
 
-                XDocument xmlfile_f = XDocument.Load(path_f);
+                XDocument formats = XDocument.Load(path);
                 XElement format = new XElement("Format", this.format_txt.Text);
 
-                xmlfile_f.Root.Add(format);
-                xmlfile_f.Save(path_f);
+                formats.Root.Add(format);
+                formats.Save(path);
             }
 
             // Handlers get the rendered text whether or not a format was saved.
