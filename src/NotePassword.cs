@@ -16,7 +16,7 @@ namespace Notes_Keeper
         public event Callback updatePasswordBox;
         public event CallbackString GetPasswordAsync;
 
-        public delegate void Callback(string password, TreeNode node);
+        public delegate void Callback(string passwordProtected, TreeNode node);
         public delegate Task<string> CallbackString(long id);
 
         public NotePassword(string title, long id, string passwordprotected, TreeNode node)
@@ -48,7 +48,7 @@ namespace Notes_Keeper
             }
         }
 
-        private void ToggelApplyButton()
+        private void ToggleApplyButton()
         {
             if (delete_rb.Checked)
             {
@@ -255,7 +255,7 @@ namespace Notes_Keeper
 
         private void current_txt_TextChanged(object sender, EventArgs e)
         {
-            ToggelApplyButton();
+            ToggleApplyButton();
         }
 
         private void notepassword_Load(object sender, EventArgs e)
@@ -265,7 +265,7 @@ namespace Notes_Keeper
 
         private void new_txt_TextChanged(object sender, EventArgs e)
         {
-            ToggelApplyButton();
+            ToggleApplyButton();
         }
 
     }
