@@ -73,7 +73,7 @@ namespace Notes_Keeper
 			if (info.FileType == "folder")
 			{
 				title_txt.Text = node.Text;
-				note_txt.Text = $"{Helper.GetFoldersCount(info.Id)} folders, {Helper.GetNotesCounts(info.Id)} notes";
+				note_txt.Text = $"{Helper.GetFoldersCount(info.Id)} folders, {Helper.GetNotesCount(info.Id)} notes";
 				NoteStatForFolders();
 			}
 			else

@@ -60,7 +60,7 @@ namespace Notes_Keeper
                                 // If there are several rows, the last one wins. If there are none,
                                 // the result stays empty. A NULL password comes back as an empty
                                 // string, because DBNull.ToString() returns "".
-                                pwd = dr["password"]?.ToString(); ;
+                                pwd = dr["password"]?.ToString();
                             }
                         }
                     }
@@ -316,11 +316,11 @@ namespace Notes_Keeper
         }
 
         /// <summary>
-        /// Get Icon d.
+        /// Get the Icon.
         /// </summary>
         /// <param name="fullpath"> The fullpath. </param>
         /// <returns> An Icon. </returns>
-        private Icon GetIconD(string fullpath)
+        private Icon GetIcon(string fullpath)
         {
             Icon icon = null;
             try
@@ -459,7 +459,7 @@ namespace Notes_Keeper
         /// <returns> <c>true</c> if this instance is opened; otherwise, <c>false</c>. </returns>
         public static bool IsOpened(Int64 id)
         {
-            bool _opened_ = false;
+            bool opened = false;
             try
             {
                 // Connect to the Database
@@ -476,7 +476,7 @@ namespace Notes_Keeper
                         {
                             // The result is true when at least one row exists. On an error the
                             // method logs and returns false, the same as "not opened".
-                            _opened_ = dr.Read();
+                            opened = dr.Read();
                         }
                     }
                 }
@@ -485,7 +485,7 @@ namespace Notes_Keeper
             {
                 Notes_Keeper.Error.Log(ex, "Error while checking if the note is in use");
             }
-            return _opened_;
+            return opened;
         }
 
         /// <summary>
@@ -495,7 +495,7 @@ namespace Notes_Keeper
         /// <returns> <c>true</c> if the specified identifier is password protected; otherwise, <c>false</c>. </returns>
         public static bool IsPasswordProtected(Int64 id)
         {
-            bool pwrdProtec = false;
+            bool passwordProtected = false;
             try
             {
                 // Connect to the Database
@@ -514,7 +514,7 @@ namespace Notes_Keeper
                             {
                                 // Convert.ToBoolean throws on DBNull. A NULL flag is therefore
                                 // logged and reported as false.
-                                pwrdProtec = Convert.ToBoolean(dr["passwordProtected"]);
+                                passwordProtected = Convert.ToBoolean(dr["passwordProtected"]);
                             }
                         }
                     }
@@ -524,7 +524,7 @@ namespace Notes_Keeper
             {
                 Notes_Keeper.Error.Log(ex, "Failed to get if the note is encrypt. id = " + id);
             }
-            return pwrdProtec;
+            return passwordProtected;
         }
 
         /// <summary>
@@ -610,7 +610,7 @@ namespace Notes_Keeper
             //Do not proceed if the Id is invalid
             if (id == 0 || id == -1) return false;
 
-            bool _fav = false;
+            bool inFavorites = false;
             try
             {
                 // Connect to the Database
@@ -626,7 +626,7 @@ namespace Notes_Keeper
                         {
                             while (dr.Read())
                             {
-                                _fav = Convert.ToBoolean(dr["f"]);
+                                inFavorites = Convert.ToBoolean(dr["f"]);
                             }
                         }
                     }
@@ -636,7 +636,7 @@ namespace Notes_Keeper
             {
                 Notes_Keeper.Error.Log(ex, "Failed to check if an item is in favorites. Id = " + id);
             }
-            return _fav;
+            return inFavorites;
         }
 
         /// <summary>
@@ -940,7 +940,7 @@ namespace Notes_Keeper
         {
             // This opens two connections and makes two queries, one for folders and one for notes.
             // A failure in either is logged and counted as 0.
-            return GetFoldersCount(fid) + GetNotesCounts(fid);
+            return GetFoldersCount(fid) + GetNotesCount(fid);
         }
 
         /// <summary>
@@ -983,11 +983,11 @@ namespace Notes_Keeper
         }
 
         /// <summary>
-        /// Gets the notes counts.
+        /// Gets the notes count.
         /// </summary>
         /// <param name="fid"> The fid. </param>
-        /// <returns> The notes counts. </returns>
-        public static int GetNotesCounts(Int64 fid)
+        /// <returns> The notes count. </returns>
+        public static int GetNotesCount(Int64 fid)
         {
             //Skip if the Database is not yet initialized
             if (string.IsNullOrWhiteSpace(Form1.connectionString)) return 0;
@@ -1094,9 +1094,9 @@ namespace Notes_Keeper
         /// Mark As Locked asynchronous.
         /// </summary>
         /// <param name="id">    The Identifier. </param>
-        /// <param name="_lock_"> The read only. </param>
+        /// <param name="locked"> Whether the note is locked. </param>
         /// <returns> A Task. </returns>
-        public static async Task MarkAsLockedAsync(Int64 id, bool _lock_)
+        public static async Task MarkAsLockedAsync(Int64 id, bool locked)
         {
             try
             {
@@ -1106,7 +1106,7 @@ namespace Notes_Keeper
                     using (SQLiteCommand command = new SQLiteCommand(m_dbConnection))
                     {
                         command.CommandText = "UPDATE note SET lock = @lock WHERE id = @id";
-                        command.Parameters.Add("@lock", System.Data.DbType.Boolean).Value = _lock_;
+                        command.Parameters.Add("@lock", System.Data.DbType.Boolean).Value = locked;
                         command.Parameters.Add("@id", System.Data.DbType.Int64).Value = id;
                         await command.ExecuteNonQueryAsync();
                     }

@@ -1,5 +1,5 @@
 // Stand-in for the OSIcon library (no package is served here; it wraps shell32 and user32): the
-// IconReader and SHFILEINFO that Helper.GetIconD calls, and the WinAPI types its "using static"
+// IconReader and SHFILEINFO that Helper.GetIcon calls, and the WinAPI types its "using static"
 // lines name.
 using System;
 using System.Drawing;
