@@ -11,7 +11,7 @@ namespace Notes_Keeper {
         /// This flag is set after the first backup, so BackupBeforeUpgrade copies the database file
         /// at most once per upgrade, even when several checks find something to upgrade.
         /// </summary>
-        static bool stopUpgrading;
+        static bool backupTaken;
 
         /// <summary>
         /// This entry point runs the schema checks at startup. The async checks are fired and
@@ -20,7 +20,7 @@ namespace Notes_Keeper {
         /// finish.
         /// </summary>
         public static void Upgrade() {
-            stopUpgrading = false;
+            backupTaken = false;
             CheckFavTable();
             CheckOpenedTableAsync();
             CheckColumnsAsync();
@@ -146,7 +146,7 @@ namespace Notes_Keeper {
 
             if(tableExists == false) {
                 BackupBeforeUpgrade();
-                stopUpgrading = true;
+                backupTaken = true;
                 // This call is not awaited. The table creation and the favourites import keep
                 // running while Upgrade goes on to the next checks.
                 CreateFavTableAsync();
@@ -194,7 +194,7 @@ namespace Notes_Keeper {
 
         static void BackupBeforeUpgrade() {
             // Returns right away once one backup has been made during this run.
-            if(stopUpgrading) {
+            if(backupTaken) {
                 return;
             }
 
@@ -222,7 +222,7 @@ namespace Notes_Keeper {
                         using(var reader = command.ExecuteReader()) {
                             if(reader.Read() == false) {
                                 BackupBeforeUpgrade();
-                                stopUpgrading = true;
+                                backupTaken = true;
 
                                 using(SQLiteCommand command2 = new SQLiteCommand(m_dbConnection)) {
                                     command2.CommandText = "create table deleted (id INTEGER PRIMARY KEY NOT NULL)";
@@ -249,7 +249,7 @@ namespace Notes_Keeper {
             List<string> columns = new List<string>();
             DataTable dt = new DataTable();
 
-            bool columnExists = false;
+            bool iconExists = false;
             bool favExists = false;
             bool dtkUrlsExists = false;
 
@@ -262,7 +262,7 @@ namespace Notes_Keeper {
                             sda.Fill(dt);
 
                             columns = dt.AsEnumerable().Select(r => r["name"].ToString()).ToList();
-                            columnExists = columns.Contains("icon");
+                            iconExists = columns.Contains("icon");
                             bool fidExists = columns.Contains("fid");
                             favExists = columns.Contains("fav");
                             dtkUrlsExists = columns.Contains("dtkUrls");
@@ -271,7 +271,7 @@ namespace Notes_Keeper {
                             // that needs the full rebuild.
                             if(fidExists == false) {
                                 BackupBeforeUpgrade();
-                                stopUpgrading = true;
+                                backupTaken = true;
                                 RebuildNoteAsync();
                             }
                         }
@@ -286,7 +286,7 @@ namespace Notes_Keeper {
 
                     using(var tran = m_dbConnection.BeginTransaction()) {
 
-                        if(columnExists == false) {
+                        if(iconExists == false) {
                             try {
                                 using(SQLiteCommand command = new SQLiteCommand(m_dbConnection)) {
                                     command.CommandText = "ALTER TABLE note ADD COLUMN icon TEXT";
@@ -606,7 +606,7 @@ namespace Notes_Keeper {
                         }
                     }
                     BackupBeforeUpgrade();
-                    stopUpgrading = true;
+                    backupTaken = true;
 
                     using(SQLiteTransaction tran = m_dbConnection.BeginTransaction()) {
                         using(SQLiteCommand command = new SQLiteCommand(m_dbConnection)) {
@@ -680,7 +680,7 @@ namespace Notes_Keeper {
 
         //dictionary with -1 = trash, 0 = note, folder id > 0 = folder
         public static Dictionary<int, string> GetAllFolders() {
-            Dictionary<int, string> database = new Dictionary<int, string>();
+            Dictionary<int, string> folders = new Dictionary<int, string>();
 
             try {
                 using(var conn = new SQLiteConnection(Form1.connectionString, true)) {
@@ -692,13 +692,13 @@ namespace Notes_Keeper {
                                 int id = Convert.ToInt32(reader["id"]);
 
                                 // Dictionary.Add throws on a duplicate key. A folder with id 0 or
-                                // -1 would make line 606 or 607 throw, and the catch would end the
+                                // -1 would make either Add below throw, and the catch would end the
                                 // method early.
-                                database.Add(id, title);
+                                folders.Add(id, title);
                             }
 
-                            database.Add(0, "note");
-                            database.Add(-1, "trash");
+                            folders.Add(0, "note");
+                            folders.Add(-1, "trash");
                         }
                     }
                 }
@@ -707,7 +707,7 @@ namespace Notes_Keeper {
                 Error.Log(ex);
             }
 
-            return database;
+            return folders;
         }
 
         public static Version DBVersion() {
