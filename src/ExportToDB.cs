@@ -110,7 +110,7 @@ namespace Notes_Keeper
         private void Refresh_Tree_Branch(TreeNode branch, bool PasswordProtected = false)
         {
             long folderId = ((TagNode)branch.Tag).Id;
-            RunAsync(branch, folderId);
+            LoadBranchAsync(branch, folderId);
         }
         /// <summary>
         /// Reads the password column of one row of the other file. Returns an empty string if no
@@ -160,7 +160,7 @@ namespace Notes_Keeper
         /// Appends the subfolders of folder fid to branch, in position order. It does not clear
         /// branch first, so callers that reload a node clear it beforehand.
         /// </summary>
-        private async void RunAsync(TreeNode branch, long fid)
+        private async void LoadBranchAsync(TreeNode branch, long fid)
         {
             try
             {
@@ -275,7 +275,7 @@ namespace Notes_Keeper
         /// </summary>
         private bool IsValidDB(string path, string safeName)
         {
-            bool isValid = isNoteExist(path);
+            bool isValid = HasNoteTable(path);
             string folder = Path.GetDirectoryName(path);
             // Form1.Data_Folder is compared against the directory with a trailing backslash added.
             if (Form1.Data_Folder == (folder + @"\"))
@@ -298,7 +298,7 @@ namespace Notes_Keeper
         /// Tries the empty password and then a built-in one. If neither opens the file, it asks the
         /// user. A file that opens but has no note table returns false at once, without a prompt.
         /// </summary>
-        public bool isNoteExist (string path)
+        public bool HasNoteTable (string path)
         {
             string[] possiblePasswords = new string[] { string.Empty, "<DEFAULT_DATABASE_PASSWORD>" };
             foreach (string pass in possiblePasswords)
@@ -378,7 +378,7 @@ namespace Notes_Keeper
                         OtherDBPath_txt.Text = path;
                         treeView1.Nodes[0].Text = Path.GetFileName(OtherDBPath_txt.Text);
                         treeView1.Nodes[0].Nodes.Clear();
-                        RunAsync(treeView1.Nodes[0], 0);
+                        LoadBranchAsync(treeView1.Nodes[0], 0);
                         treeView1.Nodes[0].Expand();
                         treeView1.SelectedNode = treeView1.Nodes[0];
                         ExportB.Enabled = true;
@@ -398,9 +398,9 @@ namespace Notes_Keeper
         private void OpenB_Click(object sender, EventArgs e)
         {
             treeView1.Nodes[0].Text = Path.GetFileName(OtherDBPath_txt.Text);
-            // The root is cleared before reloading, because RunAsync only appends nodes.
+            // The root is cleared before reloading, because LoadBranchAsync only appends nodes.
             treeView1.Nodes[0].Nodes.Clear();
-            RunAsync(treeView1.Nodes[0], 0);
+            LoadBranchAsync(treeView1.Nodes[0], 0);
             treeView1.Nodes[0].Expand();
         }
         private void OtherDBPath_txt_TextChanged(object sender, EventArgs e)
@@ -544,7 +544,7 @@ namespace Notes_Keeper
                     {
                         string title = input.Input;
                         await InsertFolderAsync(title, fid);
-                        // A loaded branch is cleared, because RunAsync only appends; an unloaded
+                        // A loaded branch is cleared, because LoadBranchAsync only appends; an unloaded
                         // one keeps its placeholder, so expanding it still asks a password.
                         if (!treeView1.SelectedNode.Nodes.ContainsKey("Leaf"))
                             treeView1.SelectedNode.Nodes.Clear();

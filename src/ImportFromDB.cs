@@ -34,7 +34,7 @@ namespace Notes_Keeper
         private void Refresh_Tree_Branch(TreeNode branch, bool PasswordProtected = false)
         {
             var Id = ((TagNode)branch.Tag).Id;
-            RunAsync(branch,Id);
+            LoadBranchAsync(branch,Id);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Notes_Keeper
         /// Loads the children of folder fid from the other database under branch. Callers don't
         /// await it, so any failure is only logged here.
         /// </summary>
-        private async void RunAsync(TreeNode branch, long fid)
+        private async void LoadBranchAsync(TreeNode branch, long fid)
         {
             try
             {
@@ -123,9 +123,9 @@ namespace Notes_Keeper
                                 string title = reader["title"].ToString();
                                 string FileType = reader["filetype"].ToString();
                                 string iconName = reader["icon"].ToString();
-                                var x = reader["passwordProtected"];
+                                var passwordProtected = reader["passwordProtected"];
                                 int ppProtected = 0;
-                                if (!Convert.IsDBNull(x))
+                                if (!Convert.IsDBNull(passwordProtected))
                                 {
                                     // A NULL or non-numeric value leaves ppProtected at 0, which
                                     // means not protected.
@@ -216,7 +216,7 @@ namespace Notes_Keeper
 
         private bool IsValidDB(string path, string safeName)
         {
-            bool IsDB = isNoteExist(path);
+            bool IsDB = HasNoteTable(path);
             string DirectoryName = Path.GetDirectoryName(path);
             // Rejects the app's own database file when it is picked from the data folder. The
             // comparison adds a trailing backslash, so Data_Folder is expected to end with one.
@@ -230,7 +230,7 @@ namespace Notes_Keeper
             }
         }
 
-        public bool isNoteExist(string path)
+        public bool HasNoteTable(string path)
         {
             string[] passwords = new string[]
             {
@@ -321,7 +321,7 @@ namespace Notes_Keeper
                         // Clears first so that reloading doesn't add the top level twice.
                         treeView1.Nodes[0].Nodes.Clear();
                         
-                        RunAsync(treeView1.Nodes[0],0);
+                        LoadBranchAsync(treeView1.Nodes[0],0);
                         treeView1.Nodes[0].Expand();
                         treeView1.SelectedNode = treeView1.Nodes[0];
                         ImportB.Enabled = true;
@@ -513,7 +513,7 @@ namespace Notes_Keeper
             treeView1.Nodes[0].Nodes.Clear();
             // Reloads the top level with whatever is now in pass_txt, so a corrected password can
             // be applied.
-            RunAsync(treeView1.Nodes[0],0);
+            LoadBranchAsync(treeView1.Nodes[0],0);
             treeView1.Nodes[0].Expand();
         }
     }

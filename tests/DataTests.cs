@@ -377,11 +377,11 @@ namespace Notes_Keeper.Tests
 
                 using (var export = new ExportToDB(note, "Note"))
                 {
-                    Assert.True(export.isNoteExist(other));
+                    Assert.True(export.HasNoteTable(other));
                     Field<TextBox>(export, "OtherDBPath_txt").Text = other;
                     Assert.Empty(Boxes.Closed(() => Call(export, "InsertFolderAsync", "Folder", 0L)));
                     var tree = Field<TreeView>(export, "treeView1");
-                    Call(export, "RunAsync", tree.Nodes[0], 0L);
+                    Call(export, "LoadBranchAsync", tree.Nodes[0], 0L);
                     tree.SelectedNode = tree.Nodes[0].Nodes["1"];
                     Assert.Equal(new[] { "Exporting a note" }, Boxes.Closed(() => Call(export, "ExportB_ClickAsync", null, EventArgs.Empty)));
                 }
@@ -392,8 +392,8 @@ namespace Notes_Keeper.Tests
                     import.ImportFinished += () => finished++;
                     Field<TextBox>(import, "OtherDBPath_txt").Text = other;
                     var tree = Field<TreeView>(import, "treeView1");
-                    Call(import, "RunAsync", tree.Nodes[0], 0L);
-                    Call(import, "RunAsync", tree.Nodes[0].Nodes["1"], 1L);
+                    Call(import, "LoadBranchAsync", tree.Nodes[0], 0L);
+                    Call(import, "LoadBranchAsync", tree.Nodes[0].Nodes["1"], 1L);
                     tree.SelectedNode = tree.Nodes[0].Nodes["1"].Nodes["2"];
                     Assert.Equal(new[] { "Importing a note" }, Boxes.Closed(() => Call(import, "ImportB_ClickAsync", null, EventArgs.Empty)));
                     Assert.Equal(1, finished);
@@ -443,7 +443,7 @@ namespace Notes_Keeper.Tests
                 {
                     Field<TextBox>(export, "OtherDBPath_txt").Text = other;
                     var tree = Field<TreeView>(export, "treeView1");
-                    Call(export, "RunAsync", tree.Nodes[0], 0L);
+                    Call(export, "LoadBranchAsync", tree.Nodes[0], 0L);
                     tree.SelectedNode = tree.Nodes[0];
                     Boxes.Answered("New Folder", "New", () => Call(export, "AddFolderB_Click", null, EventArgs.Empty));
                     Assert.Equal(new[] { "New", "Old" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
