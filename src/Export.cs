@@ -16,7 +16,7 @@ namespace Notes_Keeper
         RichTextBox RTB;
         string title;
 
-        static byte[] bytes = ASCIIEncoding.ASCII.GetBytes("KEY_HERE");
+        static byte[] key = ASCIIEncoding.ASCII.GetBytes("KEY_HERE");
 
         #region Constructor
 
@@ -113,7 +113,7 @@ namespace Notes_Keeper
 
             using (DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider())
             using (MemoryStream memoryStream = new MemoryStream())
-            using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoProvider.CreateEncryptor(bytes, bytes),
+            using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoProvider.CreateEncryptor(key, key),
             CryptoStreamMode.Write))
             using (StreamWriter writer = new StreamWriter(cryptoStream))
             {
@@ -135,7 +135,7 @@ namespace Notes_Keeper
 
             using (DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider())
             using (MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(cryptedString)))
-            using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoProvider.CreateDecryptor(bytes, bytes),
+            using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoProvider.CreateDecryptor(key, key),
             CryptoStreamMode.Read))
             using (StreamReader reader = new StreamReader(cryptoStream))
             {
@@ -279,7 +279,7 @@ namespace Notes_Keeper
                 // RTF File
                 else if (rtf_rb.Checked)
                 {
-                    filePath = Path.Combine(desfolder_txt.Text, this.title + ".rtf"); ;
+                    filePath = Path.Combine(desfolder_txt.Text, this.title + ".rtf");
                     string noteValue = RTB.Rtf;
 
                     ExportRtf(filePath, noteValue);
