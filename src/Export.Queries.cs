@@ -15,7 +15,7 @@ namespace Notes_Keeper
     {
         private volatile SQLiteConnection m_dbConnection;
 
-        private string getNote(int id, string rownote)
+        private string getNote(int id, string columnName)
         {
             
             string note = null;
@@ -26,7 +26,7 @@ namespace Notes_Keeper
 
                         m_dbConnection.Open();
 
-                        using (SQLiteCommand mCommand = new SQLiteCommand("select " + rownote + " from note where id = @id", m_dbConnection))
+                        using (SQLiteCommand mCommand = new SQLiteCommand("select " + columnName + " from note where id = @id", m_dbConnection))
                 { 
 
                 mCommand.CommandType = CommandType.Text;
@@ -35,7 +35,7 @@ namespace Notes_Keeper
             {
                 while (reader.Read())
                 {
-                    note = reader[rownote].ToString();
+                    note = reader[columnName].ToString();
                 }
             }
                 }

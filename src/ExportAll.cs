@@ -68,7 +68,7 @@ namespace Notes_Keeper
                             {
                                 string type = reader["filetype"].ToString();
                                 string title = reader["title"].ToString();
-                                int _id = Convert.ToInt32(reader["id"]);
+                                int id = Convert.ToInt32(reader["id"]);
                                 if (type == "folder")
                                 {
                                     // Titles are used as path segments unchanged, so a title with
@@ -78,7 +78,7 @@ namespace Notes_Keeper
                                     {
                                         Directory.CreateDirectory(folderLoc);
                                     }
-                                    ExtractNow(_id, folderLoc);
+                                    ExtractNow(id, folderLoc);
                                 }
                                 else
                                 {
