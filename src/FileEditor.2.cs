@@ -893,7 +893,7 @@ namespace Notes_Keeper
         public void Show_Page_Preview_Dlg()
         {
             rtpc.richTextBox = note_txt;
-            rtpc.ShowShowPagePriviewDlg();
+            rtpc.ShowPagePreviewDlg();
         }
         public void Insert_Table(int col, int row, bool AutoSize)
         {

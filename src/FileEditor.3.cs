@@ -359,7 +359,7 @@ namespace Notes_Keeper
         private void PagePreview_Click(object sender, EventArgs e)
         {
             rtpc.richTextBox = note_txt;
-            rtpc.ShowShowPagePriviewDlg();
+            rtpc.ShowPagePreviewDlg();
         }
         private void PageSetup_Click(object sender, EventArgs e)
         {

@@ -107,7 +107,7 @@ namespace Notes_Keeper {
 
             if (((TagNode) this.treeView1.SelectedNode.Tag).FileType != "folder") {
                 this.rtpc.richTextBox = note_txt;
-                this.rtpc.ShowShowPagePriviewDlg();
+                this.rtpc.ShowPagePreviewDlg();
             }
         }
 

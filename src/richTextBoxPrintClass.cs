@@ -59,7 +59,7 @@ namespace Notes_Keeper
             });
         }
 
-        public void ShowShowPagePriviewDlg()
+        public void ShowPagePreviewDlg()
         {
             Show(() =>
             {
