@@ -132,7 +132,7 @@ namespace Notes_Keeper
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_FullScreen.isFullScreen())
-                _FullScreen.exitFullscreenAndExit();
+                _FullScreen.ExitFullScreen();
         }
         private void title_txt_TextChanged(object sender, EventArgs e)
         {

@@ -756,7 +756,7 @@ namespace Notes_Keeper
                 e.CloseReason == CloseReason.TaskManagerClosing)
             {
                 if (_FullScreen.isFullScreen())
-                    _FullScreen.exitFullscreenAndExit();
+                    _FullScreen.ExitFullScreen();
 
                 // closing is set before CloseNote, so the save-completion handler does not set
                 // edit again.
@@ -783,7 +783,7 @@ namespace Notes_Keeper
                 if (result == DialogResult.Yes)
                 {
                     if (_FullScreen.isFullScreen())
-                        _FullScreen.exitFullscreenAndExit();
+                        _FullScreen.ExitFullScreen();
 
                     closing = true;
                     CloseNote();
@@ -804,7 +804,7 @@ namespace Notes_Keeper
                 #region Update note but without setting edit variable to true to over write nor changing form title
 
                 if (_FullScreen.isFullScreen())
-                    _FullScreen.exitFullscreenAndExit();
+                    _FullScreen.ExitFullScreen();
 
                 closing = true;
                 CloseNote();

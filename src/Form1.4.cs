@@ -460,7 +460,7 @@ namespace Notes_Keeper {
         }
         private void exitWithoutSavingToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (_FullScreen.isFullScreen()) { _FullScreen.exitFullscreenAndExit(); }
+            if (_FullScreen.isFullScreen()) { _FullScreen.ExitFullScreen(); }
             closing = true;
             Dispose();
             Environment.Exit(0);

@@ -45,7 +45,7 @@ namespace Notes_Keeper
         }
 
         /// <summary>Puts the window back before the program ends, so its normal size and place are what is saved.</summary>
-        public void exitFullscreenAndExit()
+        public void ExitFullScreen()
         {
             if (full)
                 Restore();
