@@ -821,11 +821,11 @@ namespace Notes_Keeper
 			{
 				base.Location = new Point(0, 0);
 			}
-			this.toolStrip1.Renderer = new MySR();
-			this.toolStrip2.Renderer = new MySR();
-			this.toolStrip3.Renderer = new MySR();
-			this.statusStrip1.Renderer = new MySR();
-			this.tree_toolStrip.Renderer = new MySR();
+			this.toolStrip1.Renderer = new BorderlessToolStripRenderer();
+			this.toolStrip2.Renderer = new BorderlessToolStripRenderer();
+			this.toolStrip3.Renderer = new BorderlessToolStripRenderer();
+			this.statusStrip1.Renderer = new BorderlessToolStripRenderer();
+			this.tree_toolStrip.Renderer = new BorderlessToolStripRenderer();
 			this._FullScreen = new FullScreen(this);
 			this.Switch_Controls(1);
 			this.SearchForm = new SearchForm();

@@ -3,12 +3,12 @@ using System.Windows.Forms;
 namespace Notes_Keeper
 {
 	class
-	MySR
+	BorderlessToolStripRenderer
 	:
 	ToolStripSystemRenderer
 	{
 		public
-		MySR(
+		BorderlessToolStripRenderer(
 		)
 		{
 		}
