@@ -46,13 +46,13 @@ namespace Notes_Keeper
             {
                 string loc = Path.Combine(Data_Folder, "Log.xml");
                 XDocument xmlDoc = XDocument.Load(loc);
-                XElement xeProduct = new XElement("Error",
+                XElement xeError = new XElement("Error",
                     new XElement("Date", DateTime.Now.ToLongDateString()),
                     new XElement("Time", DateTime.Now.ToLongTimeString()),
                     new XElement("Error_Message", ex.Message),
                     new XElement("Other_Message", msg),
                     new XElement("Trace", ex.StackTrace));
-                xmlDoc.Root.AddFirst(xeProduct);
+                xmlDoc.Root.AddFirst(xeError);
                 xmlDoc.Save(loc);
             }
             catch (Exception ex1)

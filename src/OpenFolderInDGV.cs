@@ -81,7 +81,7 @@ namespace Notes_Keeper
                                 string modified = reader["modified"].ToString();
                                 string id = reader["id"].ToString();
                                 string fileType = reader["filetype"].ToString();
-                                string pp = reader["passwordProtected"].ToString();
+                                string passwordProtected = reader["passwordProtected"].ToString();
                                 int icon;
                                 if (fileType == "folder")
                                 {//Folder
@@ -91,7 +91,7 @@ namespace Notes_Keeper
                                 {
                                     // The flag is compared as text, so any stored value other than
                                     // "1", including null, counts as unlocked.
-                                    if (pp == "1")//note is password protected
+                                    if (passwordProtected == "1")//note is password protected
                                     {
                                         icon = 1;
                                     }

@@ -56,9 +56,9 @@ namespace Notes_Keeper
                     conn.Open();
                     // USING(id) pairs each favourite with the note of the same id. Rows are sorted
                     // by title ignoring case, then by fav.id when titles are equal.
-                    using (SQLiteCommand SQ = new SQLiteCommand("SELECT * from note inner join fav using(id) order by upper(note.title),fav.id", conn))
+                    using (SQLiteCommand command = new SQLiteCommand("SELECT * from note inner join fav using(id) order by upper(note.title),fav.id", conn))
 
-                    using (SQLiteDataReader reader = SQ.ExecuteReader())
+                    using (SQLiteDataReader reader = command.ExecuteReader())
                     {
                         while (reader.Read())
                         {

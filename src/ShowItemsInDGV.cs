@@ -77,7 +77,7 @@ namespace Notes_Keeper
                                 string modified = reader["modified"].ToString();
                                 string id = reader["id"].ToString();
                                 string filetype = reader["filetype"].ToString();
-                                string Password = reader["passwordProtected"].ToString();
+                                string passwordProtected = reader["passwordProtected"].ToString();
                                 int n;
                                 // n is both the image index and the locked marker: 0 folder, 1
                                 // locked note, 2 plain note. A locked folder gets no red colouring
@@ -88,7 +88,7 @@ namespace Notes_Keeper
                                 }
                                 else
                                 {
-                                    if (Password == "1")
+                                    if (passwordProtected == "1")
                                     {
                                         n = 1;
                                     }
@@ -136,9 +136,9 @@ namespace Notes_Keeper
                 // its own list, so a reused instance would add its rows again.
                 dataGridView1.Rows.Clear();
                 dataGridView1.AutoGenerateColumns = false;
-                foreach (var items in rows)
+                foreach (var row in rows)
                 {
-                    dataGridView1.Rows.Add(items);
+                    dataGridView1.Rows.Add(row);
                 }
                 // Rows.Count can include the new-row placeholder if the grid allows adding rows.
                 rowsL.Text = "lines : " + dataGridView1.Rows.Count.ToString();
