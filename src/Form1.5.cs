@@ -831,7 +831,7 @@ namespace Notes_Keeper
 			this.SearchForm = new SearchForm();
 			this.SearchForm.Find += new SearchForm.Callback(this.Search_Find);
 			this.SearchForm.Close += new SearchForm.Exit(this.SearchForm_Close);
-			this.SearchForm.IsVisible += new SearchForm.Callback1(this.SearchForm_IsVisible);
+			this.SearchForm.IsVisible += new SearchForm.VisibleCallback(this.SearchForm_IsVisible);
 			this.SearchForm.IsInFavorites += new SearchForm.CallbackBool(Helper.IsInFavorites);
 			this.SearchForm.SetAsFavorite += new SearchForm.CallbackBool(this.AddToFavorite);
 			this.SearchForm.RemoveFromFavorite += new SearchForm.CallbackBool(this.RemoveFromFavorite);

@@ -51,7 +51,7 @@ namespace Notes_Keeper
 					}
 				});
 
-				is2.ClearIcon += new IconSelector.CallbackC(async () => {
+				is2.ClearIcon += new IconSelector.ClearCallback(async () => {
 					try
 					{
 						long nodeID = ((TagNode)noteNode.Tag).Id;

@@ -520,7 +520,7 @@ namespace Notes_Keeper
 			oldFinds = RichTextBoxFinds.None;
 			Replace find = new Replace(note_txt);
 			find.FindNext += new Replace.CallBack(FindNext);
-			find.replace += new Replace.CallBack1(Replace);
+			find.replace += new Replace.ReplaceCallBack(Replace);
 			find.FindPrevious += new Replace.CallBack(FindPrevious);
 			find.Show();
 			if (!string.IsNullOrWhiteSpace(key))

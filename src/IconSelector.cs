@@ -14,8 +14,8 @@ namespace Notes_Keeper
     {
         public delegate void Callback(string path);
         public event Callback SaveIcon, Apply;
-        public delegate void CallbackC();
-        public event CallbackC ClearIcon;
+        public delegate void ClearCallback();
+        public event ClearCallback ClearIcon;
 
         ListView icons_lv;
         ImageList icons;

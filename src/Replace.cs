@@ -11,10 +11,10 @@ namespace Notes_Keeper
     public partial class Replace : Form
     {
         public delegate void CallBack(Replace form, int start, string key, bool matchCase, bool wholeWord, bool REOL = false);
-        public delegate void CallBack1(string old_word, string new_word, bool matchCase, bool wholeWord);
+        public delegate void ReplaceCallBack(string old_word, string new_word, bool matchCase, bool wholeWord);
 
         public event CallBack FindNext, FindPrevious;
-        public event CallBack1 replace;
+        public event ReplaceCallBack replace;
 
         /// <summary>Where the next search starts (next) or ends (previous).</summary>
         public int point { get; set; }

@@ -21,8 +21,8 @@ namespace Notes_Keeper
         public event Callback Find;
         public delegate void Exit();
         public new event Exit Close;
-        public delegate void Callback1(bool visible);
-        public event Callback1 IsVisible;
+        public delegate void VisibleCallback(bool visible);
+        public event VisibleCallback IsVisible;
         public delegate bool CallbackBool(long id);
         public event CallbackBool IsInFavorites, SetAsFavorite, RemoveFromFavorite;
         public delegate Task<string> CallbackString(long id);
