@@ -132,7 +132,7 @@ namespace Notes_Keeper
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_FullScreen.isFullScreen())
-                _FullScreen.exitFullscreenAndExit();
+                _FullScreen.ExitFullScreen();
         }
         private void title_txt_TextChanged(object sender, EventArgs e)
         {
@@ -359,7 +359,7 @@ namespace Notes_Keeper
         private void PagePreview_Click(object sender, EventArgs e)
         {
             rtpc.richTextBox = note_txt;
-            rtpc.ShowShowPagePriviewDlg();
+            rtpc.ShowPagePreviewDlg();
         }
         private void PageSetup_Click(object sender, EventArgs e)
         {

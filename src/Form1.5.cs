@@ -821,17 +821,17 @@ namespace Notes_Keeper
 			{
 				base.Location = new Point(0, 0);
 			}
-			this.toolStrip1.Renderer = new MySR();
-			this.toolStrip2.Renderer = new MySR();
-			this.toolStrip3.Renderer = new MySR();
-			this.statusStrip1.Renderer = new MySR();
-			this.tree_toolStrip.Renderer = new MySR();
+			this.toolStrip1.Renderer = new BorderlessToolStripRenderer();
+			this.toolStrip2.Renderer = new BorderlessToolStripRenderer();
+			this.toolStrip3.Renderer = new BorderlessToolStripRenderer();
+			this.statusStrip1.Renderer = new BorderlessToolStripRenderer();
+			this.tree_toolStrip.Renderer = new BorderlessToolStripRenderer();
 			this._FullScreen = new FullScreen(this);
 			this.Switch_Controls(1);
 			this.SearchForm = new SearchForm();
 			this.SearchForm.Find += new SearchForm.Callback(this.Search_Find);
 			this.SearchForm.Close += new SearchForm.Exit(this.SearchForm_Close);
-			this.SearchForm.IsVisible += new SearchForm.Callback1(this.SearchForm_IsVisible);
+			this.SearchForm.IsVisible += new SearchForm.VisibleCallback(this.SearchForm_IsVisible);
 			this.SearchForm.IsInFavorites += new SearchForm.CallbackBool(Helper.IsInFavorites);
 			this.SearchForm.SetAsFavorite += new SearchForm.CallbackBool(this.AddToFavorite);
 			this.SearchForm.RemoveFromFavorite += new SearchForm.CallbackBool(this.RemoveFromFavorite);
