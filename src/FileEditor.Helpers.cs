@@ -233,7 +233,7 @@ namespace Notes_Keeper
         /// The typed start must parse as a short (-32768 to 32767). Other input or Cancel leaves
         /// the numbering unchanged.
         /// </summary>
-        private void ContinuNumbering(
+        private void ContinueNumbering(
         richTextBoxBulletClass.Paraformat2NumberingStyle style,
         richTextBoxBulletClass.Paraformat2Numbering numbering)
         {

@@ -552,67 +552,67 @@ namespace Notes_Keeper
 
 		private void orderListToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.ArabicNumbers);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.ArabicNumbers);
 		}
 
 		private void aBCToolStripMenuItem2_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.RightParenthesis, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseLetter);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.RightParenthesis, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseLetter);
 		}
 
 		private void aBCToolStripMenuItem3_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.RightParenthesis, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseLetter);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.RightParenthesis, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseLetter);
 		}
 
 		private void aBCToolStripMenuItem4_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseLetter);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseLetter);
 		}
 
 		private void aBCToolStripMenuItem5_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseLetter);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseLetter);
 		}
 
 		private void iIiIiiToolStripMenuItem2_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.RightParenthesis, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseRoman);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.RightParenthesis, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseRoman);
 		}
 
 		private void iIiIiiToolStripMenuItem3_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseRoman);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseRoman);
 		}
 
 		private void iIIIIIToolStripMenuItem4_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.RightParenthesis, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseRoman);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.RightParenthesis, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseRoman);
 		}
 
 		private void iIIIIIToolStripMenuItem5_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseRoman);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.Period, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseRoman);
 		}
 
 		private void abcToolStripMenuItem8_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.DoubleParenthesis, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseLetter);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.DoubleParenthesis, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseLetter);
 		}
 
 		private void aBCToolStripMenuItem9_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.DoubleParenthesis, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseLetter);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.DoubleParenthesis, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseLetter);
 		}
 
 		private void iiiiiiToolStripMenuItem8_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.DoubleParenthesis, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseRoman);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.DoubleParenthesis, richTextBoxBulletClass.Paraformat2Numbering.LowerCaseRoman);
 		}
 
 		private void iIIIIIToolStripMenuItem9_Click(object sender, EventArgs e)
 		{
-			this.ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.DoubleParenthesis, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseRoman);
+			this.ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle.DoubleParenthesis, richTextBoxBulletClass.Paraformat2Numbering.UpperCaseRoman);
 		}
 
 		private void sendFeedbackToolStripMenuItem_Click(object sender, EventArgs e)

@@ -561,7 +561,7 @@ namespace Notes_Keeper
 		/// <summary>
 		/// Specify where to continue numbers from
 		/// </summary>
-		private void ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle style, richTextBoxBulletClass.Paraformat2Numbering numbering)
+		private void ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle style, richTextBoxBulletClass.Paraformat2Numbering numbering)
 		{
 			using (inputDialog inputDialog = new inputDialog())
 			{
