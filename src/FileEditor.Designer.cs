@@ -89,7 +89,7 @@ namespace Notes_Keeper
             this.strikeoutToolStripMenuItem = new ToolStripMenuItem { Text = "Strikeout" };
             this.changeCaseToolStripMenuItem = new ToolStripMenuItem { Text = "Change case" };
             this.uPPERCaseToolStripMenuItem = new ToolStripMenuItem { Text = "UPPER CASE" };
-            this.lowwerCaseToolStripMenuItem = new ToolStripMenuItem { Text = "lower case" };
+            this.lowerCaseToolStripMenuItem = new ToolStripMenuItem { Text = "lower case" };
             this.sentenceCaseToolStripMenuItem = new ToolStripMenuItem { Text = "Sentence case" };
             this.capitalizedCaseToolStripMenuItem = new ToolStripMenuItem { Text = "Capitalized Case" };
             this.iNVERTEDCASEToolStripMenuItem = new ToolStripMenuItem { Text = "iNVERTED cASE" };
@@ -135,7 +135,7 @@ namespace Notes_Keeper
             this.searchYoutubeForToolStripMenuItem = new ToolStripMenuItem { Text = "YouTube" };
             this.searchOnelookForToolStripMenuItem = new ToolStripMenuItem { Text = "OneLook" };
             this.formattingToolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[] { this.boldToolStripMenuItem1, this.italicToolStripMenuItem1, this.underlineToolStripMenuItem1, this.strikeoutToolStripMenuItem });
-            this.changeCaseToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.uPPERCaseToolStripMenuItem, this.lowwerCaseToolStripMenuItem, this.sentenceCaseToolStripMenuItem, this.capitalizedCaseToolStripMenuItem, this.iNVERTEDCASEToolStripMenuItem });
+            this.changeCaseToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.uPPERCaseToolStripMenuItem, this.lowerCaseToolStripMenuItem, this.sentenceCaseToolStripMenuItem, this.capitalizedCaseToolStripMenuItem, this.iNVERTEDCASEToolStripMenuItem });
             this.alignTextToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.toLeftToolStripMenuItem, this.toCenterToolStripMenuItem, this.toRightToolStripMenuItem, this.justifyToolStripMenuItem });
             this.fontToolStripMenuItem.DropDownItems.Add(this.changeSelectedTextFontToolStripMenuItem);
             this.dateTimeToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.addDateToolStripMenuItem, this.addTimeToolStripMenuItem, this.addDateTimeToolStripMenuItem });
@@ -352,7 +352,7 @@ namespace Notes_Keeper
             this.toUpperToolStripMenuItem.Click += new System.EventHandler(this.toUpperToolStripMenuItem_Click);
             this.uPPERCaseToolStripMenuItem.Click += new System.EventHandler(this.toUpperToolStripMenuItem_Click);
             this.toLowerToolStripMenuItem.Click += new System.EventHandler(this.toLowerToolStripMenuItem_Click);
-            this.lowwerCaseToolStripMenuItem.Click += new System.EventHandler(this.toLowerToolStripMenuItem_Click);
+            this.lowerCaseToolStripMenuItem.Click += new System.EventHandler(this.toLowerToolStripMenuItem_Click);
             this.toSentenceCaseToolStripMenuItem.Click += new System.EventHandler(this.toSentenceCaseToolStripMenuItem_Click);
             this.sentenceCaseToolStripMenuItem.Click += new System.EventHandler(this.toSentenceCaseToolStripMenuItem_Click);
             this.toTitleCaseToolStripMenuItem.Click += new System.EventHandler(this.toTitleCaseToolStripMenuItem_Click);

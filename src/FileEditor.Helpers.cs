@@ -167,7 +167,7 @@ namespace Notes_Keeper
                                 uPPERCaseToolStripMenuItem.ShortcutKeys = m | key;
                                 break;
                             case "LowerCase":
-                                lowwerCaseToolStripMenuItem.ShortcutKeys = m | key;
+                                lowerCaseToolStripMenuItem.ShortcutKeys = m | key;
                                 break;
                             case "DateTime":
                                 addDateTimeToolStripMenuItem.ShortcutKeys = m | key;
@@ -196,7 +196,7 @@ namespace Notes_Keeper
                             uPPERCaseToolStripMenuItem.ShortcutKeys = Keys.None;
                             break;
                         case "LowerCase":
-                            lowwerCaseToolStripMenuItem.ShortcutKeys = Keys.None;
+                            lowerCaseToolStripMenuItem.ShortcutKeys = Keys.None;
                             break;
                         case "DateTime":
                             addDateTimeToolStripMenuItem.ShortcutKeys = Keys.None;

@@ -183,7 +183,7 @@ namespace Notes_Keeper
         private System.Windows.Forms.ToolStripMenuItem normalToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem changeCaseToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uPPERCaseToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem lowwerCaseToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem lowerCaseToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sentenceCaseToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem capitalizedCaseToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem iNVERTEDCASEToolStripMenuItem;

@@ -436,11 +436,11 @@ namespace Notes_Keeper
             this.formattingToolStripMenuItem1 = new ToolStripMenuItem("&Formatting", null, this.boldToolStripMenuItem1, this.italicToolStripMenuItem1,
                 this.underlineToolStripMenuItem1, this.strikeoutToolStripMenuItem);
             this.uPPERCaseToolStripMenuItem = new ToolStripMenuItem("UPPER CASE", Resources.Uppercase_16, this.toUpperToolStripMenuItem_Click);
-            this.lowwerCaseToolStripMenuItem = new ToolStripMenuItem("lower case", Resources.Lowercase_16, this.toLowerToolStripMenuItem_Click);
+            this.lowerCaseToolStripMenuItem = new ToolStripMenuItem("lower case", Resources.Lowercase_16, this.toLowerToolStripMenuItem_Click);
             this.sentenceCaseToolStripMenuItem = new ToolStripMenuItem("Sentence case", null, this.toSentenceCaseToolStripMenuItem_Click);
             this.capitalizedCaseToolStripMenuItem = new ToolStripMenuItem("Title Case", null, this.toTitleCaseToolStripMenuItem_Click);
             this.iNVERTEDCASEToolStripMenuItem = new ToolStripMenuItem("iNVERT cASE", null, this.toINVERTCaseToolStripMenuItem_Click);
-            this.changeCaseToolStripMenuItem = new ToolStripMenuItem("C&hange case", null, this.uPPERCaseToolStripMenuItem, this.lowwerCaseToolStripMenuItem,
+            this.changeCaseToolStripMenuItem = new ToolStripMenuItem("C&hange case", null, this.uPPERCaseToolStripMenuItem, this.lowerCaseToolStripMenuItem,
                 this.sentenceCaseToolStripMenuItem, this.capitalizedCaseToolStripMenuItem, this.iNVERTEDCASEToolStripMenuItem);
             this.addDateToolStripMenuItem = new ToolStripMenuItem("Date", null, this.addDateToolStripMenuItem_Click);
             this.addTimeToolStripMenuItem = new ToolStripMenuItem("Time", null, this.addTimeToolStripMenuItem_Click);
@@ -676,7 +676,7 @@ namespace Notes_Keeper
             copyReferenceToolStripMenuItem, decryptNotesWithOldMethodToolStripMenuItem, emptyRecycleBinToolStripMenuItem, sendToRecycleBinToolStripMenuItem2,
             restoreToolStripMenuItem, renameTagtoolStripMenuItem, cuttoolstripmi, copytoolstripmi, pasteplaintextToolStripMenuItem, selectAllToolStripMenuItem,
             clearAllToolStripMenuItem, undoToolStripMenuItem, redoToolStripMenuItem1, boldToolStripMenuItem1, italicToolStripMenuItem1, underlineToolStripMenuItem1,
-            strikeoutToolStripMenuItem, formattingToolStripMenuItem1, uPPERCaseToolStripMenuItem, lowwerCaseToolStripMenuItem, sentenceCaseToolStripMenuItem,
+            strikeoutToolStripMenuItem, formattingToolStripMenuItem1, uPPERCaseToolStripMenuItem, lowerCaseToolStripMenuItem, sentenceCaseToolStripMenuItem,
             capitalizedCaseToolStripMenuItem, iNVERTEDCASEToolStripMenuItem, changeCaseToolStripMenuItem, addDateToolStripMenuItem, addTimeToolStripMenuItem,
             addDateTimeToolStripMenuItem, addCreatedDateAndTimeToolStripMenuItem, addModifiedDateAndTimeToolStripMenuItem, dateTimeToolStripMenuItem,
             lockNoteToolStripMenuItem, detectUrlsToolStripMenuItem, protectToolStripMenuItem, removeProtectionToolStripMenuItem, protectTextToolStripMenuItem,

@@ -438,7 +438,7 @@ namespace Notes_Keeper
 							}
 							case "LowerCase":
 							{
-								lowwerCaseToolStripMenuItem.ShortcutKeys = mask | mask1;
+								lowerCaseToolStripMenuItem.ShortcutKeys = mask | mask1;
 								break;
 							}
 							case "DateTime":
@@ -479,7 +479,7 @@ namespace Notes_Keeper
 							}
 							case "LowerCase":
 							{
-								lowwerCaseToolStripMenuItem.ShortcutKeys = Keys.None;
+								lowerCaseToolStripMenuItem.ShortcutKeys = Keys.None;
 								break;
 							}
 							case "DateTime":
