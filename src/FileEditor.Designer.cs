@@ -403,10 +403,10 @@ namespace Notes_Keeper
             this.KeyPreview = true;
             this.Name = "FileEditor";
             this.Text = "Notes Keeper";
-            this.Load += new System.EventHandler(this.Form1_Load);
-            this.FormClosing += new FormClosingEventHandler(this.Form1_FormClosing);
-            this.KeyUp += new KeyEventHandler(this.Form1_KeyUp);
-            this.Resize += new System.EventHandler(this.Form1_Resize);
+            this.Load += new System.EventHandler(this.FileEditor_Load);
+            this.FormClosing += new FormClosingEventHandler(this.FileEditor_FormClosing);
+            this.KeyUp += new KeyEventHandler(this.FileEditor_KeyUp);
+            this.Resize += new System.EventHandler(this.FileEditor_Resize);
         }
     }
 }

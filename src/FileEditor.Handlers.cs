@@ -20,7 +20,7 @@ namespace Notes_Keeper
     public partial class FileEditor : Form
     {
         #region Main Functions
-        private void Form1_Load(object sender, EventArgs e)
+        private void FileEditor_Load(object sender, EventArgs e)
         {
             // A ".rtf" extension in any case loads as rich text. Every other file goes through the
             // plain-text branch, where the formatting tools are disabled. A file that can't be read
@@ -129,7 +129,7 @@ namespace Notes_Keeper
             if (note_txt.CanRedo)
                 note_txt.Redo();
         }
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void FileEditor_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_FullScreen.isFullScreen())
                 _FullScreen.exitFullscreenAndExit();
@@ -460,7 +460,7 @@ namespace Notes_Keeper
             float size = Convert.ToSingle(size_cmb.Text);
             r.SetFontSize(size);
         }
-        private void Form1_KeyUp(object sender, KeyEventArgs e)
+        private void FileEditor_KeyUp(object sender, KeyEventArgs e)
         {
             var previous = Control.ModifierKeys;
             // The modifier state is read from Control.ModifierKeys at key-up. F6 and F7 act only
@@ -799,7 +799,7 @@ namespace Notes_Keeper
                 };
                 Process.Start(info);
                 // Environment.Exit ends the process at once without raising FormClosing, so the
-                // full-screen handling in Form1_FormClosing does not run on restart. The new
+                // full-screen handling in FileEditor_FormClosing does not run on restart. The new
                 // instance is started first, before this process exits.
                 Environment.Exit(0);
             }
@@ -808,7 +808,7 @@ namespace Notes_Keeper
                 throw;
             }
         }
-        private void Form1_Resize(object sender, EventArgs e)
+        private void FileEditor_Resize(object sender, EventArgs e)
         {
             // Minimizing hides the window entirely, but only when the MinToTray option is on.
             if (this.WindowState == FormWindowState.Minimized && Properties.Settings.Default.MinToTray)
