@@ -302,15 +302,15 @@ namespace Notes_Keeper
             int MODS = 0;
             if (Properties.Settings.Default.Altmodifier)
             {
-                MODS = MODS | 1;
+                MODS = MODS | (int)KeyModifier.Alt;
             }
             if (Properties.Settings.Default.Ctrlmodifier)
             {
-                MODS = MODS | 2;
+                MODS = MODS | (int)KeyModifier.Control;
             }
             if (Properties.Settings.Default.Shiftmodifier)
             {
-                MODS = MODS | 4;
+                MODS = MODS | (int)KeyModifier.Shift;
             }
             return MODS;
         }
@@ -987,9 +987,9 @@ namespace Notes_Keeper
                 HideCaret(title_txt.Handle);
             }
 
-            // Focus (7 is WM_SETFOCUS), key and left/right mouse messages sent to the form window
+            // Focus, key and left/right mouse messages sent to the form window
             // itself return here. They never reach the hotkey check or base.WndProc.
-            if (m.Msg == 7 || m.Msg == WM_KEYDOWN || m.Msg == WM_KEYUP ||
+            if (m.Msg == WM_SETFOCUS || m.Msg == WM_KEYDOWN || m.Msg == WM_KEYUP ||
                         m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONUP || m.Msg == WM_LBUTTONDBLCLK ||
                        m.Msg == WM_RBUTTONDOWN || m.Msg == WM_RBUTTONUP || m.Msg == WM_RBUTTONDBLCLK)
             {
