@@ -29,9 +29,7 @@ namespace Notes_Keeper
             }
             set
             {
-                richTextBoxBulletClass bullet = new richTextBoxBulletClass();
-                bullet.richTextBox = note_txt;
-                bullet.SelectionOrderListlcRomanDP = value;
+                new richTextBoxBulletClass() { richTextBox = note_txt }.SelectionOrderListlcRomanDP = value;
             }
         }
         private int point = -2;
@@ -122,8 +120,7 @@ namespace Notes_Keeper
         private void UpdateFormatHotkeys()
         {
             var root = XDocument.Load(Path.Combine(Data_Folder, "Hotkeys.xml")).Root;
-            var p = root.Elements().Select(n => n);
-            foreach (var it in p)
+            foreach (var it in root.Elements())
             {
                 if (it != null)
                 {
@@ -345,8 +342,7 @@ namespace Notes_Keeper
                 decreaseIndentB.Enabled = note_txt.SelectionIndent > 0;
                 size_cmb.Text = note_txt.SelectionFont.Size.ToString();
 
-                string fontname = r.GetFontName();
-                font_cmb.SelectedItem = fontname;
+                font_cmb.SelectedItem = r.GetFontName();
                 size_cmb.Text = note_txt.SelectionFont.Size.ToString();
 
                 boldB.Checked = boldToolStripMenuItem1.Checked = r.IsBold();
@@ -564,8 +560,7 @@ namespace Notes_Keeper
         }
         public Rectangle GetScreen()
         {
-            var primaryScreen = Screen.PrimaryScreen;
-            return primaryScreen.WorkingArea;
+            return Screen.PrimaryScreen.WorkingArea;
         }
         /// <summary>
         /// Copies whatever is on screen at the box's location, so windows covering it are captured
@@ -831,9 +826,8 @@ namespace Notes_Keeper
                     {
                         // The file goes on the clipboard as a drop list so Paste inserts it into
                         // the note. The previous clipboard content is put back afterwards.
-                        string Image = o.FileName;
                         StringCollection files = new StringCollection();
-                        files.Add(Image);
+                        files.Add(o.FileName);
                         IDataObject dataObj = Clipboard.GetDataObject();
                         Clipboard.SetFileDropList(files);
                         note_txt.Paste();
@@ -1000,8 +994,6 @@ namespace Notes_Keeper
             // holds the virtual key, and both are checked against the values Reg registered.
             if (m.Msg == 0x0312)
             {
-                int id = m.WParam.ToInt32(); // get the id specified at the registration
-
                 int KEYS = (int)m.LParam >> 16 & 0xFFFF; // retrieve high word of lParam
 
                 KeyModifier MODS = (KeyModifier)((int)m.LParam & 0xFFFF); // retrieve low word of lParam
