@@ -42,7 +42,7 @@ namespace Notes_Keeper
                         note_txt.ScrollBars = RichTextBoxScrollBars.Both;
                     }
                     // Disable main child formatting tools
-                    foreach (var item in (from item in toolStrip3.Items.OfType<ToolStripItem>() select item).ToList())
+                    foreach (var item in toolStrip3.Items.OfType<ToolStripItem>())
                         item.Enabled = false;
                     // Enable basic editing tools
                     statB.Enabled = redoB.Enabled = undoB.Enabled = zoominB.Enabled = zoomoutB.Enabled = defaultzoomB.Enabled = true;
@@ -51,7 +51,7 @@ namespace Notes_Keeper
                     addItemsToolStripMenuItem.Visible = addCharactersToolStripMenuItem.Visible = colorToolStripMenuItem.Visible =
                     toolStripSeparator24.Visible = false;
                     // Disable Rtl tools
-                    foreach (var item in (from item in toolStrip2.Items.OfType<ToolStripItem>() select item).ToList())
+                    foreach (var item in toolStrip2.Items.OfType<ToolStripItem>())
                         item.Enabled = false;
                     // Enable Save button
                     saveB.Enabled = true;
@@ -217,10 +217,8 @@ namespace Notes_Keeper
             {
                 int Sstart = note_txt.SelectionStart, SLength = note_txt.SelectionLength;
                 string original = note_txt.SelectedText;
-                string convertedString = null;
                 char letter = '\0';
                 StringBuilder build = new StringBuilder();
-                build.Append(convertedString);
                 // Each letter's case is swapped using invariant mappings, and letters without case
                 // and non-letters are copied unchanged. For example, "aB1" becomes "Ab1".
                 for (int i = 0; i < original.Length; i++)
@@ -238,8 +236,7 @@ namespace Notes_Keeper
                     else
                         build.Append(letter);
                 }
-                convertedString = build.ToString();
-                note_txt.SelectedText = convertedString;
+                note_txt.SelectedText = build.ToString();
                 note_txt.Select(Sstart, SLength);
             }
             catch (Exception exp)
@@ -573,8 +570,7 @@ namespace Notes_Keeper
         private void bracketsToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // The clicked item's text is inserted as-is, replacing the current selection.
-            string bracketItem = e.ClickedItem.Text;
-            note_txt.SelectedText = bracketItem;
+            note_txt.SelectedText = e.ClickedItem.Text;
         }
         private void searchThisNoteForToolStripMenuItem_Click(object sender, EventArgs e)
         {
