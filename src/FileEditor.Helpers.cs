@@ -889,7 +889,7 @@ namespace Notes_Keeper
             rtpc.richTextBox = note_txt;
             rtpc.ShowShowPagePriviewDlg();
         }
-        public void Insert_Table(int col, int row, bool AutoSize)
+        public void Insert_Table(int rows, int columns, bool autoSize)
         {
             int pos = note_txt.SelectionStart;
 
@@ -901,14 +901,14 @@ namespace Notes_Keeper
 
                 iCellSize = 1000; //as a static twip measurement 
 
-                if (AutoSize == true)
-                    iCellSize = (note_txt.ClientSize.Width - 3) / row * 15;
+                if (autoSize)
+                    iCellSize = (note_txt.ClientSize.Width - 3) / columns * 15;
 
-                // Each pass over col emits one table row, and row sets the number of cells in it.
-                for (int i = 0; i < col; i++)
+                // Each pass over rows emits one table row, and columns sets the number of cells in it.
+                for (int i = 0; i < rows; i++)
                 {
                     strTable.Append(@"\trowd\trgaph144");
-                    for (int ii = 1; ii <= row; ii++)
+                    for (int ii = 1; ii <= columns; ii++)
                     {
                         strTable.Append(@"\clbrdrt\brdrw15\brdrs\clbrdrl\brdrw15\brdrs\clbrdrb\brdrw15\brdrs\clbrdrr\brdrw15\brdrs");
 

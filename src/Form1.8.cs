@@ -985,18 +985,18 @@ namespace Notes_Keeper
 			catch (Exception ex) { Error.Log(ex, "Failed to add an image to the note"); }
 		}
 
-		/// <summary>col rows of row cells each, 1000 twips wide or filling the editor.</summary>
-		public void Insert_Table(int col, int row, bool AutoSize)
+		/// <summary>rows table rows of columns cells each, 1000 twips wide or filling the editor.</summary>
+		public void Insert_Table(int rows, int columns, bool autoSize)
 		{
 			int pos = note_txt.SelectionStart;
 			try
 			{
-				int iCellSize = AutoSize ? (note_txt.ClientSize.Width - 3) / row * 15 : 1000;
+				int iCellSize = autoSize ? (note_txt.ClientSize.Width - 3) / columns * 15 : 1000;
 				StringBuilder strTable = new StringBuilder(@"{\rtf1");
-				for (int i = 0; i < col; i++)
+				for (int i = 0; i < rows; i++)
 				{
 					strTable.Append(@"\trowd\trgaph144");
-					for (int ii = 1; ii <= row; ii++)
+					for (int ii = 1; ii <= columns; ii++)
 					{
 						strTable.Append(@"\clbrdrt\brdrw15\brdrs\clbrdrl\brdrw15\brdrs\clbrdrb\brdrw15\brdrs\clbrdrr\brdrw15\brdrs");
 						strTable.Append(@"\cellx" + (ii * iCellSize).ToString());
