@@ -41,16 +41,16 @@ namespace Notes_Keeper
                         note_txt.Text = sr.ReadToEnd();
                         note_txt.ScrollBars = RichTextBoxScrollBars.Both;
                     }
-                    // Disable main child formatting tools
+                    // Disable the formatting toolbar
                     foreach (var item in toolStrip3.Items.OfType<ToolStripItem>())
                         item.Enabled = false;
                     // Enable basic editing tools
                     statB.Enabled = redoB.Enabled = undoB.Enabled = zoominB.Enabled = zoomoutB.Enabled = defaultzoomB.Enabled = true;
-                    // Hide toolstrip main child tools
+                    // Hide the context menu's formatting items
                     protectTextToolStripMenuItem.Visible = formattingToolStripMenuItem1.Visible = fontToolStripMenuItem.Visible =
                     addItemsToolStripMenuItem.Visible = addCharactersToolStripMenuItem.Visible = colorToolStripMenuItem.Visible =
                     toolStripSeparator24.Visible = false;
-                    // Disable Rtl tools
+                    // Disable the file toolbar
                     foreach (var item in toolStrip2.Items.OfType<ToolStripItem>())
                         item.Enabled = false;
                     // Enable Save button
