@@ -206,8 +206,7 @@ namespace Notes_Keeper
             int Sstart = note_txt.SelectionStart, SLength = note_txt.SelectionLength;
             // ToTitleCase follows the current culture and leaves words that are entirely uppercase
             // as they are. For example, "hello WORLD" becomes "Hello WORLD".
-            var text = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo;
-            note_txt.SelectedText = text.ToTitleCase(note_txt.SelectedText);
+            note_txt.SelectedText = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(note_txt.SelectedText);
 
             note_txt.Select(Sstart, SLength);
         }
