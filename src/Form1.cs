@@ -438,7 +438,7 @@ namespace Notes_Keeper
 							}
 							case "LowerCase":
 							{
-								lowwerCaseToolStripMenuItem.ShortcutKeys = mask | mask1;
+								lowerCaseToolStripMenuItem.ShortcutKeys = mask | mask1;
 								break;
 							}
 							case "DateTime":
@@ -479,7 +479,7 @@ namespace Notes_Keeper
 							}
 							case "LowerCase":
 							{
-								lowwerCaseToolStripMenuItem.ShortcutKeys = Keys.None;
+								lowerCaseToolStripMenuItem.ShortcutKeys = Keys.None;
 								break;
 							}
 							case "DateTime":
@@ -561,7 +561,7 @@ namespace Notes_Keeper
 		/// <summary>
 		/// Specify where to continue numbers from
 		/// </summary>
-		private void ContinuNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle style, richTextBoxBulletClass.Paraformat2Numbering numbering)
+		private void ContinueNumbering(richTextBoxBulletClass.Paraformat2NumberingStyle style, richTextBoxBulletClass.Paraformat2Numbering numbering)
 		{
 			using (inputDialog inputDialog = new inputDialog())
 			{

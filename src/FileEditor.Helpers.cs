@@ -29,9 +29,7 @@ namespace Notes_Keeper
             }
             set
             {
-                richTextBoxBulletClass bullet = new richTextBoxBulletClass();
-                bullet.richTextBox = note_txt;
-                bullet.SelectionOrderListlcRomanDP = value;
+                new richTextBoxBulletClass() { richTextBox = note_txt }.SelectionOrderListlcRomanDP = value;
             }
         }
         private int point = -2;
@@ -122,8 +120,7 @@ namespace Notes_Keeper
         private void UpdateFormatHotkeys()
         {
             var root = XDocument.Load(Path.Combine(Data_Folder, "Hotkeys.xml")).Root;
-            var p = root.Elements().Select(n => n);
-            foreach (var it in p)
+            foreach (var it in root.Elements())
             {
                 if (it != null)
                 {
@@ -167,7 +164,7 @@ namespace Notes_Keeper
                                 uPPERCaseToolStripMenuItem.ShortcutKeys = m | key;
                                 break;
                             case "LowerCase":
-                                lowwerCaseToolStripMenuItem.ShortcutKeys = m | key;
+                                lowerCaseToolStripMenuItem.ShortcutKeys = m | key;
                                 break;
                             case "DateTime":
                                 addDateTimeToolStripMenuItem.ShortcutKeys = m | key;
@@ -196,7 +193,7 @@ namespace Notes_Keeper
                             uPPERCaseToolStripMenuItem.ShortcutKeys = Keys.None;
                             break;
                         case "LowerCase":
-                            lowwerCaseToolStripMenuItem.ShortcutKeys = Keys.None;
+                            lowerCaseToolStripMenuItem.ShortcutKeys = Keys.None;
                             break;
                         case "DateTime":
                             addDateTimeToolStripMenuItem.ShortcutKeys = Keys.None;
@@ -233,7 +230,7 @@ namespace Notes_Keeper
         /// The typed start must parse as a short (-32768 to 32767). Other input or Cancel leaves
         /// the numbering unchanged.
         /// </summary>
-        private void ContinuNumbering(
+        private void ContinueNumbering(
         richTextBoxBulletClass.Paraformat2NumberingStyle style,
         richTextBoxBulletClass.Paraformat2Numbering numbering)
         {
@@ -302,15 +299,15 @@ namespace Notes_Keeper
             int MODS = 0;
             if (Properties.Settings.Default.Altmodifier)
             {
-                MODS = MODS | 1;
+                MODS = MODS | (int)KeyModifier.Alt;
             }
             if (Properties.Settings.Default.Ctrlmodifier)
             {
-                MODS = MODS | 2;
+                MODS = MODS | (int)KeyModifier.Control;
             }
             if (Properties.Settings.Default.Shiftmodifier)
             {
-                MODS = MODS | 4;
+                MODS = MODS | (int)KeyModifier.Shift;
             }
             return MODS;
         }
@@ -345,8 +342,7 @@ namespace Notes_Keeper
                 decreaseIndentB.Enabled = note_txt.SelectionIndent > 0;
                 size_cmb.Text = note_txt.SelectionFont.Size.ToString();
 
-                string fontname = r.GetFontName();
-                font_cmb.SelectedItem = fontname;
+                font_cmb.SelectedItem = r.GetFontName();
                 size_cmb.Text = note_txt.SelectionFont.Size.ToString();
 
                 boldB.Checked = boldToolStripMenuItem1.Checked = r.IsBold();
@@ -564,8 +560,7 @@ namespace Notes_Keeper
         }
         public Rectangle GetScreen()
         {
-            var primaryScreen = Screen.PrimaryScreen;
-            return primaryScreen.WorkingArea;
+            return Screen.PrimaryScreen.WorkingArea;
         }
         /// <summary>
         /// Copies whatever is on screen at the box's location, so windows covering it are captured
@@ -831,9 +826,8 @@ namespace Notes_Keeper
                     {
                         // The file goes on the clipboard as a drop list so Paste inserts it into
                         // the note. The previous clipboard content is put back afterwards.
-                        string Image = o.FileName;
                         StringCollection files = new StringCollection();
-                        files.Add(Image);
+                        files.Add(o.FileName);
                         IDataObject dataObj = Clipboard.GetDataObject();
                         Clipboard.SetFileDropList(files);
                         note_txt.Paste();
@@ -895,7 +889,7 @@ namespace Notes_Keeper
             rtpc.richTextBox = note_txt;
             rtpc.ShowPagePreviewDlg();
         }
-        public void Insert_Table(int col, int row, bool AutoSize)
+        public void Insert_Table(int rows, int columns, bool autoSize)
         {
             int pos = note_txt.SelectionStart;
 
@@ -907,14 +901,14 @@ namespace Notes_Keeper
 
                 iCellSize = 1000; //as a static twip measurement 
 
-                if (AutoSize == true)
-                    iCellSize = (note_txt.ClientSize.Width - 3) / row * 15;
+                if (autoSize)
+                    iCellSize = (note_txt.ClientSize.Width - 3) / columns * 15;
 
-                // Each pass over col emits one table row, and row sets the number of cells in it.
-                for (int i = 0; i < col; i++)
+                // Each pass over rows emits one table row, and columns sets the number of cells in it.
+                for (int i = 0; i < rows; i++)
                 {
                     strTable.Append(@"\trowd\trgaph144");
-                    for (int ii = 1; ii <= row; ii++)
+                    for (int ii = 1; ii <= columns; ii++)
                     {
                         strTable.Append(@"\clbrdrt\brdrw15\brdrs\clbrdrl\brdrw15\brdrs\clbrdrb\brdrw15\brdrs\clbrdrr\brdrw15\brdrs");
 
@@ -987,9 +981,9 @@ namespace Notes_Keeper
                 HideCaret(title_txt.Handle);
             }
 
-            // Focus (7 is WM_SETFOCUS), key and left/right mouse messages sent to the form window
+            // Focus, key and left/right mouse messages sent to the form window
             // itself return here. They never reach the hotkey check or base.WndProc.
-            if (m.Msg == 7 || m.Msg == WM_KEYDOWN || m.Msg == WM_KEYUP ||
+            if (m.Msg == WM_SETFOCUS || m.Msg == WM_KEYDOWN || m.Msg == WM_KEYUP ||
                         m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONUP || m.Msg == WM_LBUTTONDBLCLK ||
                        m.Msg == WM_RBUTTONDOWN || m.Msg == WM_RBUTTONUP || m.Msg == WM_RBUTTONDBLCLK)
             {
@@ -1000,8 +994,6 @@ namespace Notes_Keeper
             // holds the virtual key, and both are checked against the values Reg registered.
             if (m.Msg == 0x0312)
             {
-                int id = m.WParam.ToInt32(); // get the id specified at the registration
-
                 int KEYS = (int)m.LParam >> 16 & 0xFFFF; // retrieve high word of lParam
 
                 KeyModifier MODS = (KeyModifier)((int)m.LParam & 0xFFFF); // retrieve low word of lParam

@@ -20,7 +20,7 @@ namespace Notes_Keeper
     public partial class FileEditor : Form
     {
         #region Main Functions
-        private void Form1_Load(object sender, EventArgs e)
+        private void FileEditor_Load(object sender, EventArgs e)
         {
             // A ".rtf" extension in any case loads as rich text. Every other file goes through the
             // plain-text branch, where the formatting tools are disabled. A file that can't be read
@@ -41,17 +41,17 @@ namespace Notes_Keeper
                         note_txt.Text = sr.ReadToEnd();
                         note_txt.ScrollBars = RichTextBoxScrollBars.Both;
                     }
-                    // Disable main child formatting tools
-                    foreach (var item in (from item in toolStrip3.Items.OfType<ToolStripItem>() select item).ToList())
+                    // Disable the formatting toolbar
+                    foreach (var item in toolStrip3.Items.OfType<ToolStripItem>())
                         item.Enabled = false;
                     // Enable basic editing tools
                     statB.Enabled = redoB.Enabled = undoB.Enabled = zoominB.Enabled = zoomoutB.Enabled = defaultzoomB.Enabled = true;
-                    // Hide toolstrip main child tools
+                    // Hide the context menu's formatting items
                     protectTextToolStripMenuItem.Visible = formattingToolStripMenuItem1.Visible = fontToolStripMenuItem.Visible =
                     addItemsToolStripMenuItem.Visible = addCharactersToolStripMenuItem.Visible = colorToolStripMenuItem.Visible =
                     toolStripSeparator24.Visible = false;
-                    // Disable Rtl tools
-                    foreach (var item in (from item in toolStrip2.Items.OfType<ToolStripItem>() select item).ToList())
+                    // Disable the file toolbar
+                    foreach (var item in toolStrip2.Items.OfType<ToolStripItem>())
                         item.Enabled = false;
                     // Enable Save button
                     saveB.Enabled = true;
@@ -129,7 +129,7 @@ namespace Notes_Keeper
             if (note_txt.CanRedo)
                 note_txt.Redo();
         }
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void FileEditor_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_FullScreen.isFullScreen())
                 _FullScreen.ExitFullScreen();
@@ -206,8 +206,7 @@ namespace Notes_Keeper
             int Sstart = note_txt.SelectionStart, SLength = note_txt.SelectionLength;
             // ToTitleCase follows the current culture and leaves words that are entirely uppercase
             // as they are. For example, "hello WORLD" becomes "Hello WORLD".
-            var text = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo;
-            note_txt.SelectedText = text.ToTitleCase(note_txt.SelectedText);
+            note_txt.SelectedText = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(note_txt.SelectedText);
 
             note_txt.Select(Sstart, SLength);
         }
@@ -217,10 +216,8 @@ namespace Notes_Keeper
             {
                 int Sstart = note_txt.SelectionStart, SLength = note_txt.SelectionLength;
                 string original = note_txt.SelectedText;
-                string convertedString = null;
                 char letter = '\0';
                 StringBuilder build = new StringBuilder();
-                build.Append(convertedString);
                 // Each letter's case is swapped using invariant mappings, and letters without case
                 // and non-letters are copied unchanged. For example, "aB1" becomes "Ab1".
                 for (int i = 0; i < original.Length; i++)
@@ -238,8 +235,7 @@ namespace Notes_Keeper
                     else
                         build.Append(letter);
                 }
-                convertedString = build.ToString();
-                note_txt.SelectedText = convertedString;
+                note_txt.SelectedText = build.ToString();
                 note_txt.Select(Sstart, SLength);
             }
             catch (Exception exp)
@@ -460,7 +456,7 @@ namespace Notes_Keeper
             float size = Convert.ToSingle(size_cmb.Text);
             r.SetFontSize(size);
         }
-        private void Form1_KeyUp(object sender, KeyEventArgs e)
+        private void FileEditor_KeyUp(object sender, KeyEventArgs e)
         {
             var previous = Control.ModifierKeys;
             // The modifier state is read from Control.ModifierKeys at key-up. F6 and F7 act only
@@ -573,8 +569,7 @@ namespace Notes_Keeper
         private void bracketsToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // The clicked item's text is inserted as-is, replacing the current selection.
-            string bracketItem = e.ClickedItem.Text;
-            note_txt.SelectedText = bracketItem;
+            note_txt.SelectedText = e.ClickedItem.Text;
         }
         private void searchThisNoteForToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -799,7 +794,7 @@ namespace Notes_Keeper
                 };
                 Process.Start(info);
                 // Environment.Exit ends the process at once without raising FormClosing, so the
-                // full-screen handling in Form1_FormClosing does not run on restart. The new
+                // full-screen handling in FileEditor_FormClosing does not run on restart. The new
                 // instance is started first, before this process exits.
                 Environment.Exit(0);
             }
@@ -808,7 +803,7 @@ namespace Notes_Keeper
                 throw;
             }
         }
-        private void Form1_Resize(object sender, EventArgs e)
+        private void FileEditor_Resize(object sender, EventArgs e)
         {
             // Minimizing hides the window entirely, but only when the MinToTray option is on.
             if (this.WindowState == FormWindowState.Minimized && Properties.Settings.Default.MinToTray)
