@@ -138,7 +138,7 @@ namespace Notes_Keeper {
             } else {
                 ((TagNode) node.Tag).PasswordProtected = 0;
                 treeView1.SelectedNode.ForeColor = SystemColors.WindowText;
-                Switch_Controls(1);
+                Switch_Controls(PaneState.Enable);
             }
         }
         private void note_txt_LinkClicked(object sender, LinkClickedEventArgs e)

@@ -38,7 +38,7 @@ namespace Notes_Keeper
 		TreeNode noteNode, GlobalNode, copiedNode;
 
 		/// <summary>What the right pane shows: the password box, the editor, or no note.</summary>
-		enum stateCustomize { Password, Enable, Disable }
+		enum PaneState { Password, Enable, Disable }
 
 		const int WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_LBUTTONDBLCLK = 0x0203;
 		const int WM_RBUTTONDOWN = 0x0204, WM_RBUTTONUP = 0x0205, WM_RBUTTONDBLCLK = 0x0206;
@@ -83,20 +83,15 @@ namespace Notes_Keeper
 			}
 		}
 
-		private void Switch_Controls(int state)
+		private void Switch_Controls(PaneState state)
 		{
-			Switch_Controls((stateCustomize) state);
-		}
-
-		private void Switch_Controls(stateCustomize state)
-		{
-			panel1.Visible = state == stateCustomize.Password;
-			note_txt.Visible = state != stateCustomize.Password;
-			if (state == stateCustomize.Password)
+			panel1.Visible = state == PaneState.Password;
+			note_txt.Visible = state != PaneState.Password;
+			if (state == PaneState.Password)
 			{
 				panel1.BringToFront();
 			}
-			else if (state == stateCustomize.Disable)
+			else if (state == PaneState.Disable)
 			{
 				DisableToolStrips();
 			}
@@ -123,11 +118,11 @@ namespace Notes_Keeper
 					}
 				}
 				UpdateColors();
-				Switch_Controls(stateCustomize.Disable);
+				Switch_Controls(PaneState.Disable);
 			}
 			catch (ArgumentException ex)
 			{
-				Switch_Controls(stateCustomize.Disable);
+				Switch_Controls(PaneState.Disable);
 				if (ex.Message == Properties.Settings.Default.DatabaseName + " database doesn't exists")
 				{
 					MessageBox.Show(Properties.Settings.Default.DatabaseName + " database doesn't exists" +

@@ -827,7 +827,7 @@ namespace Notes_Keeper
 			this.statusStrip1.Renderer = new MySR();
 			this.tree_toolStrip.Renderer = new MySR();
 			this._FullScreen = new FullScreen(this);
-			this.Switch_Controls(1);
+			this.Switch_Controls(PaneState.Enable);
 			this.SearchForm = new SearchForm();
 			this.SearchForm.Find += new SearchForm.Callback(this.Search_Find);
 			this.SearchForm.Close += new SearchForm.Exit(this.SearchForm_Close);

@@ -85,7 +85,7 @@ namespace Notes_Keeper {
                 if (ds_pass.Equals(pass, StringComparison.Ordinal)) {
                     // To focus textbox
                     this.password_txt.Clear();
-                    this.Switch_Controls(1);
+                    this.Switch_Controls(PaneState.Enable);
                     this.password_txt.BackColor = SystemColors.Window;
                     this.note_txt.Focus();
                 } else {

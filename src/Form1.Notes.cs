@@ -325,11 +325,11 @@ namespace Notes_Keeper
 
                     #endregion
 
-                    Switch_Controls(isPasswordProtected ? 0 : 1);
+                    Switch_Controls(isPasswordProtected ? PaneState.Password : PaneState.Enable);
                 }
                 else
                 {
-                    Switch_Controls(1);
+                    Switch_Controls(PaneState.Enable);
                 }
 
                 RetrieveNote(id);

@@ -672,7 +672,7 @@ namespace Notes_Keeper
 				note_txt.Clear();
 				note_txt.BackColor = Color.LightGray;
 				title_txt.ReadOnly = note_txt.ReadOnly = bReadOnly = true;
-				Switch_Controls(stateCustomize.Disable);
+				Switch_Controls(PaneState.Disable);
 				addtofavB.Checked = false;
 				addtofavB.Enabled = editTagsB.Enabled = false;
 				Text = finalVersion;

@@ -128,7 +128,7 @@ namespace Notes_Keeper.Tests
         {
             using (var ruler = new TextRuler { Width = 600 })
             {
-                // Form1.4.cs's handlers: millimetres back to pixels for the selected paragraph.
+                // Form1.Commands.cs's handlers: millimetres back to pixels for the selected paragraph.
                 int indent = -1, hanging = -1;
                 int[] tabs = null;
                 ruler.LeftIndentChanging += v => indent = (int)(ruler.LeftIndent * ruler.DotsPerMillimeter);
