@@ -31,7 +31,7 @@ namespace Notes_Keeper
 		string finalVersion, openedFilePath, oldKey;
 		RichTextBoxFinds oldFinds;
 		int cartPos;
-		/// <summary>-1 id, 0 position, 1 title, 2 newest created, 3 newest modified (see Run).</summary>
+		/// <summary>-1 id, 0 position, 1 title, 2 newest created, 3 newest modified (see AddChildNodes).</summary>
 		int sortType;
 		long openedNodeId;
 		/// <summary>The note open in the editor; GlobalNode is the item shown, a folder or a note.</summary>
@@ -64,7 +64,7 @@ namespace Notes_Keeper
 		/// Shows the selected item: a folder's item counts, or the note itself. The tree's context
 		/// menu follows the kind of item.
 		/// </summary>
-		private void NOTES(TreeNode node)
+		private void ShowItem(TreeNode node)
 		{
 			GlobalNode = node;
 			var info = (TagNode) node.Tag;
@@ -371,7 +371,7 @@ namespace Notes_Keeper
 			if (node.Nodes.ContainsKey("Leaf"))
 			{
 				node.Nodes.Clear();
-				Run(node, ((TagNode) node.Tag).Id);
+				AddChildNodes(node, ((TagNode) node.Tag).Id);
 			}
 
 			foreach (TreeNode child in node.Nodes)

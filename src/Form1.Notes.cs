@@ -173,7 +173,7 @@ namespace Notes_Keeper
         private void PreFindItem(long idToSelect)
         {
             // Every SelectedNode assignment in FindItem raises BeforeSelect and AfterSelect, so
-            // CloseNote and NOTES run for each folder on the path. BeginUpdate only suppresses
+            // CloseNote and ShowItem run for each folder on the path. BeginUpdate only suppresses
             // repainting.
             treeView1.BeginUpdate();
             FindItem(treeView1.Nodes[0], idToSelect);
@@ -681,10 +681,10 @@ namespace Notes_Keeper
 
             decryptNotesWithOldMethodToolStripMenuItem.Visible = toolStripMenuItem5.Visible = false;
 
-            // Only nodes whose id is -1 or greater are opened through NOTES.
+            // Only nodes whose id is -1 or greater are opened through ShowItem.
             if (node.Tag != null && ((TagNode)node.Tag).Id >= -1)
             {
-                NOTES(node);
+                ShowItem(node);
             }
 
             // Tag nodes get their own context menu, and the editing toolstrips are disabled.

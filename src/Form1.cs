@@ -718,7 +718,7 @@ namespace Notes_Keeper
 			Cursor.Current = Cursors.Default;
 		}
 
-		private void Run(TreeNode branch, long fid)
+		private void AddChildNodes(TreeNode branch, long fid)
 		{
 			using (SQLiteConnection m_dbConnection = new SQLiteConnection(connectionString, true))
 			{
@@ -848,7 +848,7 @@ namespace Notes_Keeper
 				long fid = ((TagNode) branch.Tag).Id;
 				if (!passwordProtected)
 				{
-					Run(branch, fid);
+					AddChildNodes(branch, fid);
 				}
 				else
 				{
@@ -866,7 +866,7 @@ namespace Notes_Keeper
 							// PopulateRootTree cleared it.
 							if (password.Equals(passwordExists, StringComparison.Ordinal))
 							{
-								Run(branch, fid);
+								AddChildNodes(branch, fid);
 							}
 							else
 							{
@@ -920,7 +920,7 @@ namespace Notes_Keeper
 								long oid = Convert.ToInt64(reader["id"]);
 								var oname = reader["title"].ToString();
 								var ft = reader["filetype"].ToString();
-								// As in Run, a NULL or non-numeric passwordProtected counts as 0.
+								// As in AddChildNodes, a NULL or non-numeric passwordProtected counts as 0.
 								int.TryParse(reader["passwordProtected"].ToString(), out int passwordProtected);
 								var iconPath = reader["icon"].ToString();
 
