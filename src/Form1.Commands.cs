@@ -384,7 +384,7 @@ namespace Notes_Keeper {
                         note_txt.ReadOnly = title_txt.ReadOnly = bReadOnly = false;
                         await Helper.MarkAsLockedAsync(node_id, false);
                 		await Helper.ToggleEncryptedStatusAsync(node_id, "0");
-                		Update(noteNode);
+                		UpdateNote(noteNode);
                         encryptnoteB.Enabled = true;
                         decryptnoteB.Enabled = false;
                     }
@@ -402,7 +402,7 @@ namespace Notes_Keeper {
                         note_txt.Text = EncryptText.Encrypt(note_txt.Text);
 			            await Helper.MarkAsLockedAsync(node_id, true);
                 		await Helper.ToggleEncryptedStatusAsync(node_id, "1");
-                		Update(noteNode);
+                		UpdateNote(noteNode);
                         LockNoteNow(true);
                         encryptnoteB.Enabled = false;
                         decryptnoteB.Enabled = true;

@@ -230,14 +230,14 @@ namespace Notes_Keeper
 		private void AddEmptyNote()
 		{
 			TreeNode node = treeView1.SelectedNode;
-			Save(((TagNode) (((TagNode) node.Tag).FileType == "folder" ? node : node.Parent).Tag).Id, string.Empty);
+			SaveNewNote(((TagNode) (((TagNode) node.Tag).FileType == "folder" ? node : node.Parent).Tag).Id, string.Empty);
 		}
 
 		private void AddNoteFromClipboard()
 		{
 			TreeNode node = treeView1.SelectedNode;
 			string body = Clipboard.ContainsText(TextDataFormat.Rtf) ? Clipboard.GetText(TextDataFormat.Rtf) : Clipboard.GetText();
-			Save(((TagNode) (((TagNode) node.Tag).FileType == "folder" ? node : node.Parent).Tag).Id, body);
+			SaveNewNote(((TagNode) (((TagNode) node.Tag).FileType == "folder" ? node : node.Parent).Tag).Id, body);
 		}
 
 		/// <summary>A .txt or .rtf file becomes a new note in folder.</summary>
@@ -248,7 +248,7 @@ namespace Notes_Keeper
 				if (openFile.ShowDialog() == DialogResult.OK)
 				{
 					treeView1.SelectedNode = folder;
-					Save(((TagNode) folder.Tag).Id, File.ReadAllText(openFile.FileName));
+					SaveNewNote(((TagNode) folder.Tag).Id, File.ReadAllText(openFile.FileName));
 				}
 			}
 		}
@@ -267,7 +267,7 @@ namespace Notes_Keeper
 					{
 						using (SQLiteCommand command = new SQLiteCommand(m_dbConnection))
 						{
-							// The id is reused from the deleted table as Save does.
+							// The id is reused from the deleted table as SaveNewNote does.
 							command.CommandText = "INSERT INTO note (id, title, encrypted, filetype, passwordProtected, tags, created, modified, fid, tfid, position) values ((ifnull((select min(id) from deleted), (select (ifnull(max(id),0) + 1) from note))), 'New folder', 0, 'folder', 0, '', (SELECT datetime('now','localtime')), (SELECT datetime('now','localtime')), @fid, @fid, @pos)";
 							command.Parameters.Add("@fid", DbType.Int64).Value = fid;
 							command.Parameters.Add("@pos", DbType.Int32).Value = pos;
@@ -722,7 +722,7 @@ namespace Notes_Keeper
 			note_txt.SelectionBackColor = e.Color;
 		}
 
-		/// <summary>The whole note's background; Update saves it with the note.</summary>
+		/// <summary>The whole note's background; UpdateNote saves it with the note.</summary>
 		private void f_ColorSelected_backgroundcolor(object sender, ColorSelectedArg e)
 		{
 			note_txt.BackColor = e.Color;

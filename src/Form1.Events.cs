@@ -630,7 +630,7 @@ namespace Notes_Keeper
 
 		private void newToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
-			this.Save(0L, string.Empty);
+			this.SaveNewNote(0L, string.Empty);
 			this.note_txt.Focus();
 		}
 

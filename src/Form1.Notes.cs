@@ -22,7 +22,7 @@ namespace Notes_Keeper
 {
     public partial class Form1 : Form
     {
-        private async void Save(long fid, string noteBody)
+        private async void SaveNewNote(long fid, string noteBody)
         {
             string rtfBody = noteBody;
             string textBody = noteBody;
@@ -109,7 +109,7 @@ namespace Notes_Keeper
             if (!Visible)
                 ShowMe();
         }
-        private void Update(TreeNode node)
+        private void UpdateNote(TreeNode node)
         {
             long id = ((TagNode)node.Tag).Id;
             string rtf = note_txt.Rtf;
@@ -168,7 +168,7 @@ namespace Notes_Keeper
 
             var info = (TagNode)node.Tag;
             if (Text.StartsWith("*") && info.FileType != "folder" && edit)
-                Update(node);
+                UpdateNote(node);
         }
         private void PreFindItem(long idToSelect)
         {
