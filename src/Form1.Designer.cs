@@ -404,7 +404,7 @@ namespace Notes_Keeper
 
             // MergeIndex 0 and 1: the recycle bin itself; above 1: an item in it
             this.emptyRecycleBinToolStripMenuItem = new ToolStripMenuItem("&Empty the recycle bin", null, this.emptyRecycleBinToolStripMenuItem_Click) { MergeIndex = 0 };
-            this.sendToRecycleBinToolStripMenuItem2 = new ToolStripMenuItem("&Send the cut item here", null, this.pasteToolStripMenuItem2_Click) { MergeIndex = 1 };
+            this.sendToRecycleBinToolStripMenuItem2 = new ToolStripMenuItem("&Send the cut item here", null, this.sendToRecycleBinToolStripMenuItem2_Click) { MergeIndex = 1 };
             this.restoreToolStripMenuItem = new ToolStripMenuItem("&Restore", null, this.restoreToolStripMenuItem_Click) { MergeIndex = 2 };
             this.file_RecycleBin_cm = new ContextMenuStrip(this.components);
             this.file_RecycleBin_cm.Items.AddRange(new ToolStripItem[] { this.emptyRecycleBinToolStripMenuItem, this.sendToRecycleBinToolStripMenuItem2,

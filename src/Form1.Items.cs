@@ -17,10 +17,10 @@ namespace Notes_Keeper
 
 		private void setIconToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			using (IconSelector is2 = new IconSelector(((TagNode)treeView1.SelectedNode.Tag).Id))
+			using (IconSelector iconSelector = new IconSelector(((TagNode)treeView1.SelectedNode.Tag).Id))
 			{
-				is2.SaveIcon += new IconSelector.Callback(Icon_GetIcon);
-				is2.Apply += new IconSelector.Callback(async (string path) => {
+				iconSelector.SaveIcon += new IconSelector.Callback(Icon_GetIcon);
+				iconSelector.Apply += new IconSelector.Callback(async (string path) => {
 					try
 					{
 						string fileName = Path.GetFileName(path);
@@ -51,7 +51,7 @@ namespace Notes_Keeper
 					}
 				});
 
-				is2.ClearIcon += new IconSelector.CallbackC(async () => {
+				iconSelector.ClearIcon += new IconSelector.CallbackC(async () => {
 					try
 					{
 						long nodeID = ((TagNode)noteNode.Tag).Id;
@@ -78,7 +78,7 @@ namespace Notes_Keeper
 						Error.Log(ex, null);
 					}
 				});
-				is2.ShowDialog();
+				iconSelector.ShowDialog();
 			}
 		}
 
@@ -181,15 +181,15 @@ namespace Notes_Keeper
 
 		#region Cut_and_Copy
 
-		private async void pasteToolStripMenuItem2_Click(object sender, EventArgs e)
+		private async void sendToRecycleBinToolStripMenuItem2_Click(object sender, EventArgs e)
 		{
 			try
             {
-					bool isLocked = ((TagNode)copiedNode.Tag).isPasswordProtected;
+					bool isProtected = ((TagNode)copiedNode.Tag).isPasswordProtected;
 					bool isEncrypted = Helper.IsEncrypted(((TagNode)copiedNode.Tag).Id);
-					bool isPassworded = Helper.isNoteLocked(((TagNode)copiedNode.Tag).Id);
+					bool isLocked = Helper.isNoteLocked(((TagNode)copiedNode.Tag).Id);
 
-					if (isLocked | isEncrypted | isPassworded)
+					if (isProtected | isEncrypted | isLocked)
 					{
 						MessageBox.Show("You can't delete encrypted, password protected or locked notes." +
 									"\n\nPlease un-encrypt it or remove the password or unlock it"
