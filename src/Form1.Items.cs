@@ -248,12 +248,12 @@ namespace Notes_Keeper
 		private void extractAllToFolderToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			long nodeId = 0;
-			string fileLocation = ((TreeView)(treeView1)).SelectedNode.Text;
+			string folderName = treeView1.SelectedNode.Text;
 			// The root node's text is the database name. In that case nodeId stays 0 and the whole
 			// database is the export source.
-			if (fileLocation != DBNameWithoutExt)
+			if (folderName != DBNameWithoutExt)
 			{
-				nodeId = ((TagNode)((TreeView)(treeView1)).SelectedNode.Tag).Id;
+				nodeId = ((TagNode)treeView1.SelectedNode.Tag).Id;
 			}
             using (new CenterWinDialog(this))
             {
@@ -262,7 +262,7 @@ namespace Notes_Keeper
 					if (folderD.ShowDialog() == DialogResult.OK)
 					{
 						string path = folderD.SelectedPath;
-						using (var ex = new ExportAll(nodeId, fileLocation, path))
+						using (var ex = new ExportAll(nodeId, folderName, path))
 						{
 							ex.RunWorkerAsync();
 						}
@@ -273,8 +273,8 @@ namespace Notes_Keeper
 
 		private void exportToADBToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			long nodeId = ((TagNode)((TreeView)(treeView1)).SelectedNode.Tag).Id;
-			string nodeText = ((TreeView)(treeView1)).SelectedNode.Text;
+			long nodeId = ((TagNode)treeView1.SelectedNode.Tag).Id;
+			string nodeText = treeView1.SelectedNode.Text;
 			using (var form = new ExportToDB(nodeId, nodeText))
 			{
 				form.ShowDialog();
