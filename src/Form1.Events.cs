@@ -129,20 +129,18 @@ namespace Notes_Keeper
 			long id = ((TagNode)treeNode.Tag).Id;
 			long tfid = await Helper.GetTfidAsync(id);
 			string type = ((TagNode)treeNode.Tag).FileType;
-			bool flag = await DatabaseActions.RestoreItemAsync(id, tfid);
+			bool restored = await DatabaseActions.RestoreItemAsync(id, tfid);
 			this.treeView1.BeginUpdate();
 			treeNode?.Remove();
 			this.treeView1.EndUpdate();
-			bool flag2 = tfid == 0L || !flag;
-			if (flag2)
+			if (tfid == 0L || !restored)
 			{
 				TreeNode treeNode2 = new TreeNode
 				{
 					Text = treeNode.Text,
 					Tag = new TagNode(id, ((TagNode)treeNode.Tag).FileType, ((TagNode)treeNode.Tag).Icon, ((TagNode)treeNode.Tag).PasswordProtected)
 				};
-				bool type2 = type.Equals("folder", StringComparison.OrdinalIgnoreCase);
-				if (type2)
+				if (type.Equals("folder", StringComparison.OrdinalIgnoreCase))
 				{
 					treeNode2.ImageIndex = 0;
 					treeNode2.SelectedImageIndex = 0;
@@ -171,8 +169,7 @@ namespace Notes_Keeper
 					Text = treeNode.Text,
 					Tag = new TagNode(id, ((TagNode)treeNode.Tag).FileType, ((TagNode)treeNode.Tag).Icon, ((TagNode)treeNode.Tag).PasswordProtected)
 				};
-				bool flag3 = type.Equals("folder", StringComparison.OrdinalIgnoreCase);
-				if (flag3)
+				if (type.Equals("folder", StringComparison.OrdinalIgnoreCase))
 				{
 					treeNode4.ImageIndex = 0;
 					treeNode4.SelectedImageIndex = 0;
