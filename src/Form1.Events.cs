@@ -201,9 +201,9 @@ namespace Notes_Keeper
 
 		private void lockB_CheckedChanged(object sender, EventArgs e)
 		{
-			this.lockB.Text = (this.lockNoteToolStripMenuItem.Text = ((((ToolStripButton)sender).Checked == true) ? "Unlock the note" : "Lock the note"));
-			this.lockB.ToolTipText = (this.lockNoteToolStripMenuItem.ToolTipText = ((((ToolStripButton)sender).Checked == true) ? "Unlock the note\nF8" : "Lock the note\nF8"));
-			this.lockNoteToolStripMenuItem.Image = (this.lockB.Image = ((((ToolStripButton)sender).Checked == true) ? global::Notes_Keeper.Properties.Resources.Lock_Unlock_icon : global::Notes_Keeper.Properties.Resources.Lock_Lock_icon));
+			this.lockB.Text = (this.lockNoteToolStripMenuItem.Text = (((ToolStripButton)sender).Checked ? "Unlock the note" : "Lock the note"));
+			this.lockB.ToolTipText = (this.lockNoteToolStripMenuItem.ToolTipText = (((ToolStripButton)sender).Checked ? "Unlock the note\nF8" : "Lock the note\nF8"));
+			this.lockNoteToolStripMenuItem.Image = (this.lockB.Image = (((ToolStripButton)sender).Checked ? global::Notes_Keeper.Properties.Resources.Lock_Unlock_icon : global::Notes_Keeper.Properties.Resources.Lock_Lock_icon));
 			this.modeL.Text = (this.lockB.Checked ? "Freeze mode" : "Edit mode");
 			this.lockMode = this.lockB.Checked;
 		}
@@ -386,9 +386,9 @@ namespace Notes_Keeper
 									"-6"
 								}.Contains(e.Node.Name))
 								{
-									int treeCountAsync = Helper.GetTotalItemsInFolder(id);
-									e.Node.ImageIndex = ((treeCountAsync > 0) ? 7 : 8);
-									e.Node.SelectedImageIndex = ((treeCountAsync > 0) ? 7 : 8);
+									int itemCount = Helper.GetTotalItemsInFolder(id);
+									e.Node.ImageIndex = ((itemCount > 0) ? 7 : 8);
+									e.Node.SelectedImageIndex = ((itemCount > 0) ? 7 : 8);
 								}
 							}
 							else
@@ -417,9 +417,9 @@ namespace Notes_Keeper
 						"-6"
 					}.Contains(e.Node.Name))
 					{
-						int treeCountAsync = Helper.GetTotalItemsInFolder(id);
-						e.Node.ImageIndex = ((treeCountAsync > 0) ? 7 : 8);
-						e.Node.SelectedImageIndex = ((treeCountAsync > 0) ? 7 : 8);
+						int itemCount = Helper.GetTotalItemsInFolder(id);
+						e.Node.ImageIndex = ((itemCount > 0) ? 7 : 8);
+						e.Node.SelectedImageIndex = ((itemCount > 0) ? 7 : 8);
 					}
 				}
 			}
@@ -749,14 +749,13 @@ namespace Notes_Keeper
 
 		private void LineSpacing_cmb_DropDownOpening(object sender, EventArgs e)
 		{
-			Tuple<byte, int> selectionLineSpacing = this.r.GetSelectionLineSpacing();
-			int item2 = selectionLineSpacing.Item2;
-			this.oneptB.Checked = (item2 == 0);
-			this.one50ptB.Checked = (item2 == 30);
-			this.twoptB.Checked = (item2 == 40);
-			this.one15ptB.Checked = (item2 == 23);
-			this.two50ptB.Checked = (item2 == 50);
-			this.threeptB.Checked = (item2 == 60);
+			int lineSpacing = this.r.GetSelectionLineSpacing().Item2;
+			this.oneptB.Checked = (lineSpacing == 0);
+			this.one50ptB.Checked = (lineSpacing == 30);
+			this.twoptB.Checked = (lineSpacing == 40);
+			this.one15ptB.Checked = (lineSpacing == 23);
+			this.two50ptB.Checked = (lineSpacing == 50);
+			this.threeptB.Checked = (lineSpacing == 60);
 		}
 
 		private void Form1_Deactivate(object sender, EventArgs e)
