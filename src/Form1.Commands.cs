@@ -267,13 +267,10 @@ namespace Notes_Keeper {
         }
         private void editTagsB_Click(object sender, EventArgs e)
         {
-            int UserChoice_ContractTagBar = 1;
             try {
                 if (FilesPanel.Visible) { tagsPanel.BringToFront(); }
                 if (tagsPanel.Visible) {
-                    if (tagsPanel.Visible == (UserChoice_ContractTagBar == 1)) {
-                        tagsPanel.Visible = false;
-                    }
+                    tagsPanel.Visible = false;
                 } else {
                     long rootId = ((TagNode) GlobalNode.Tag).Id;
                     tagsPanel.Visible = true;
@@ -394,11 +391,11 @@ namespace Notes_Keeper {
         }
         private async void encryptnoteB_Click(object sender, EventArgs e)
         {
-            using (var pass_enow = new ConfirmPasswordBox()) {
-                if (pass_enow.ShowDialog() == DialogResult.OK) {
+            using (var passwordBox = new ConfirmPasswordBox()) {
+                if (passwordBox.ShowDialog() == DialogResult.OK) {
                     try {
                         long node_id = ((TagNode) noteNode.Tag).Id;
-                        note_txt.Text = EncryptText.Encrypt(note_txt.Rtf, pass_enow.Password);
+                        note_txt.Text = EncryptText.Encrypt(note_txt.Rtf, passwordBox.Password);
                         note_txt.Text = EncryptText.Encrypt(note_txt.Text);
 			            await Helper.MarkAsLockedAsync(node_id, true);
                 		await Helper.ToggleEncryptedStatusAsync(node_id, "1");
