@@ -187,9 +187,9 @@ namespace Notes_Keeper
         private void FindItem(TreeNode tree, long idToSelect)
         {
             parents.Clear();
-            parents.Add(Convert.ToInt64(idToSelect));
+            parents.Add(idToSelect);
 
-            GetParents(Convert.ToInt64(idToSelect));
+            GetParents(idToSelect);
 
             if (parents.Last() == 0)
             {

@@ -175,7 +175,7 @@ namespace Notes_Keeper
 			treeView1.Nodes[0].Tag = new TagNode(0, "folder", null, 0);
 			treeView1.Nodes[1].Tag = new TagNode(-6, "", null, 0);
 			treeView1.Nodes[2].Tag = new TagNode(-1, "folder", null, 0);
-			allowVisible = (Properties.Settings.Default.StartMinimized == 1) ? false : true;
+			allowVisible = Properties.Settings.Default.StartMinimized != 1;
 
 			int modifier = 0;
 			if (Properties.Settings.Default.Altmodifier)
@@ -211,28 +211,28 @@ namespace Notes_Keeper
 
 			if (!File.Exists(logPath))
 			{
-				var plant = new XDocument();
+				var document = new XDocument();
 				var root = new XElement("Errors");
-				plant.Add(root);
-				plant.Save(logPath);
+				document.Add(root);
+				document.Save(logPath);
 			}
 
 			string hotKeysPath = Path.Combine(Data_Folder, "Hotkeys.xml");
 			if (!File.Exists(hotKeysPath))
 			{
-				var plant = new XDocument();
+				var document = new XDocument();
 				var root = new XElement("Hotkeys");
-				plant.Add(root);
-				plant.Save(hotKeysPath);
+				document.Add(root);
+				document.Save(hotKeysPath);
 			}
 
 			string customFormatsPath = Path.Combine(Data_Folder, "DateFormats.xml");
 			if (!File.Exists(customFormatsPath))
 			{
-				var plant = new XDocument();
+				var document = new XDocument();
 				var root = new XElement("Formats");
-				plant.Add(root);
-				plant.Save(customFormatsPath);
+				document.Add(root);
+				document.Save(customFormatsPath);
 			}
 
 			Init();
