@@ -458,13 +458,13 @@ namespace Notes_Keeper
 					{
 						foreach (ListViewItem item in FilesLV.Items)
 						{
-							string path = item.SubItems[0].Text,
-							dirPath = item.Tag?.ToString();
+							string name = item.SubItems[0].Text,
+							filePath = item.Tag?.ToString();
 
 							// Tag holds either a saved row's integer id, set when the panel loads,
 							// or a full file path for a file picked since. Only non-integer tags
 							// are inserted, so files already stored are not added a second time.
-							if (!int.TryParse(dirPath, out var _))
+							if (!int.TryParse(filePath, out var _))
 							{
 								using (var command = new SQLiteCommand(m_dbConnection))
 								{
@@ -472,8 +472,8 @@ namespace Notes_Keeper
 									// inside the insert. On an empty table ifnull gives 0, so the
 									// first file gets id 1.
 									command.CommandText = "insert into files (id, name, file, nid) values ((select (ifnull(max(id),0) + 1) from files),@name, @file, @nid)";
-									command.Parameters.Add("@name", DbType.String).Value = path;
-									command.Parameters.Add("@file", DbType.Binary).Value = File.ReadAllBytes(dirPath);
+									command.Parameters.Add("@name", DbType.String).Value = name;
+									command.Parameters.Add("@file", DbType.Binary).Value = File.ReadAllBytes(filePath);
 									command.Parameters.Add("@nid", DbType.Int64).Value = id;
 
 									await command.ExecuteNonQueryAsync();
@@ -505,11 +505,10 @@ namespace Notes_Keeper
 					foreach (string file in dialog.FileNames)
 					{
 						string filename = Path.GetFileName(file);
-						string dirPath = file;
 
 						ListViewItem item = new ListViewItem(filename)
 						{
-							Tag = dirPath
+							Tag = file
 						};
 
 						FilesLV.Items.Add(item);
@@ -600,11 +599,11 @@ namespace Notes_Keeper
 									// The id is stored as a boxed int, which is what the
 									// int.TryParse checks on Tag.ToString() rely on to recognise
 									// saved rows.
-									int fid = Convert.ToInt32(reader["id"]);
+									int fileId = Convert.ToInt32(reader["id"]);
 
 									var newItem = new ListViewItem(name)
 									{
-										Tag = fid
+										Tag = fileId
 									};
 									FilesLV.Items.Add(newItem);
 								}
@@ -677,11 +676,10 @@ namespace Notes_Keeper
 			foreach (string file in (string[])e.Data.GetData(DataFormats.FileDrop))
 			{
 				string filename = Path.GetFileName(file);
-				string dirPath = file;
 
 				ListViewItem item = new ListViewItem(filename)
 				{
-					Tag = dirPath
+					Tag = file
 				};
 
 				FilesLV.Items.Add(item);
