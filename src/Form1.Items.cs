@@ -241,7 +241,7 @@ namespace Notes_Keeper
         {
             sendToRecycleBinToolStripMenuItem2.Enabled = cutCopyOperationEnabled;
         }
-		#endregion Cut_&_Copy
+		#endregion Cut_and_Copy
 
 		#region IMPORT_EXPORT
 

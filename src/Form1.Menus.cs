@@ -194,7 +194,7 @@ namespace Notes_Keeper {
         }
         #endregion db_file_view_info
 
-        #region form_text_changes_on_tittlebar
+        #region form_text_changes_on_titlebar
 
         // to enable saving only while the title shows * for unsaved changes
         private void Form1_TextChanged(object sender, EventArgs e) {
@@ -205,7 +205,7 @@ namespace Notes_Keeper {
                 autosave_timer.Stop();
             }
         }
-        #endregion form_text_changes_on_tittlebar
+        #endregion form_text_changes_on_titlebar
 
         #region delete_entry      
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -556,7 +556,7 @@ namespace Notes_Keeper
 
 		#endregion Lock note
 
-		#region Bullets ang numbering
+		#region Bullets and numbering
 
 		/// <summary>
 		/// Specify where to continue numbers from
@@ -578,7 +578,7 @@ namespace Notes_Keeper
 		}
 
 
-		#endregion Bullets ang numbering
+		#endregion Bullets and numbering
 
 		#region Else
 
