@@ -175,7 +175,7 @@ namespace Notes_Keeper
 			treeView1.Nodes[0].Tag = new TagNode(0, "folder", null, 0);
 			treeView1.Nodes[1].Tag = new TagNode(-6, "", null, 0);
 			treeView1.Nodes[2].Tag = new TagNode(-1, "folder", null, 0);
-			allowVisible = (Properties.Settings.Default.StartMinimized == 1) ? false : true;
+			allowVisible = Properties.Settings.Default.StartMinimized != 1;
 
 			int modifier = 0;
 			if (Properties.Settings.Default.Altmodifier)
@@ -211,28 +211,28 @@ namespace Notes_Keeper
 
 			if (!File.Exists(logPath))
 			{
-				var plant = new XDocument();
+				var document = new XDocument();
 				var root = new XElement("Errors");
-				plant.Add(root);
-				plant.Save(logPath);
+				document.Add(root);
+				document.Save(logPath);
 			}
 
 			string hotKeysPath = Path.Combine(Data_Folder, "Hotkeys.xml");
 			if (!File.Exists(hotKeysPath))
 			{
-				var plant = new XDocument();
+				var document = new XDocument();
 				var root = new XElement("Hotkeys");
-				plant.Add(root);
-				plant.Save(hotKeysPath);
+				document.Add(root);
+				document.Save(hotKeysPath);
 			}
 
 			string customFormatsPath = Path.Combine(Data_Folder, "DateFormats.xml");
 			if (!File.Exists(customFormatsPath))
 			{
-				var plant = new XDocument();
+				var document = new XDocument();
 				var root = new XElement("Formats");
-				plant.Add(root);
-				plant.Save(customFormatsPath);
+				document.Add(root);
+				document.Save(customFormatsPath);
 			}
 
 			Init();
@@ -556,7 +556,7 @@ namespace Notes_Keeper
 
 		#endregion Lock note
 
-		#region Bullets ang numbering
+		#region Bullets and numbering
 
 		/// <summary>
 		/// Specify where to continue numbers from
@@ -578,7 +578,7 @@ namespace Notes_Keeper
 		}
 
 
-		#endregion Bullets ang numbering
+		#endregion Bullets and numbering
 
 		#region Else
 
@@ -672,7 +672,7 @@ namespace Notes_Keeper
 				note_txt.Clear();
 				note_txt.BackColor = Color.LightGray;
 				title_txt.ReadOnly = note_txt.ReadOnly = bReadOnly = true;
-				Switch_Controls(stateCustomize.Disable);
+				Switch_Controls(PaneState.Disable);
 				addtofavB.Checked = false;
 				addtofavB.Enabled = editTagsB.Enabled = false;
 				Text = finalVersion;
@@ -718,7 +718,7 @@ namespace Notes_Keeper
 			Cursor.Current = Cursors.Default;
 		}
 
-		private void Run(TreeNode branch, long fid)
+		private void AddChildNodes(TreeNode branch, long fid)
 		{
 			using (SQLiteConnection m_dbConnection = new SQLiteConnection(connectionString, true))
 			{
@@ -848,7 +848,7 @@ namespace Notes_Keeper
 				long fid = ((TagNode) branch.Tag).Id;
 				if (!passwordProtected)
 				{
-					Run(branch, fid);
+					AddChildNodes(branch, fid);
 				}
 				else
 				{
@@ -866,7 +866,7 @@ namespace Notes_Keeper
 							// PopulateRootTree cleared it.
 							if (password.Equals(passwordExists, StringComparison.Ordinal))
 							{
-								Run(branch, fid);
+								AddChildNodes(branch, fid);
 							}
 							else
 							{
@@ -920,7 +920,7 @@ namespace Notes_Keeper
 								long oid = Convert.ToInt64(reader["id"]);
 								var oname = reader["title"].ToString();
 								var ft = reader["filetype"].ToString();
-								// As in Run, a NULL or non-numeric passwordProtected counts as 0.
+								// As in AddChildNodes, a NULL or non-numeric passwordProtected counts as 0.
 								int.TryParse(reader["passwordProtected"].ToString(), out int passwordProtected);
 								var iconPath = reader["icon"].ToString();
 

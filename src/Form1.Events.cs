@@ -129,20 +129,18 @@ namespace Notes_Keeper
 			long id = ((TagNode)treeNode.Tag).Id;
 			long tfid = await Helper.GetTfidAsync(id);
 			string type = ((TagNode)treeNode.Tag).FileType;
-			bool flag = await DatabaseActions.RestoreItemAsync(id, tfid);
+			bool restored = await DatabaseActions.RestoreItemAsync(id, tfid);
 			this.treeView1.BeginUpdate();
 			treeNode?.Remove();
 			this.treeView1.EndUpdate();
-			bool flag2 = tfid == 0L || !flag;
-			if (flag2)
+			if (tfid == 0L || !restored)
 			{
 				TreeNode treeNode2 = new TreeNode
 				{
 					Text = treeNode.Text,
 					Tag = new TagNode(id, ((TagNode)treeNode.Tag).FileType, ((TagNode)treeNode.Tag).Icon, ((TagNode)treeNode.Tag).PasswordProtected)
 				};
-				bool type2 = type.Equals("folder", StringComparison.OrdinalIgnoreCase);
-				if (type2)
+				if (type.Equals("folder", StringComparison.OrdinalIgnoreCase))
 				{
 					treeNode2.ImageIndex = 0;
 					treeNode2.SelectedImageIndex = 0;
@@ -171,8 +169,7 @@ namespace Notes_Keeper
 					Text = treeNode.Text,
 					Tag = new TagNode(id, ((TagNode)treeNode.Tag).FileType, ((TagNode)treeNode.Tag).Icon, ((TagNode)treeNode.Tag).PasswordProtected)
 				};
-				bool flag3 = type.Equals("folder", StringComparison.OrdinalIgnoreCase);
-				if (flag3)
+				if (type.Equals("folder", StringComparison.OrdinalIgnoreCase))
 				{
 					treeNode4.ImageIndex = 0;
 					treeNode4.SelectedImageIndex = 0;
@@ -204,9 +201,9 @@ namespace Notes_Keeper
 
 		private void lockB_CheckedChanged(object sender, EventArgs e)
 		{
-			this.lockB.Text = (this.lockNoteToolStripMenuItem.Text = ((((ToolStripButton)sender).Checked == true) ? "Unlock the note" : "Lock the note"));
-			this.lockB.ToolTipText = (this.lockNoteToolStripMenuItem.ToolTipText = ((((ToolStripButton)sender).Checked == true) ? "Unlock the note\nF8" : "Lock the note\nF8"));
-			this.lockNoteToolStripMenuItem.Image = (this.lockB.Image = ((((ToolStripButton)sender).Checked == true) ? global::Notes_Keeper.Properties.Resources.Lock_Unlock_icon : global::Notes_Keeper.Properties.Resources.Lock_Lock_icon));
+			this.lockB.Text = (this.lockNoteToolStripMenuItem.Text = (((ToolStripButton)sender).Checked ? "Unlock the note" : "Lock the note"));
+			this.lockB.ToolTipText = (this.lockNoteToolStripMenuItem.ToolTipText = (((ToolStripButton)sender).Checked ? "Unlock the note\nF8" : "Lock the note\nF8"));
+			this.lockNoteToolStripMenuItem.Image = (this.lockB.Image = (((ToolStripButton)sender).Checked ? global::Notes_Keeper.Properties.Resources.Lock_Unlock_icon : global::Notes_Keeper.Properties.Resources.Lock_Lock_icon));
 			this.modeL.Text = (this.lockB.Checked ? "Freeze mode" : "Edit mode");
 			this.lockMode = this.lockB.Checked;
 		}
@@ -389,9 +386,9 @@ namespace Notes_Keeper
 									"-6"
 								}.Contains(e.Node.Name))
 								{
-									int treeCountAsync = Helper.GetTotalItemsInFolder(id);
-									e.Node.ImageIndex = ((treeCountAsync > 0) ? 7 : 8);
-									e.Node.SelectedImageIndex = ((treeCountAsync > 0) ? 7 : 8);
+									int itemCount = Helper.GetTotalItemsInFolder(id);
+									e.Node.ImageIndex = ((itemCount > 0) ? 7 : 8);
+									e.Node.SelectedImageIndex = ((itemCount > 0) ? 7 : 8);
 								}
 							}
 							else
@@ -420,9 +417,9 @@ namespace Notes_Keeper
 						"-6"
 					}.Contains(e.Node.Name))
 					{
-						int treeCountAsync = Helper.GetTotalItemsInFolder(id);
-						e.Node.ImageIndex = ((treeCountAsync > 0) ? 7 : 8);
-						e.Node.SelectedImageIndex = ((treeCountAsync > 0) ? 7 : 8);
+						int itemCount = Helper.GetTotalItemsInFolder(id);
+						e.Node.ImageIndex = ((itemCount > 0) ? 7 : 8);
+						e.Node.SelectedImageIndex = ((itemCount > 0) ? 7 : 8);
 					}
 				}
 			}
@@ -630,7 +627,7 @@ namespace Notes_Keeper
 
 		private void newToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
-			this.Save(0L, string.Empty);
+			this.SaveNewNote(0L, string.Empty);
 			this.note_txt.Focus();
 		}
 
@@ -752,14 +749,13 @@ namespace Notes_Keeper
 
 		private void LineSpacing_cmb_DropDownOpening(object sender, EventArgs e)
 		{
-			Tuple<byte, int> selectionLineSpacing = this.r.GetSelectionLineSpacing();
-			int item2 = selectionLineSpacing.Item2;
-			this.oneptB.Checked = (item2 == 0);
-			this.one50ptB.Checked = (item2 == 30);
-			this.twoptB.Checked = (item2 == 40);
-			this.one15ptB.Checked = (item2 == 23);
-			this.two50ptB.Checked = (item2 == 50);
-			this.threeptB.Checked = (item2 == 60);
+			int lineSpacing = this.r.GetSelectionLineSpacing().Item2;
+			this.oneptB.Checked = (lineSpacing == 0);
+			this.one50ptB.Checked = (lineSpacing == 30);
+			this.twoptB.Checked = (lineSpacing == 40);
+			this.one15ptB.Checked = (lineSpacing == 23);
+			this.two50ptB.Checked = (lineSpacing == 50);
+			this.threeptB.Checked = (lineSpacing == 60);
 		}
 
 		private void Form1_Deactivate(object sender, EventArgs e)
@@ -827,7 +823,7 @@ namespace Notes_Keeper
 			this.statusStrip1.Renderer = new BorderlessToolStripRenderer();
 			this.tree_toolStrip.Renderer = new BorderlessToolStripRenderer();
 			this._FullScreen = new FullScreen(this);
-			this.Switch_Controls(1);
+			this.Switch_Controls(PaneState.Enable);
 			this.SearchForm = new SearchForm();
 			this.SearchForm.Find += new SearchForm.Callback(this.Search_Find);
 			this.SearchForm.Close += new SearchForm.Exit(this.SearchForm_Close);

@@ -22,7 +22,7 @@ namespace Notes_Keeper
 {
     public partial class Form1 : Form
     {
-        private async void Save(long fid, string noteBody)
+        private async void SaveNewNote(long fid, string noteBody)
         {
             string rtfBody = noteBody;
             string textBody = noteBody;
@@ -109,7 +109,7 @@ namespace Notes_Keeper
             if (!Visible)
                 ShowMe();
         }
-        private void Update(TreeNode node)
+        private void UpdateNote(TreeNode node)
         {
             long id = ((TagNode)node.Tag).Id;
             string rtf = note_txt.Rtf;
@@ -168,12 +168,12 @@ namespace Notes_Keeper
 
             var info = (TagNode)node.Tag;
             if (Text.StartsWith("*") && info.FileType != "folder" && edit)
-                Update(node);
+                UpdateNote(node);
         }
         private void PreFindItem(long idToSelect)
         {
             // Every SelectedNode assignment in FindItem raises BeforeSelect and AfterSelect, so
-            // CloseNote and NOTES run for each folder on the path. BeginUpdate only suppresses
+            // CloseNote and ShowItem run for each folder on the path. BeginUpdate only suppresses
             // repainting.
             treeView1.BeginUpdate();
             FindItem(treeView1.Nodes[0], idToSelect);
@@ -187,9 +187,9 @@ namespace Notes_Keeper
         private void FindItem(TreeNode tree, long idToSelect)
         {
             parents.Clear();
-            parents.Add(Convert.ToInt64(idToSelect));
+            parents.Add(idToSelect);
 
-            GetParents(Convert.ToInt64(idToSelect));
+            GetParents(idToSelect);
 
             if (parents.Last() == 0)
             {
@@ -325,11 +325,11 @@ namespace Notes_Keeper
 
                     #endregion
 
-                    Switch_Controls(isPasswordProtected ? 0 : 1);
+                    Switch_Controls(isPasswordProtected ? PaneState.Password : PaneState.Enable);
                 }
                 else
                 {
-                    Switch_Controls(1);
+                    Switch_Controls(PaneState.Enable);
                 }
 
                 RetrieveNote(id);
@@ -681,10 +681,10 @@ namespace Notes_Keeper
 
             decryptNotesWithOldMethodToolStripMenuItem.Visible = toolStripMenuItem5.Visible = false;
 
-            // Only nodes whose id is -1 or greater are opened through NOTES.
+            // Only nodes whose id is -1 or greater are opened through ShowItem.
             if (node.Tag != null && ((TagNode)node.Tag).Id >= -1)
             {
-                NOTES(node);
+                ShowItem(node);
             }
 
             // Tag nodes get their own context menu, and the editing toolstrips are disabled.

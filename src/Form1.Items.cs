@@ -17,10 +17,10 @@ namespace Notes_Keeper
 
 		private void setIconToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			using (IconSelector is2 = new IconSelector(((TagNode)treeView1.SelectedNode.Tag).Id))
+			using (IconSelector iconSelector = new IconSelector(((TagNode)treeView1.SelectedNode.Tag).Id))
 			{
-				is2.SaveIcon += new IconSelector.Callback(Icon_GetIcon);
-				is2.Apply += new IconSelector.Callback(async (string path) => {
+				iconSelector.SaveIcon += new IconSelector.Callback(Icon_GetIcon);
+				iconSelector.Apply += new IconSelector.Callback(async (string path) => {
 					try
 					{
 						string fileName = Path.GetFileName(path);
@@ -51,7 +51,7 @@ namespace Notes_Keeper
 					}
 				});
 
-				is2.ClearIcon += new IconSelector.ClearCallback(async () => {
+				iconSelector.ClearIcon += new IconSelector.ClearCallback(async () => {
 					try
 					{
 						long nodeID = ((TagNode)noteNode.Tag).Id;
@@ -78,7 +78,7 @@ namespace Notes_Keeper
 						Error.Log(ex, null);
 					}
 				});
-				is2.ShowDialog();
+				iconSelector.ShowDialog();
 			}
 		}
 
@@ -181,15 +181,15 @@ namespace Notes_Keeper
 
 		#region Cut_and_Copy
 
-		private async void pasteToolStripMenuItem2_Click(object sender, EventArgs e)
+		private async void sendToRecycleBinToolStripMenuItem2_Click(object sender, EventArgs e)
 		{
 			try
             {
-					bool isLocked = ((TagNode)copiedNode.Tag).isPasswordProtected;
+					bool isProtected = ((TagNode)copiedNode.Tag).isPasswordProtected;
 					bool isEncrypted = Helper.IsEncrypted(((TagNode)copiedNode.Tag).Id);
-					bool isPassworded = Helper.isNoteLocked(((TagNode)copiedNode.Tag).Id);
+					bool isLocked = Helper.isNoteLocked(((TagNode)copiedNode.Tag).Id);
 
-					if (isLocked | isEncrypted | isPassworded)
+					if (isProtected | isEncrypted | isLocked)
 					{
 						MessageBox.Show("You can't delete encrypted, password protected or locked notes." +
 									"\n\nPlease un-encrypt it or remove the password or unlock it"
@@ -241,19 +241,19 @@ namespace Notes_Keeper
         {
             sendToRecycleBinToolStripMenuItem2.Enabled = cutCopyOperationEnabled;
         }
-		#endregion Cut_&_Copy
+		#endregion Cut_and_Copy
 
 		#region IMPORT_EXPORT
 
 		private void extractAllToFolderToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			long nodeId = 0;
-			string fileLocation = ((TreeView)(treeView1)).SelectedNode.Text;
+			string folderName = treeView1.SelectedNode.Text;
 			// The root node's text is the database name. In that case nodeId stays 0 and the whole
 			// database is the export source.
-			if (fileLocation != DBNameWithoutExt)
+			if (folderName != DBNameWithoutExt)
 			{
-				nodeId = ((TagNode)((TreeView)(treeView1)).SelectedNode.Tag).Id;
+				nodeId = ((TagNode)treeView1.SelectedNode.Tag).Id;
 			}
             using (new CenterWinDialog(this))
             {
@@ -262,7 +262,7 @@ namespace Notes_Keeper
 					if (folderD.ShowDialog() == DialogResult.OK)
 					{
 						string path = folderD.SelectedPath;
-						using (var ex = new ExportAll(nodeId, fileLocation, path))
+						using (var ex = new ExportAll(nodeId, folderName, path))
 						{
 							ex.RunWorkerAsync();
 						}
@@ -273,8 +273,8 @@ namespace Notes_Keeper
 
 		private void exportToADBToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			long nodeId = ((TagNode)((TreeView)(treeView1)).SelectedNode.Tag).Id;
-			string nodeText = ((TreeView)(treeView1)).SelectedNode.Text;
+			long nodeId = ((TagNode)treeView1.SelectedNode.Tag).Id;
+			string nodeText = treeView1.SelectedNode.Text;
 			using (var form = new ExportToDB(nodeId, nodeText))
 			{
 				form.ShowDialog();
@@ -458,13 +458,13 @@ namespace Notes_Keeper
 					{
 						foreach (ListViewItem item in FilesLV.Items)
 						{
-							string path = item.SubItems[0].Text,
-							dirPath = item.Tag?.ToString();
+							string name = item.SubItems[0].Text,
+							filePath = item.Tag?.ToString();
 
 							// Tag holds either a saved row's integer id, set when the panel loads,
 							// or a full file path for a file picked since. Only non-integer tags
 							// are inserted, so files already stored are not added a second time.
-							if (!int.TryParse(dirPath, out var _))
+							if (!int.TryParse(filePath, out var _))
 							{
 								using (var command = new SQLiteCommand(m_dbConnection))
 								{
@@ -472,8 +472,8 @@ namespace Notes_Keeper
 									// inside the insert. On an empty table ifnull gives 0, so the
 									// first file gets id 1.
 									command.CommandText = "insert into files (id, name, file, nid) values ((select (ifnull(max(id),0) + 1) from files),@name, @file, @nid)";
-									command.Parameters.Add("@name", DbType.String).Value = path;
-									command.Parameters.Add("@file", DbType.Binary).Value = File.ReadAllBytes(dirPath);
+									command.Parameters.Add("@name", DbType.String).Value = name;
+									command.Parameters.Add("@file", DbType.Binary).Value = File.ReadAllBytes(filePath);
 									command.Parameters.Add("@nid", DbType.Int64).Value = id;
 
 									await command.ExecuteNonQueryAsync();
@@ -505,11 +505,10 @@ namespace Notes_Keeper
 					foreach (string file in dialog.FileNames)
 					{
 						string filename = Path.GetFileName(file);
-						string dirPath = file;
 
 						ListViewItem item = new ListViewItem(filename)
 						{
-							Tag = dirPath
+							Tag = file
 						};
 
 						FilesLV.Items.Add(item);
@@ -600,11 +599,11 @@ namespace Notes_Keeper
 									// The id is stored as a boxed int, which is what the
 									// int.TryParse checks on Tag.ToString() rely on to recognise
 									// saved rows.
-									int fid = Convert.ToInt32(reader["id"]);
+									int fileId = Convert.ToInt32(reader["id"]);
 
 									var newItem = new ListViewItem(name)
 									{
-										Tag = fid
+										Tag = fileId
 									};
 									FilesLV.Items.Add(newItem);
 								}
@@ -677,11 +676,10 @@ namespace Notes_Keeper
 			foreach (string file in (string[])e.Data.GetData(DataFormats.FileDrop))
 			{
 				string filename = Path.GetFileName(file);
-				string dirPath = file;
 
 				ListViewItem item = new ListViewItem(filename)
 				{
-					Tag = dirPath
+					Tag = file
 				};
 
 				FilesLV.Items.Add(item);

@@ -31,14 +31,14 @@ namespace Notes_Keeper
 		string finalVersion, openedFilePath, oldKey;
 		RichTextBoxFinds oldFinds;
 		int cartPos;
-		/// <summary>-1 id, 0 position, 1 title, 2 newest created, 3 newest modified (see Run).</summary>
+		/// <summary>-1 id, 0 position, 1 title, 2 newest created, 3 newest modified (see AddChildNodes).</summary>
 		int sortType;
 		long openedNodeId;
 		/// <summary>The note open in the editor; GlobalNode is the item shown, a folder or a note.</summary>
 		TreeNode noteNode, GlobalNode, copiedNode;
 
 		/// <summary>What the right pane shows: the password box, the editor, or no note.</summary>
-		enum stateCustomize { Password, Enable, Disable }
+		enum PaneState { Password, Enable, Disable }
 
 		const int WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_LBUTTONDBLCLK = 0x0203;
 		const int WM_RBUTTONDOWN = 0x0204, WM_RBUTTONUP = 0x0205, WM_RBUTTONDBLCLK = 0x0206;
@@ -64,7 +64,7 @@ namespace Notes_Keeper
 		/// Shows the selected item: a folder's item counts, or the note itself. The tree's context
 		/// menu follows the kind of item.
 		/// </summary>
-		private void NOTES(TreeNode node)
+		private void ShowItem(TreeNode node)
 		{
 			GlobalNode = node;
 			var info = (TagNode) node.Tag;
@@ -83,20 +83,15 @@ namespace Notes_Keeper
 			}
 		}
 
-		private void Switch_Controls(int state)
+		private void Switch_Controls(PaneState state)
 		{
-			Switch_Controls((stateCustomize) state);
-		}
-
-		private void Switch_Controls(stateCustomize state)
-		{
-			panel1.Visible = state == stateCustomize.Password;
-			note_txt.Visible = state != stateCustomize.Password;
-			if (state == stateCustomize.Password)
+			panel1.Visible = state == PaneState.Password;
+			note_txt.Visible = state != PaneState.Password;
+			if (state == PaneState.Password)
 			{
 				panel1.BringToFront();
 			}
-			else if (state == stateCustomize.Disable)
+			else if (state == PaneState.Disable)
 			{
 				DisableToolStrips();
 			}
@@ -123,11 +118,11 @@ namespace Notes_Keeper
 					}
 				}
 				UpdateColors();
-				Switch_Controls(stateCustomize.Disable);
+				Switch_Controls(PaneState.Disable);
 			}
 			catch (ArgumentException ex)
 			{
-				Switch_Controls(stateCustomize.Disable);
+				Switch_Controls(PaneState.Disable);
 				if (ex.Message == Properties.Settings.Default.DatabaseName + " database doesn't exists")
 				{
 					MessageBox.Show(Properties.Settings.Default.DatabaseName + " database doesn't exists" +
@@ -235,14 +230,14 @@ namespace Notes_Keeper
 		private void AddEmptyNote()
 		{
 			TreeNode node = treeView1.SelectedNode;
-			Save(((TagNode) (((TagNode) node.Tag).FileType == "folder" ? node : node.Parent).Tag).Id, string.Empty);
+			SaveNewNote(((TagNode) (((TagNode) node.Tag).FileType == "folder" ? node : node.Parent).Tag).Id, string.Empty);
 		}
 
 		private void AddNoteFromClipboard()
 		{
 			TreeNode node = treeView1.SelectedNode;
 			string body = Clipboard.ContainsText(TextDataFormat.Rtf) ? Clipboard.GetText(TextDataFormat.Rtf) : Clipboard.GetText();
-			Save(((TagNode) (((TagNode) node.Tag).FileType == "folder" ? node : node.Parent).Tag).Id, body);
+			SaveNewNote(((TagNode) (((TagNode) node.Tag).FileType == "folder" ? node : node.Parent).Tag).Id, body);
 		}
 
 		/// <summary>A .txt or .rtf file becomes a new note in folder.</summary>
@@ -253,7 +248,7 @@ namespace Notes_Keeper
 				if (openFile.ShowDialog() == DialogResult.OK)
 				{
 					treeView1.SelectedNode = folder;
-					Save(((TagNode) folder.Tag).Id, File.ReadAllText(openFile.FileName));
+					SaveNewNote(((TagNode) folder.Tag).Id, File.ReadAllText(openFile.FileName));
 				}
 			}
 		}
@@ -272,7 +267,7 @@ namespace Notes_Keeper
 					{
 						using (SQLiteCommand command = new SQLiteCommand(m_dbConnection))
 						{
-							// The id is reused from the deleted table as Save does.
+							// The id is reused from the deleted table as SaveNewNote does.
 							command.CommandText = "INSERT INTO note (id, title, encrypted, filetype, passwordProtected, tags, created, modified, fid, tfid, position) values ((ifnull((select min(id) from deleted), (select (ifnull(max(id),0) + 1) from note))), 'New folder', 0, 'folder', 0, '', (SELECT datetime('now','localtime')), (SELECT datetime('now','localtime')), @fid, @fid, @pos)";
 							command.Parameters.Add("@fid", DbType.Int64).Value = fid;
 							command.Parameters.Add("@pos", DbType.Int32).Value = pos;
@@ -376,7 +371,7 @@ namespace Notes_Keeper
 			if (node.Nodes.ContainsKey("Leaf"))
 			{
 				node.Nodes.Clear();
-				Run(node, ((TagNode) node.Tag).Id);
+				AddChildNodes(node, ((TagNode) node.Tag).Id);
 			}
 
 			foreach (TreeNode child in node.Nodes)
@@ -727,7 +722,7 @@ namespace Notes_Keeper
 			note_txt.SelectionBackColor = e.Color;
 		}
 
-		/// <summary>The whole note's background; Update saves it with the note.</summary>
+		/// <summary>The whole note's background; UpdateNote saves it with the note.</summary>
 		private void f_ColorSelected_backgroundcolor(object sender, ColorSelectedArg e)
 		{
 			note_txt.BackColor = e.Color;

@@ -138,7 +138,7 @@ namespace Notes_Keeper {
             } else {
                 ((TagNode) node.Tag).PasswordProtected = 0;
                 treeView1.SelectedNode.ForeColor = SystemColors.WindowText;
-                Switch_Controls(1);
+                Switch_Controls(PaneState.Enable);
             }
         }
         private void note_txt_LinkClicked(object sender, LinkClickedEventArgs e)
@@ -267,13 +267,10 @@ namespace Notes_Keeper {
         }
         private void editTagsB_Click(object sender, EventArgs e)
         {
-            int UserChoice_ContractTagBar = 1;
             try {
                 if (FilesPanel.Visible) { tagsPanel.BringToFront(); }
                 if (tagsPanel.Visible) {
-                    if (tagsPanel.Visible == (UserChoice_ContractTagBar == 1)) {
-                        tagsPanel.Visible = false;
-                    }
+                    tagsPanel.Visible = false;
                 } else {
                     long rootId = ((TagNode) GlobalNode.Tag).Id;
                     tagsPanel.Visible = true;
@@ -384,7 +381,7 @@ namespace Notes_Keeper {
                         note_txt.ReadOnly = title_txt.ReadOnly = bReadOnly = false;
                         await Helper.MarkAsLockedAsync(node_id, false);
                 		await Helper.ToggleEncryptedStatusAsync(node_id, "0");
-                		Update(noteNode);
+                		UpdateNote(noteNode);
                         encryptnoteB.Enabled = true;
                         decryptnoteB.Enabled = false;
                     }
@@ -394,15 +391,15 @@ namespace Notes_Keeper {
         }
         private async void encryptnoteB_Click(object sender, EventArgs e)
         {
-            using (var pass_enow = new ConfirmPasswordBox()) {
-                if (pass_enow.ShowDialog() == DialogResult.OK) {
+            using (var passwordBox = new ConfirmPasswordBox()) {
+                if (passwordBox.ShowDialog() == DialogResult.OK) {
                     try {
                         long node_id = ((TagNode) noteNode.Tag).Id;
-                        note_txt.Text = EncryptText.Encrypt(note_txt.Rtf, pass_enow.Password);
+                        note_txt.Text = EncryptText.Encrypt(note_txt.Rtf, passwordBox.Password);
                         note_txt.Text = EncryptText.Encrypt(note_txt.Text);
 			            await Helper.MarkAsLockedAsync(node_id, true);
                 		await Helper.ToggleEncryptedStatusAsync(node_id, "1");
-                		Update(noteNode);
+                		UpdateNote(noteNode);
                         LockNoteNow(true);
                         encryptnoteB.Enabled = false;
                         decryptnoteB.Enabled = true;
