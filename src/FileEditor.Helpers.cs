@@ -591,12 +591,12 @@ namespace Notes_Keeper
             int offset = 0;
             int replaced = 0;
             int difference = replacement.Length - word.Length;
-            var funcs = matchCase ? RegexOptions.None : RegexOptions.IgnoreCase;
+            var options = matchCase ? RegexOptions.None : RegexOptions.IgnoreCase;
             // Escape makes the term literal, and \b limits whole-word matches to word-character
             // boundaries.
             string escaped = Regex.Escape(word);
             string s = wholeWord ? @"\b" + escaped + @"\b" : escaped;
-            var matches = Regex.Matches(myRtb.Text, s, funcs).OfType<Match>();
+            var matches = Regex.Matches(myRtb.Text, s, options).OfType<Match>();
             foreach (var match in matches)
             {
                 myRtb.Select(match.Index + offset, word.Length);
@@ -608,7 +608,7 @@ namespace Notes_Keeper
             }
             MessageBox.Show("Replaced " + replaced + " matches!");
         }
-        public void FindNext(Replace form, int start, string key, bool matchCase, bool wholeWord, bool REOL = false)
+        public void FindNext(Replace form, int start, string key, bool matchCase, bool wholeWord, bool wrapped = false)
         {
             try
             {
@@ -622,28 +622,28 @@ namespace Notes_Keeper
                     keyChanged = true;
                 }
 
-                RichTextBoxFinds funcs1 = RichTextBoxFinds.None;
+                RichTextBoxFinds finds = RichTextBoxFinds.None;
                 if (matchCase)
                 {
                     // XOR on flags that start from None sets each bit once, the same as OR.
-                    funcs1 = funcs1 ^ RichTextBoxFinds.MatchCase;
+                    finds = finds ^ RichTextBoxFinds.MatchCase;
                 }
                 if (wholeWord)
                 {
-                    funcs1 = funcs1 ^ RichTextBoxFinds.WholeWord;
+                    finds = finds ^ RichTextBoxFinds.WholeWord;
                 }
                 bool changedFinds = false;
 
-                // funcs1 is built without Reverse, so only a change of match case or whole word
+                // finds is built without Reverse, so only a change of match case or whole word
                 // restarts from the top.
-                if (oldFinds != funcs1 && (funcs1 & RichTextBoxFinds.Reverse) != RichTextBoxFinds.Reverse)
+                if (oldFinds != finds && (finds & RichTextBoxFinds.Reverse) != RichTextBoxFinds.Reverse)
                 {
                     start = 0;
-                    oldFinds = funcs1;
+                    oldFinds = finds;
                     changedFinds = true;
                 }
 
-                int result = note_txt.Find(key, start, funcs1);
+                int result = note_txt.Find(key, start, finds);
 
                 // point holds the previous hit. It starts at -2, which Find never returns. An
                 // equal result means the search landed on the same match again, so it skips past
@@ -665,13 +665,13 @@ namespace Notes_Keeper
                     return;
                 }
                 point = result;
-                // With nothing after start, the search wraps to 0 and retries with REOL set.
+                // With nothing after start, the search wraps to 0 and retries with wrapped set.
                 // "Can't be found" is reported only when that wrapped retry from 0 also fails
                 // after a change of term or options. The change flags are then reset, so the next
                 // call starts fresh.
                 if (result == -1)
                 {
-                    if (start == 0 && (keyChanged || changedFinds) && REOL)
+                    if (start == 0 && (keyChanged || changedFinds) && wrapped)
                     {
                         form.status = key + " can't be found";
                         oldKey = keyChanged ? String.Empty : oldKey;
@@ -692,7 +692,7 @@ namespace Notes_Keeper
             }
             catch (Exception ex) { Error.Log(ex, "Failed to search next"); }
         }
-        public void FindPrevious(Replace form, int end, string key, bool matchCase, bool wholeWord, bool REOL = false)
+        public void FindPrevious(Replace form, int end, string key, bool matchCase, bool wholeWord, bool wrapped = false)
         {
             try
             {
@@ -714,27 +714,27 @@ namespace Notes_Keeper
                     keyChanged = true;
                 }
 
-                RichTextBoxFinds funcs = RichTextBoxFinds.Reverse;
+                RichTextBoxFinds finds = RichTextBoxFinds.Reverse;
 
                 if (matchCase)
                 {
-                    funcs = funcs ^ RichTextBoxFinds.MatchCase;
+                    finds = finds ^ RichTextBoxFinds.MatchCase;
                 }
                 if (wholeWord)
                 {
-                    funcs = funcs ^ RichTextBoxFinds.WholeWord;
+                    finds = finds ^ RichTextBoxFinds.WholeWord;
                 }
 
                 bool changedFinds = false;
 
-                if (oldFinds != funcs && (funcs & RichTextBoxFinds.Reverse) != RichTextBoxFinds.Reverse)
+                if (oldFinds != finds && (finds & RichTextBoxFinds.Reverse) != RichTextBoxFinds.Reverse)
                 {
-                    oldFinds = funcs;
+                    oldFinds = finds;
                     changedFinds = true;
                 }
 
                 // Searches backwards within 0..end. A hit at 20 for "abc" makes the next end 20.
-                int result = note_txt.Find(key, 0, end, funcs);
+                int result = note_txt.Find(key, 0, end, finds);
 
                 // Same hit as last time: end is moved back to it and the search repeats.
                 if (result == point)

@@ -21,7 +21,7 @@ namespace Notes_Keeper
         /// </summary>
         public volatile static string connectionString;
         /// <summary>
-        /// Fields without an initializer start at their default values: bools are false, cartPos is
+        /// Fields without an initializer start at their default values: bools are false, caretPos is
         /// 0 and the strings are null. Code that reads created, modified, finalVersion or
         /// openedFilePath before they are assigned has to handle null.
         /// </summary>
@@ -39,7 +39,7 @@ namespace Notes_Keeper
         string created;
         string modified;
         string finalVersion;
-        int cartPos;
+        int caretPos;
         string openedFilePath;
         FullScreen _FullScreen;
 

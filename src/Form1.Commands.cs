@@ -145,11 +145,11 @@ namespace Notes_Keeper {
         {
             try {
                 string link_text = e.LinkText;
-                string prtlcl = link_text.TrimStart('\\');
-                if (prtlcl.StartsWith("Note") || prtlcl.StartsWith("Folder")) {
+                string linkTarget = link_text.TrimStart('\\');
+                if (linkTarget.StartsWith("Note") || linkTarget.StartsWith("Folder")) {
                     // jump to the link
-                    prtlcl = prtlcl.Substring(prtlcl.IndexOf(":") + 1);
-                    if (long.TryParse(prtlcl, out long node_id)) {
+                    linkTarget = linkTarget.Substring(linkTarget.IndexOf(":") + 1);
+                    if (long.TryParse(linkTarget, out long node_id)) {
                         PreFindItem(node_id);
                     }
                 } else {

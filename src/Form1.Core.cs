@@ -30,7 +30,7 @@ namespace Notes_Keeper
 		bool cutCopyOperationEnabled, movingOperation;
 		string finalVersion, openedFilePath, oldKey;
 		RichTextBoxFinds oldFinds;
-		int cartPos;
+		int caretPos;
 		/// <summary>-1 id, 0 position, 1 title, 2 newest created, 3 newest modified (see AddChildNodes).</summary>
 		int sortType;
 		long openedNodeId;
@@ -516,15 +516,15 @@ namespace Notes_Keeper
 			int MODS = 0;
 			if (Properties.Settings.Default.Altmodifier)
 			{
-				MODS = MODS | 1;
+				MODS = MODS | (int)KeyModifier.Alt;
 			}
 			if (Properties.Settings.Default.Ctrlmodifier)
 			{
-				MODS = MODS | 2;
+				MODS = MODS | (int)KeyModifier.Control;
 			}
 			if (Properties.Settings.Default.Shiftmodifier)
 			{
-				MODS = MODS | 4;
+				MODS = MODS | (int)KeyModifier.Shift;
 			}
 			return MODS;
 		}
@@ -784,7 +784,7 @@ namespace Notes_Keeper
 			MessageBox.Show("Replaced " + replaced + " matches!");
 		}
 
-		public void FindNext(Replace form, int start, string key, bool matchCase, bool wholeWord, bool REOL = false)
+		public void FindNext(Replace form, int start, string key, bool matchCase, bool wholeWord, bool wrapped = false)
 		{
 			try
 			{
@@ -797,24 +797,24 @@ namespace Notes_Keeper
 					keyChanged = true;
 				}
 
-				RichTextBoxFinds funcs1 = RichTextBoxFinds.None;
+				RichTextBoxFinds finds = RichTextBoxFinds.None;
 				if (matchCase)
 				{
-					funcs1 = funcs1 ^ RichTextBoxFinds.MatchCase;
+					finds = finds ^ RichTextBoxFinds.MatchCase;
 				}
 				if (wholeWord)
 				{
-					funcs1 = funcs1 ^ RichTextBoxFinds.WholeWord;
+					finds = finds ^ RichTextBoxFinds.WholeWord;
 				}
 				bool changedFinds = false;
-				if (oldFinds != funcs1 && (funcs1 & RichTextBoxFinds.Reverse) != RichTextBoxFinds.Reverse)
+				if (oldFinds != finds && (finds & RichTextBoxFinds.Reverse) != RichTextBoxFinds.Reverse)
 				{
 					start = 0;
-					oldFinds = funcs1;
+					oldFinds = finds;
 					changedFinds = true;
 				}
 
-				int result = note_txt.Find(key, start, funcs1);
+				int result = note_txt.Find(key, start, finds);
 
 				// point holds the previous hit: landing on it again skips past it.
 				if (result == point)
@@ -835,7 +835,7 @@ namespace Notes_Keeper
 				point = result;
 				if (result == -1)
 				{
-					if (start == 0 && (keyChanged || changedFinds) && REOL)
+					if (start == 0 && (keyChanged || changedFinds) && wrapped)
 					{
 						form.status = key + " can't be found";
 						oldKey = keyChanged ? String.Empty : oldKey;
@@ -855,7 +855,7 @@ namespace Notes_Keeper
 			catch (Exception ex) { Error.Log(ex, "Failed to search next"); }
 		}
 
-		public void FindPrevious(Replace form, int end, string key, bool matchCase, bool wholeWord, bool REOL = false)
+		public void FindPrevious(Replace form, int end, string key, bool matchCase, bool wholeWord, bool wrapped = false)
 		{
 			try
 			{
@@ -875,24 +875,24 @@ namespace Notes_Keeper
 					keyChanged = true;
 				}
 
-				RichTextBoxFinds funcs = RichTextBoxFinds.Reverse;
+				RichTextBoxFinds finds = RichTextBoxFinds.Reverse;
 				if (matchCase)
 				{
-					funcs = funcs ^ RichTextBoxFinds.MatchCase;
+					finds = finds ^ RichTextBoxFinds.MatchCase;
 				}
 				if (wholeWord)
 				{
-					funcs = funcs ^ RichTextBoxFinds.WholeWord;
+					finds = finds ^ RichTextBoxFinds.WholeWord;
 				}
 
 				bool changedFinds = false;
-				if (oldFinds != funcs && (funcs & RichTextBoxFinds.Reverse) != RichTextBoxFinds.Reverse)
+				if (oldFinds != finds && (finds & RichTextBoxFinds.Reverse) != RichTextBoxFinds.Reverse)
 				{
-					oldFinds = funcs;
+					oldFinds = finds;
 					changedFinds = true;
 				}
 
-				int result = note_txt.Find(key, 0, end, funcs);
+				int result = note_txt.Find(key, 0, end, finds);
 				if (result == point)
 				{
 					if (result == -1)

@@ -726,7 +726,7 @@ namespace Notes_Keeper
 		{
 			if (this.allowFocus)
 			{
-				this.note_txt.SelectionStart = this.cartPos;
+				this.note_txt.SelectionStart = this.caretPos;
 				this.note_txt.Focus();
 				this.allowFocus = false;
 			}
@@ -734,7 +734,7 @@ namespace Notes_Keeper
 
 		private void FocusTimer_Tick(object sender, EventArgs e)
 		{
-			this.note_txt.SelectionStart = this.cartPos;
+			this.note_txt.SelectionStart = this.caretPos;
 			this.note_txt.Focus();
 			this.FocusTimer.Stop();
 			this.FocusTimer.Enabled = false;
@@ -761,7 +761,7 @@ namespace Notes_Keeper
 		private void Form1_Deactivate(object sender, EventArgs e)
 		{
 			this.allowFocus = !this.IsActivated();
-			this.cartPos = this.note_txt.SelectionStart;
+			this.caretPos = this.note_txt.SelectionStart;
 		}
 
 		private void treeView1_BeforeCollapse(object sender, TreeViewCancelEventArgs e)

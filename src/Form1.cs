@@ -376,7 +376,7 @@ namespace Notes_Keeper
 		private void UpdateFormatHotkeys()
 		{
 			string hotkeysFilePath = Path.Combine(Data_Folder, "Hotkeys.xml");
-			foreach (var xElement in XDocument.Load(hotkeysFilePath).Root.Elements().Select(n => n).ToList())
+			foreach (var xElement in XDocument.Load(hotkeysFilePath).Root.Elements().ToList())
 			{
 				if (xElement != null)
 				{

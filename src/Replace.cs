@@ -10,7 +10,7 @@ namespace Notes_Keeper
     /// </summary>
     public partial class Replace : Form
     {
-        public delegate void CallBack(Replace form, int start, string key, bool matchCase, bool wholeWord, bool REOL = false);
+        public delegate void CallBack(Replace form, int start, string key, bool matchCase, bool wholeWord, bool wrapped = false);
         public delegate void ReplaceCallBack(string old_word, string new_word, bool matchCase, bool wholeWord);
 
         public event CallBack FindNext, FindPrevious;
