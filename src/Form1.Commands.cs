@@ -211,6 +211,7 @@ namespace Notes_Keeper {
         private void restartToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try {
+                finalExit = true;
                 Application.Restart();
             } catch (Exception) { throw;}
         }
