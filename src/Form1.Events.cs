@@ -448,7 +448,7 @@ namespace Notes_Keeper
 		{
 			if (this.newToolStripMenuItem.Enabled)
 			{
-				if (((TagNode)this.treeView1.SelectedNode.Tag).FileType == "folder")
+				if (this.treeView1.SelectedNode == null || ((TagNode)this.treeView1.SelectedNode.Tag).FileType == "folder")
 				{
 					e.Cancel = true;
 					return;

@@ -246,6 +246,9 @@ namespace Notes_Keeper.Tests
             {
                 w.Tree.SelectedNode = null;
                 w.Call("Form1_KeyUp", w.Form, new KeyEventArgs(Keys.F8));   // F8 with nothing selected locks nothing
+                var opening = new System.ComponentModel.CancelEventArgs();
+                w.Call("note_cm_Opening", w.Note, opening);   // nor does the note's menu, with its Lock item, open
+                Assert.True(opening.Cancel);
                 w.Select(3);
                 var lockB = w.Get<ToolStripButton>("lockB");
                 lockB.PerformClick();
